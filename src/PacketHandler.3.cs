@@ -1,0 +1,405 @@
+namespace App.Rendering
+{
+	public partial class PacketHandler : TerrainBuilder
+	{
+		public static short LastReadValue;
+
+		public static sbyte[] payloadBuffer;
+
+		public void HandleInventoryPacket(PacketReader reader)
+		{
+			try
+			{
+				sbyte action = reader.uuz().vac();
+				Logger.uzm(TextTable.tce(TextTable.qms) + action);
+				if (action != 7 && InventoryPanel.hzn == null)
+				{
+					InventoryPanel.hzn = new InventoryPanel((sbyte)18, -1);
+				}
+				if (action == 0)
+				{
+					string message = reader.uuz().van();
+					Sea.tys(message);
+				}
+				else if (action == 7)
+				{
+					InventoryPanel.hzn = new InventoryPanel((sbyte)18, -1);
+					InventoryPanel.hzn.Show(Sea.bzf);
+				}
+				else if (action == 4)
+				{
+					short itemId = reader.uuz().vaf();
+					ItemData2 baseItem = ItemData2.eed(3, itemId, GameRegistry.guc);
+					if (baseItem != null)
+					{
+						InventoryPanel.hyy[0] = new ItemData2(3, baseItem.ebi, baseItem.ebj, 1, baseItem.ecx, baseItem.ebw);
+					}
+					sbyte count = reader.uuz().vac();
+					for (int i = 1; i <= count; i += 1)
+					{
+						short templateId = reader.uuz().vaf();
+						short quantity = reader.uuz().vaf();
+						ItemTemplate template = (ItemTemplate)ItemData2.edc.gdb(string.Empty + templateId);
+						ItemData2 item = new ItemData2(7, template.ebj, templateId);
+						item.ebm = quantity;
+						InventoryPanel.hyy[InventoryPanel.hyy.Length - i] = item;
+					}
+					int first = reader.uuz().vah();
+					int second = reader.uuz().vah();
+					int third = reader.uuz().vah();
+					sbyte mode = reader.uuz().vac();
+					InventoryPanel.hzn.iaj = (int)mode;
+					InventoryPanel.hzn.hzy = 0;
+					InventoryPanel.hzn.hzz = 0;
+					InventoryPanel.hzn.ian((int)mode, first, second, third);
+					InventoryPanel.hzn.getMenuActionItem();
+				}
+				else if (action == 1)
+				{
+					string text = reader.uuz().van();
+					LastReadValue = reader.uuz().vaf();
+					EffectList list = new EffectList();
+					Button value = new Button(StringTable.Text066, 18, 0, this);
+					list.gcu(value);
+					Button value2 = new Button(StringTable.Text005, 1, 0, this);
+					list.gcu(value2);
+					Sea.cbp(text, list, false);
+				}
+				else if (action == 2)
+				{
+					string text = reader.uuz().van();
+					InventoryPanel.hzn.hzc = text;
+					InventoryPanel.hzn.hzd = 1;
+				}
+				else if (action == 3)
+				{
+					string text = reader.uuz().van();
+					InventoryPanel.hzn.hzc = text;
+					InventoryPanel.hzn.hzd = 2;
+				}
+				else if (action == 5)
+				{
+					sbyte hasItem = reader.uuz().vac();
+					short itemId = reader.uuz().vaf();
+					sbyte amount = reader.uuz().vac();
+					if (hasItem == 0)
+					{
+						InventoryPanel.hyy[1] = null;
+						InventoryPanel.hzw = 1;
+					}
+					else
+					{
+						ItemData2 baseItem = ItemData2.eed(7, itemId, GameRegistry.guc);
+						if (baseItem != null)
+						{
+							ItemData2 item = new ItemData2(7, baseItem.ebi, baseItem.ebj, 1, baseItem.ecx, baseItem.ebw);
+							item.ebm = amount;
+							InventoryPanel.hyy[1] = item;
+						}
+					}
+					InventoryPanel.hzn.hzz = reader.uuz().vac();
+					InventoryPanel.hzn.getMenuActionItem();
+				}
+				else if (action == 6)
+				{
+					sbyte hasItem = reader.uuz().vac();
+					short itemId = reader.uuz().vaf();
+					sbyte amount = reader.uuz().vac();
+					if (hasItem == 0)
+					{
+						InventoryPanel.hyy[2] = null;
+					}
+					else
+					{
+						ItemData2 baseItem = ItemData2.eed(7, itemId, GameRegistry.guc);
+						if (baseItem != null)
+						{
+							ItemData2 value3 = new ItemData2(7, baseItem.ebi, baseItem.ebj, 1, baseItem.ecx, baseItem.ebw)
+							{
+								ebm = amount
+							};
+							InventoryPanel.hyy[2] = value3;
+						}
+					}
+					InventoryPanel.hzn.hzy = reader.uuz().vac();
+					InventoryPanel.hzn.getMenuActionItem();
+					Logger.uzm(TextTable.tce(TextTable.qmt) + InventoryPanel.hzn.hzy);
+				}
+				else
+				{
+					if (action != 14)
+					{
+						return;
+					}
+					sbyte hasItem = reader.uuz().vac();
+					short itemId = reader.uuz().vaf();
+					if (hasItem == 0)
+					{
+						InventoryPanel.hyy[3] = null;
+					}
+					else
+					{
+						ItemData2 baseItem = ItemData2.eed(7, itemId, GameRegistry.guc);
+						if (baseItem != null)
+						{
+							ItemData2 value4 = new ItemData2(7, baseItem.ebi, baseItem.ebj, 1, baseItem.ecx, baseItem.ebw);
+							InventoryPanel.hyy[3] = value4;
+						}
+					}
+					InventoryPanel.hzn.getMenuActionItem();
+				}
+			}
+			catch (System.Exception)
+			{
+			}
+		}
+
+		public void DispatchStorePacket(PacketReader reader)
+		{
+			try
+			{
+				sbyte action = reader.uuz().vac();
+				if (action == 0)
+				{
+					vhw(reader);
+					return;
+				}
+				if (action == 1)
+				{
+					HandleStoreListPacket(reader);
+					return;
+				}
+			}
+			catch (System.Exception)
+			{
+			}
+		}
+
+		public void HandleStoreListPacket(PacketReader reader)
+		{
+			try
+			{
+				sbyte action = reader.uuz().vac();
+				if (action == 0)
+				{
+					string title = reader.uuz().van();
+					sbyte count = reader.uuz().vac();
+					ItemData2[] array = new ItemData2[(int)count];
+					for (int i = 0; i < count; i++)
+					{
+						array[i] = new ItemData2();
+						short templateId = reader.uuz().vaf();
+						sbyte itemType = reader.uuz().vac();
+						short quantity = reader.uuz().vaf();
+						ItemTemplate value = null;
+						if (itemType == 7)
+						{
+							value = (ItemTemplate)ItemData2.edc.gdb(string.Empty + templateId);
+						}
+						if (value != null)
+						{
+							sbyte variant = value.ecx;
+							if (itemType != 3)
+							{
+								variant = 5;
+							}
+							array[i] = new ItemData2(itemType, value.ebi, value.ebj, quantity, variant, value.ebw);
+						}
+					}
+					if (StoreWindow.hwh == null)
+					{
+						StoreWindow.hwh = new StoreWindow();
+					}
+					StoreWindow.hwh.hwl(title, array);
+					StoreWindow.hwh.Show(Sea.bzf);
+					return;
+				}
+				if (action == 1)
+				{
+					Sea.tya();
+					sbyte mode = 0;
+					string title = reader.uuz().van();
+					short templateId = reader.uuz().vaf();
+					sbyte itemType = reader.uuz().vac();
+					if (itemType == 7 && templateId == 8)
+					{
+						mode = 1;
+					}
+					short quantity = reader.uuz().vaf();
+					ItemTemplate template = null;
+					ItemData2 item = null;
+					if (itemType == 7)
+					{
+						template = (ItemTemplate)ItemData2.edc.gdb(string.Empty + templateId);
+					}
+					if (template != null)
+					{
+						sbyte variant = template.ecx;
+						if (itemType != 3)
+						{
+							variant = 5;
+						}
+						item = new ItemData2(itemType, template.ebi, template.ebj, quantity, variant, template.ebw);
+					}
+					if (StoreWindow.hwh == null)
+					{
+						StoreWindow.hwh = new StoreWindow();
+					}
+					if (item != null)
+					{
+						StoreWindow.hwh.hwl(item, mode);
+						return;
+					}
+				}
+				else if (action == 2)
+				{
+					string message = reader.uuz().van();
+					Sea.tys(message);
+				}
+			}
+			catch (System.Exception)
+			{
+			}
+		}
+
+		public void HandleSystemMessage(PacketReader reader)
+		{
+			try
+			{
+				sbyte action = reader.uuz().vac();
+				string message = reader.uuz().van();
+				if (action == 0)
+				{
+					Sea.tys(message);
+					short itemId = reader.uuz().vaf();
+					ShopScreen.fao = new ItemData2(4, -1, itemId);
+					if (Sea.byy == Sea.bzs)
+					{
+						ShopScreen.fap = true;
+						return;
+					}
+				}
+				else
+				{
+					if (action == 1)
+					{
+						if (Sea.byy == Sea.bzs)
+						{
+							Sea.bzf.Show();
+						}
+						Sea.tys(message);
+						return;
+					}
+					if (action == 2)
+					{
+						Sea.tys(message);
+					}
+				}
+			}
+			catch (System.Exception)
+			{
+			}
+		}
+
+		public void HandleDialogPacket(PacketReader reader)
+		{
+			try
+			{
+				short avatarId = reader.uuz().vaf();
+				Avatar avatar = Avatar.eul((int)avatarId, (sbyte)2);
+				if (avatar != null && !avatar.Hidden)
+				{
+					string text = reader.uuz().van();
+					Avatar.egx = Hasher.uvs(text, TextTable.tce(TextTable.qnd));
+					Avatar.egy = 0;
+					EffectList list = new EffectList();
+					Button value = new Button(StringTable.Text011, 3, (int)avatarId, this);
+					list.gcu(value);
+					Sea.bzp.fko(list, Avatar.egx[0], (int)avatarId, 2, true, 2, false);
+				}
+			}
+			catch (System.Exception)
+			{
+			}
+		}
+
+		public void HandleBinaryDataPacket(PacketReader reader)
+		{
+			try
+			{
+				payloadBuffer = new sbyte[reader.uuz().vap()];
+				reader.uuz().gdl(ref payloadBuffer);
+			}
+			catch (System.Exception)
+			{
+			}
+		}
+
+		public void HandleStringListPacket(PacketReader reader)
+		{
+			try
+			{
+				short dialogId = reader.uuz().vaf();
+				string title = reader.uuz().van();
+				sbyte count = reader.uuz().vac();
+				string[] array = new string[(int)count];
+				for (int i = 0; i < array.Length; i++)
+				{
+					array[i] = reader.uuz().van();
+				}
+				Sea.bza = Sea.cbp(array, title, dialogId);
+			}
+			catch (System.Exception)
+			{
+			}
+		}
+
+		public void HandleBuyItemUpdate(PacketReader reader)
+		{
+			try
+			{
+				short itemId = reader.uuz().vaf();
+				sbyte state = reader.uuz().vac();
+				if (Sea.byy == Sea.bzs)
+				{
+					for (int i = 0; i < Sea.bzs.jmt.gcu(); i++)
+					{
+						ShopView view = (ShopView)Sea.bzs.jmt.gcu(i);
+						view.updateBuyItem(itemId, state);
+					}
+				}
+			}
+			catch (System.Exception)
+			{
+			}
+		}
+
+		public void HandleCounterPacket(PacketReader reader)
+		{
+			try
+			{
+				sbyte counterType = reader.uuz().vac();
+				int amount = reader.uuz().vah();
+				if (counterType == 0)
+				{
+					ShopView.ezw.ari(amount);
+				}
+				if (counterType == 1)
+				{
+					ShopView.ezy.ari(amount);
+				}
+				if (counterType == 2)
+				{
+					ShopView.ezx.ari(amount);
+				}
+				if (counterType == 3)
+				{
+					ShopView.ezz.ari(amount);
+				}
+			}
+			catch (System.Exception)
+			{
+			}
+		}
+	}
+}
