@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace App.Rendering
 {
-    public class Avatar : TerrainBuilder
+    public partial class Avatar : TerrainBuilder
     {
         public short HairId;
         public short ActionCode;

@@ -1,6 +1,6 @@
 namespace App.Rendering
 {
-	public class BlockMixer : BlockCoderBase
+	public partial class BlockMixer : BlockCoderBase
 	{
 		private static void MixBlock(int[] output, int offset, int stride, int[] input)
 		{

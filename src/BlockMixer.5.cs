@@ -1,6 +1,6 @@
 namespace App.Rendering
 {
-    public class BlockMixer : BlockCoderBase
+    public partial class BlockMixer : BlockCoderBase
     {
         /// <summary>
         /// Writes sixteen cells at output[offset + r*stride + c] for r and c from 0 to 3. Needs

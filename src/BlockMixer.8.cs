@@ -1,6 +1,6 @@
 namespace App.Rendering
 {
-    public class BlockMixer : BlockCoderBase
+    public partial class BlockMixer : BlockCoderBase
     {
         /// <summary>
         /// Writes a 4x4 block: row r, column c lands at offset + c + r * stride. The output needs

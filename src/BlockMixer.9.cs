@@ -7,7 +7,7 @@ namespace App.Rendering
 /// the first argument to every mixer call, and indices up to 7 are read, so values needs at least
 /// eight entries.
 /// </summary>
-public class BlockMixer : BlockCoderBase
+public partial class BlockMixer : BlockCoderBase
 {
 	/// <summary>
 	/// block must have more than offset + 3*stride + 3 entries. With offset 10 and stride 8, rows

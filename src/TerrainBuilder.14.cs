@@ -1,7 +1,7 @@
 using UnityEngine;
 
 namespace App.Rendering {
-  public class TerrainBuilder {
+  public partial class TerrainBuilder {
     public static VertexBuffer SharedBuffer;
     public void EmitQuad(BatchWriter writer, int x, int y, int width, int height) {
       writer.fpp(SharedBuffer, 0, 0, 10, 10, 0, x, y, 0);

@@ -1,6 +1,6 @@
 namespace App.Rendering
 {
-    public class TerrainBuilder
+    public partial class TerrainBuilder
     {
         public static VertexBuffer[] Tiles;
         public static int[][] TileRows;

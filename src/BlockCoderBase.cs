@@ -1,0 +1,6 @@
+namespace App.Rendering
+{
+	public class BlockCoderBase
+	{
+	}
+}
