@@ -244,7 +244,7 @@ public partial class Avatar : TerrainBuilder
   {
     if (this.TargetX >= 0 && this.TargetY >= 0)
     {
-      int distance = this.DistanceBetween(this.PosX, this.PosY, this.TargetX, this.TargetY);
+      int distance = Avatar.DistanceBetween(this.PosX, this.PosY, this.TargetX, this.TargetY);
       // Within 48 the position is kept. The target resets to -1 either way, so each target is used
       // once.
       if (distance > 48)

@@ -52,4 +52,25 @@ public class Canvas
 	public void fpp(Glyph image, int srcX, int srcY, int width, int height, int transform, float x, float y, int anchor) => DrawRegion(image, srcX, srcY, width, height, transform, x, y, anchor);
 	public void Draw(Glyph image, int srcX, int srcY, int width, int height, int transform, float x, float y, int anchor) => DrawRegion(image, srcX, srcY, width, height, transform, x, y, anchor);
 	public void DrawText(string text, int x, int y, int anchor) { if (text != null) Add("Text \"" + text + "\" " + (x + TranslateX) + " " + (y + TranslateY) + " anchor=" + anchor + " #" + Color.ToString("X6")); }
+	public void DrawRegion(Glyph image, int x, int y, int anchor) => DrawImage(image, x, y, anchor);
+	public static EffectList cds = new EffectList();
+	public static EffectList Behaviors = new EffectList();
+	public static EffectList Effects = new EffectList();
+	public static EffectList Placements = new EffectList();
+	public static int fop = 1;
+	public static bool SuppressMarkers;
+	public static bool IsActive = true;
+	public static MoveMessage uby(short id, int variant, int x, int y, int ownerId, sbyte ownerType, sbyte dir, App.Rendering.Avatar owner) => new MoveMessage(id, (sbyte)variant, x, y, x, y, 0, owner);
+	public static void AddEffect(short id, int variant, int x, int y, int ownerId, sbyte ownerType, sbyte dir, App.Rendering.Avatar owner) { Effects.Add(uby(id, variant, x, y, ownerId, ownerType, dir, owner)); }
+	public static void cjd(short id, int variant, int x, int y, int ownerId, sbyte ownerType, sbyte dir, App.Rendering.Avatar owner) => AddEffect(id, variant, x, y, ownerId, ownerType, dir, owner);
+	public static void cjd(short id, int variant, int x, int y, int dir, App.Rendering.Avatar owner) => AddEffect(id, variant, x, y, 0, 0, (sbyte)dir, owner);
+	public static Placement ubv(int id, sbyte type)
+	{
+		for (int i = 0; i < Placements.gcu(); i++)
+		{
+			Placement placement = (Placement)Placements.gcu(i);
+			if (placement.Id == id && placement.Type == type) return placement;
+		}
+		return null;
+	}
 }

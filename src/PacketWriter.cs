@@ -48,4 +48,8 @@ public class PacketWriter
 
 	public void SendRequest(int type) => Send(1, (sbyte)type);
 	public void cny(int type) => SendRequest(type);
+	public void ueu(int a, int b) => Send(10, (sbyte)a, (sbyte)b);
+	public static short ufc(string text) => -1;
+	public void OpenMenu(int id) => Send(11, (short)id);
+	public void Talk(int id) => Send(12, (short)id);
 }

@@ -116,5 +116,8 @@ enk = Sea.byi;
 PacketWriter.cny().cny(Facing);
 }
 }
+public TransportVehicle(int id, sbyte type, string name, int x, int y) : base(id, type, name, x, y)
+{
+}
 }
 }

@@ -1,0 +1,25 @@
+// The ride that carries an avatar at sea: it shows the waves (adp) the avatar makes and settles them (tef).
+public class Controller
+{
+	public int Facing;
+	public short[] Parts;
+	public sbyte PartsKind;
+	public int Waves;
+
+	public void adp(int x, int y, int kind, sbyte dir, int delay)
+	{
+		Waves++;
+		Canvas.cjd((short)(kind + 150), dir, x, y, dir, null);
+	}
+
+	public void tef()
+	{
+		Waves = 0;
+	}
+
+	public void SetParts(short[] parts, sbyte kind)
+	{
+		Parts = parts;
+		PartsKind = kind;
+	}
+}

@@ -1,0 +1,34 @@
+namespace App.Rendering
+{
+	// Base of the dice board: its buttons (dqp), its effects (dqq) and the step (drd) of the phase (drf) it plays.
+	public class Entity
+	{
+		public EffectList dqp = new EffectList();
+		public EffectList dqq = new EffectList();
+		public int drd;
+		public int drf;
+
+		public virtual void update()
+		{
+			UpdateStepQuaySo();
+			for (int i = 0; i < dqq.gcu(); i++)
+			{
+				ActorBase effect = (ActorBase)dqq.gcu(i);
+				effect.update();
+				if (effect.dxc)
+				{
+					dqq.uzu(i);
+					i--;
+				}
+			}
+		}
+
+		public virtual void updatePointer()
+		{
+		}
+
+		public virtual void UpdateStepQuaySo()
+		{
+		}
+	}
+}

@@ -1,0 +1,5 @@
+// An item template.
+public class fw
+{
+	public short Id;
+}
