@@ -14,11 +14,10 @@ namespace App.Rendering
 		public static Glyph IntervalGlyph;
 		public static string[] egx;
 		public static int egy;
-		public static short[] Codes = { 748, 798, 810, 813 };
-		public static short[] Keys = { 573, 574, 575 };
+		// Only the ids the code itself tests for are listed (BuildReport: 748 and 798 are listed headgear, 798 a shirt).
+		public static short[] Codes = { 748, 798 };
 		public static short[] ShirtIds = { 798 };
-		public static short[] HairIds = { 769, 770 };
-		public static short[] GloveIds = { };
+		public static short[] Keys = { }, HairIds = { }, GloveIds = { };
 		public int Facing;
 		public sbyte Level2;
 		public short TypeCode;
