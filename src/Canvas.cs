@@ -1,12 +1,15 @@
+global using BatchWriter = global::Canvas;
+
 using System.Collections.Generic;
 
 // The project's drawing surface: each drawing call adds one line to a display list that the host prints.
 // No pixels are produced; coordinates are printed after the current translation.
 public class Canvas
 {
-	public const int fny = 1;
-	public const int fnz = 2;
-	public const int foa = 4;
+	public const int fnx = 4;
+	public const int fny = 8;
+	public const int fnz = 16;
+	public const int foa = 32;
 	public List<string> Lines = new List<string>();
 	public int Color;
 	public int TranslateX;
@@ -51,5 +54,5 @@ public class Canvas
 	}
 	public void fpp(Glyph image, int srcX, int srcY, int width, int height, int transform, float x, float y, int anchor) => DrawRegion(image, srcX, srcY, width, height, transform, x, y, anchor);
 	public void Draw(Glyph image, int srcX, int srcY, int width, int height, int transform, float x, float y, int anchor) => DrawRegion(image, srcX, srcY, width, height, transform, x, y, anchor);
-	public void DrawText(string text, int x, int y, int anchor) { if (text != null) Add("Text \"" + text + "\" " + (x + TranslateX) + " " + (y + TranslateY) + " anchor=" + anchor + " #" + Color.ToString("X6")); }
+	public void DrawText(string text, int x, int y, int anchor, string font) { if (text != null) Add("Text \"" + text + "\" " + (x + TranslateX) + " " + (y + TranslateY) + " anchor=" + anchor + " font=" + font); }
 }

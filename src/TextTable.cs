@@ -2,6 +2,21 @@
 public class TextTable
 {
 	public const int qij = 1;
+	public const int pdf = 100;
+	public const int pdg = 101;
+	public const int pdh = 102;
+	public const int pdi = 103;
+	public const int pdj = 104;
+	public const int pdk = 105;
+	public const int pdl = 106;
+	public const int pdm = 107;
+	public const int pdn = 108;
+	public const int pdo = 109;
+	public const int pdp = 110;
+	public const int pdq = 111;
+	public const int pef = 112;
+	public const int pem = 113;
+	public const int pol = 114;
 	public static string tce(int key) => key.ToString();
 	public static string Get(int key) => tce(key);
 }

@@ -1,0 +1,14 @@
+using App.Rendering;
+
+// Loads the frame images that TerrainBuilder draws on first use (blank placeholders named by their slot).
+public class BitmapFactory
+{
+	public static void ulu()
+	{
+		TerrainBuilder.Tiles3 = Glyph.LoadAll("tiles3/", 8);
+	}
+	public static void ulv()
+	{
+		TerrainBuilder.Vertices = Glyph.LoadAll("vertices/", 8);
+	}
+}

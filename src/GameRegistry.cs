@@ -1,0 +1,8 @@
+// The game's shared registry of loaded data.
+public class GameRegistry
+{
+	public static short[] guo;
+	public static int gvm = -1;
+	public static Cell[][] Cells;
+	public static sbyte Frame;
+}

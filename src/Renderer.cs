@@ -1,0 +1,23 @@
+// A sprite sheet: one image cut into frames of a fixed size, laid out top to bottom.
+public class Renderer
+{
+	public static int arg;
+	public static int arh;
+	public Glyph Image;
+	public int FrameWidth;
+	public int FrameHeight;
+	public int frameCount;
+
+	public Renderer(Glyph image, int frameWidth, int frameHeight)
+	{
+		Image = image;
+		FrameWidth = frameWidth;
+		FrameHeight = frameHeight;
+		frameCount = System.Math.Max(1, image.Height / frameHeight);
+	}
+	public void DrawFrame(int frame, int x, int y, int transform, int anchor, Canvas canvas) { canvas.DrawRegion(Image, 0, frame * FrameHeight, FrameWidth, FrameHeight, transform, x, y, anchor); }
+	public void bwl(int frame, int x, int y, int transform, int anchor, Canvas canvas) => DrawFrame(frame, x, y, transform, anchor, canvas);
+	public void DrawWave(int frame, int x, int y, int transform, int anchor, Canvas canvas) => DrawFrame(frame, x, y, transform, anchor, canvas);
+	public void PaintFrame(int frame, int x, int y, int transform, int anchor, Canvas canvas) => DrawFrame(frame, x, y, transform, anchor, canvas);
+	public static void ari(Canvas canvas, Hasher font, int x, int y, int anchor) { }
+}

@@ -1,0 +1,27 @@
+global using Clock = global::Sea;
+
+// The game's shared frame state: tick counter, graphics flag, key and pointer input, text metrics.
+public class Sea
+{
+	public static int byo;
+	public static bool bxk;
+	public static bool Enabled;
+	public static int byk = 30;
+	public static int byl = 15;
+	public static bool[] Keys = new bool[32];
+	public static bool TouchInput;
+
+	public static int tick => byo;
+	public static int Tick => byo;
+	public static int headerHeight => byk;
+	public static int fontHeight => byl;
+	public static bool IsKeyPressed(int key) => Keys[key];
+	public static bool tzb(int key) => IsKeyPressed(key);
+	public static void ReleaseKey(int key) { Keys[key] = false; }
+	public static void tzc(int key) => ReleaseKey(key);
+	public static bool IsTouchInput() => TouchInput;
+	public static bool tyi() => IsTouchInput();
+	public static void ResetClip(Canvas canvas) { canvas.TranslateX = 0; canvas.TranslateY = 0; canvas.SetClip(0, 0, GridMetrics.frp, GridMetrics.frq); }
+	public static void cbp(Canvas canvas) => ResetClip(canvas);
+	public static void ResetTranslate(Canvas canvas) => ResetClip(canvas);
+}
