@@ -3,13 +3,13 @@ namespace App.Rendering
 	public partial class Avatar : TerrainBuilder
 	{
 		public static int[][] FrameData2 = { new int[] { 0, 0, 1, 1 }, new int[] { 2, 2, 3, 3 }, new int[] { 4, 4, 5, 5 } };
-		public static Glyph ell = Glyph.Load(TextTable.Get(TextTable.ShadowKey));
-		public static Glyph[] IconGlyphs = { Glyph.Load(TextTable.Get(TextTable.IconKey)), Glyph.Load(TextTable.Get(TextTable.IconKey2)) };
-		public static Renderer LevelDots = BitmapFactory.Create(TextTable.Get(TextTable.LevelDotKey), 6, 6);
-		public static Renderer HeaderSprites = BitmapFactory.Create(TextTable.Get(TextTable.HeaderKey), 16, 16);
-		public static Renderer FooterSprites = BitmapFactory.Create(TextTable.Get(TextTable.FooterKey), 16, 16);
-		public static Renderer MarkSprites = BitmapFactory.Create(TextTable.Get(TextTable.MarkKey), 16, 16);
-		public static Renderer SmallIconSprites = BitmapFactory.Create(TextTable.Get(TextTable.SmallIconKey), 16, 16);
+		public static Glyph ell = Glyph.Load("shadow");
+		public static Glyph[] IconGlyphs = Glyph.LoadAll("icons/", 2);
+		public static Renderer LevelDots = BitmapFactory.Create("leveldots", 6, 6);
+		public static Renderer HeaderSprites = BitmapFactory.Create("headers", 16, 16);
+		public static Renderer FooterSprites = BitmapFactory.Create("footers", 16, 16);
+		public static Renderer MarkSprites = BitmapFactory.Create("marks", 16, 16);
+		public static Renderer SmallIconSprites = BitmapFactory.Create("smallicons", 16, 16);
 		public static Renderer LargeIconSprites;
 		public static Glyph IntervalGlyph;
 		public static string[] egx;
@@ -77,7 +77,7 @@ namespace App.Rendering
 		public Emitter Launcher;
 		public short[] PartIds, eoe;
 		public sbyte Status, emn;
-		public int StatusTime, emp, emq, ekb, ekd;
+		public int StatusTime, emp, emq, ekb, ekd, ekj;
 
 		public Avatar()
 		{
@@ -158,7 +158,7 @@ namespace App.Rendering
 		{
 			if (id > 0)
 			{
-				g.DrawRegion(Glyph.Load(TextTable.Get(TextTable.PartKey) + id), frame * 24, 0, 24, 32, trans, x, y, 33);
+				g.DrawRegion(Glyph.Load("parts/" + id), frame * 24, 0, 24, 32, trans, x, y, 33);
 			}
 		}
 
@@ -180,7 +180,7 @@ namespace App.Rendering
 
 		public void DrawTargetMarker(Canvas g, int x, int y)
 		{
-			g.DrawImage(Glyph.Load(TextTable.Get(TextTable.TargetKey)), x, y, 3);
+			g.DrawImage(Glyph.Load("target"), x, y, 3);
 		}
 
 		public virtual void updateActionFire()

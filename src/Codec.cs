@@ -5,6 +5,6 @@ public class Codec
 
 	public static Glyph ghv(int id, int set, int timeout)
 	{
-		return Glyph.Load(TextTable.Get(TextTable.EffectKey) + id);
+		return Glyph.Load("effects/" + id);
 	}
 }

@@ -35,11 +35,11 @@ public class Handler
 
 	public void aur(Canvas g, int x, int y, int height)
 	{
-		g.DrawImage(Glyph.Load(TextTable.Get(TextTable.PetKey) + aty), x, y - height, 33);
+		g.DrawImage(Glyph.Load("pets/" + aty), x, y - height, 33);
 	}
 
 	public void thq(Canvas g, int x, int y, int height)
 	{
-		g.DrawImage(Glyph.Load(TextTable.Get(TextTable.PetKey) + aty), x, y, 33);
+		g.DrawImage(Glyph.Load("pets/" + aty), x, y, 33);
 	}
 }

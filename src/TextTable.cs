@@ -2,6 +2,21 @@
 public class TextTable
 {
 	public const int qij = 1;
+	public const int pdf = 100;
+	public const int pdg = 101;
+	public const int pdh = 102;
+	public const int pdi = 103;
+	public const int pdj = 104;
+	public const int pdk = 105;
+	public const int pdl = 106;
+	public const int pdm = 107;
+	public const int pdn = 108;
+	public const int pdo = 109;
+	public const int pdp = 110;
+	public const int pdq = 111;
+	public const int pef = 112;
+	public const int pem = 113;
+	public const int pol = 114;
 	public static string tce(int key) => key.ToString();
 	public static string Get(int key) => tce(key);
 	public const int qad = 4001;
@@ -14,16 +29,4 @@ public class TextTable
 	public const int LabelKey = 4008;
 	public const int LargeIconKey = 4009;
 	public const int IntervalIconKey = 4010;
-	public const int ShadowKey = 4011;
-	public const int IconKey = 4012;
-	public const int IconKey2 = 4013;
-	public const int LevelDotKey = 4014;
-	public const int HeaderKey = 4015;
-	public const int FooterKey = 4016;
-	public const int MarkKey = 4017;
-	public const int SmallIconKey = 4018;
-	public const int PartKey = 4019;
-	public const int TargetKey = 4020;
-	public const int EffectKey = 4021;
-	public const int PetKey = 4022;
 }
