@@ -21,6 +21,8 @@ public class AvatarTests
 		Sea.byi = 0;
 		Canvas.cds = new EffectList();
 		Canvas.Effects = new EffectList();
+		Canvas.Placements = new EffectList();
+		Sea.PointerX = Sea.PointerY = 0;
 		Audio.Lines.Clear();
 	}
 
@@ -113,6 +115,51 @@ public class AvatarTests
 			Assert.Equal(0, vehicle.ActionState);
 		}
 		finally { Reset(); }
+	}
+
+	[Fact]
+	public void AQueuedRouteJumpsToItsPlacementThenEnds()
+	{
+		try
+		{
+			var vehicle = Vehicle(100, 100);
+			Canvas.Placements.gcu(new Placement { Id = 7, Type = 0, gij = 300, gik = 200 });
+			var route = new TrainRoute();
+			vehicle.eof.gcu(route);
+			vehicle.update();
+			Assert.Equal((300, 200), (vehicle.PosX, vehicle.PosY));
+			Assert.Equal(-1, vehicle.TargetX);
+			Assert.Equal(1, Canvas.Effects.gcu());
+			Assert.True(route.iiy);
+			vehicle.update();
+			Assert.Null(vehicle.elr);
+			Assert.Equal(0, vehicle.eof.gcu());
+		}
+		finally { Reset(); }
+	}
+
+	[Fact]
+	public void MoveEventsSnapToTheNearEdgeOrMarkDeath()
+	{
+		try
+		{
+			var avatar = new Avatar(1, 0, "a", 50, 80);
+			avatar.ApplyMoveState(2);
+			Assert.Equal((0, 50), (avatar.PosX, avatar.HomeX));
+			avatar.ApplyMoveState(1);
+			Assert.True(avatar.IsDead);
+			Assert.Equal(1, Canvas.Effects.gcu());
+		}
+		finally { Reset(); }
+	}
+
+	[Fact]
+	public void AWandererPastTheEdgeItSwimsTowardHides()
+	{
+		var avatar = new Avatar(1, 0, "a", GridMetrics.frp + 31, 80) { FallSpeed = -1 };
+		avatar.UpdatePosition();
+		Assert.True(avatar.Hidden);
+		Assert.True(avatar.IsMovementBlocked());
 	}
 
 	[Fact]
@@ -280,9 +327,30 @@ public class AvatarTests
 		avatar.paintHead(canvas, 10, 20, 0);
 		Assert.Equal(2, canvas.Lines.Count);
 		Assert.Contains(" 10 58 ", canvas.Lines[0]);
+		canvas = new Canvas();
+		avatar.BaseSpeed = 30;
+		avatar.Phase2 = 100;
+		avatar.Draw(canvas);
+		Assert.NotEmpty(canvas.Lines);
 		var vehicle = Vehicle(40, 60);
 		vehicle.paintOnlyShadown(canvas);
 		Assert.Contains(canvas.Lines, l => l.StartsWith("Image") && l.Contains(" 40 60 anchor=33"));
+	}
+
+	[Fact]
+	public void TheBoardHandsThePointerToItsButtons()
+	{
+		try
+		{
+			var board = new Unit2();
+			var button = new Button { xPos = 0, yPos = 0 };
+			board.dqp.gcu(button);
+			Sea.PointerX = 10;
+			Sea.PointerY = 10;
+			board.updatePointer();
+			Assert.True(button.isFocused);
+		}
+		finally { Reset(); }
 	}
 
 	static object Field(object o, string name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
