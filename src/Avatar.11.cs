@@ -2,7 +2,8 @@ namespace App.Rendering
 {
 	public partial class Avatar : TerrainBuilder
 	{
-		public static int[][] FrameData2 = { new int[] { 0, 0, 1, 1 }, new int[] { 2, 2, 3, 3 }, new int[] { 4, 4, 5, 5 } };
+		// Frame tables that nothing in the code fills: placeholders of the sizes the animators index.
+		public static int[][] FrameData2 = { new int[1], new int[1], new int[1] };
 		public static Glyph ell = Glyph.Load("shadow");
 		public static Glyph[] IconGlyphs = Glyph.LoadAll("icons/", 2);
 		public static Renderer LevelDots = BitmapFactory.Create("leveldots", 6, 6);
@@ -30,6 +31,7 @@ namespace App.Rendering
 		public int SpawnX, SpawnY;
 		public int PathLength, PathCount;
 		public EffectList PathNodes;
+		// Step sizes until SetTargetPosition sets others: a step within ArriveRadius arrives.
 		public int ArriveRadius = 4;
 		public int FastSpeed = 6;
 		public int MoveSpeed;
@@ -42,7 +44,7 @@ namespace App.Rendering
 		public int Mode, Mode2;
 		public sbyte Kind, Lock;
 		public int Level, Limit;
-		public int HeightOffset = 52, HitRadius = 20, Facing2, Recoil, Tier;
+		public int HeightOffset = 52, HitRadius, Facing2, Recoil, Tier;
 		public int BaseSpeed, CurSpeed, Velocity, Accum;
 		public int Attack, Hp;
 		public int Delay, Delay2, DirY, BaseY2, FallSpeed, TargetOffset, MoveProgress;
@@ -59,11 +61,11 @@ namespace App.Rendering
 		public int FireTick, SeaTick, PosTick;
 		public Glyph Token, spriteHandle, effectHandle, seaSprite, posSprite;
 		public Renderer Reading;
-		public int[] FrameData = { 0 };
-		public int[] FrameDataAlt = { 0, 1 };
-		public int[] Waypoints = { 0 };
+		public int[] FrameData = new int[1];
+		public int[] FrameDataAlt = new int[1];
+		public int[] Waypoints = new int[1];
 		public new int[][] Tiles;
-		public int[][] frameTable = { new int[] { 0 } };
+		public int[][] frameTable = { new int[1] };
 		public EffectList Effects = new EffectList();
 		public EffectList Effects2 = new EffectList();
 		public EffectList Handlers = new EffectList();

@@ -36,10 +36,10 @@ public class ChatBubble
 		Y = y;
 	}
 
-	// Counts one frame; true once the bubble has lived its time (twice as long for a long one).
+	// Counts one frame; true once the bubble has lived its time.
 	public bool hbj()
 	{
 		Frame++;
-		return Frame > (Long ? Life * 2 : Life);
+		return Frame > Life;
 	}
 }

@@ -1,4 +1,4 @@
-// The ride that carries an avatar at sea: it shows the waves (adp) the avatar makes and settles them (tef).
+// The ride that carries an avatar at sea: it counts the waves (adp) the avatar makes and settles them (tef).
 public class Controller
 {
 	public int Facing;
@@ -9,7 +9,6 @@ public class Controller
 	public void adp(int x, int y, int kind, sbyte dir, int delay)
 	{
 		Waves++;
-		Canvas.cjd((short)(kind + 150), dir, x, y, dir, null);
 	}
 
 	public void tef()
