@@ -332,6 +332,9 @@ public class AvatarTests
 		avatar.Phase2 = 100;
 		avatar.Draw(canvas);
 		Assert.NotEmpty(canvas.Lines);
+		avatar.CursorY = 2;
+		avatar.Layout(canvas);
+		Assert.Contains(canvas.Lines, l => l.StartsWith("Region smallicons "));
 		var vehicle = Vehicle(40, 60);
 		vehicle.paintOnlyShadown(canvas);
 		Assert.Contains(canvas.Lines, l => l.StartsWith("Image") && l.Contains(" 40 60 anchor=33"));
