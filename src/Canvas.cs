@@ -52,4 +52,19 @@ public class Canvas
 	public void fpp(Glyph image, int srcX, int srcY, int width, int height, int transform, float x, float y, int anchor) => DrawRegion(image, srcX, srcY, width, height, transform, x, y, anchor);
 	public void Draw(Glyph image, int srcX, int srcY, int width, int height, int transform, float x, float y, int anchor) => DrawRegion(image, srcX, srcY, width, height, transform, x, y, anchor);
 	public void DrawText(string text, int x, int y, int anchor) { if (text != null) Add("Text \"" + text + "\" " + (x + TranslateX) + " " + (y + TranslateY) + " anchor=" + anchor + " #" + Color.ToString("X6")); }
+	public void DrawText(string text, int x, int y, int anchor, string font) { if (text != null) Add("Text \"" + text + "\" " + (x + TranslateX) + " " + (y + TranslateY) + " anchor=" + anchor + " font=" + font); }
+	public const int Left = 4;
+	public const int Top = 16;
+	public static int GetWidth(Glyph image) => image.Width;
+	public static int GetHeight(Glyph image) => image.Height;
+	public static int dwz(Glyph image) => GetWidth(image);
+	public static int quf(Glyph image) => GetHeight(image);
+	public void dwz(Glyph image, int x, int y, int anchor) => DrawImage(image, x, y, anchor);
+	public void dwz(Glyph image, int srcX, int srcY, int width, int height, int transform, float x, float y, int anchor) => DrawRegion(image, srcX, srcY, width, height, transform, x, y, anchor);
+	public void dwz(int x, int y, int width, int height) => SetClip(x, y, width, height);
+	public void dwz(int x, int y) => Translate(x, y);
+	public int dwz() => TranslateX;
+	public int qtg() => TranslateY;
+	public void qtp(int x, int y, int width, int height) => FillRect(x, y, width, height);
+	public void qtt(int color) => SetColor(color);
 }

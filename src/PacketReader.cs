@@ -1,3 +1,5 @@
+global using eb = global::PacketReader;
+
 using System;
 using System.Text;
 
@@ -43,4 +45,8 @@ public class PacketReader
 		for (int i = 0; i < buffer.Length; i++) buffer[i] = ReadSByte();
 	}
 	public void gdl(ref sbyte[] buffer) => ReadFully(ref buffer);
+	public PacketReader qsl() => Stream();
+	public sbyte qxi() => ReadSByte();
+	public int qxn() => ReadInt();
+	public string qxt() => ReadUTF();
 }

@@ -1,3 +1,5 @@
+global using AudioService = global::PacketWriter;
+
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -48,4 +50,7 @@ public class PacketWriter
 
 	public void SendRequest(int type) => Send(1, (sbyte)type);
 	public void cny(int type) => SendRequest(type);
+	public static PacketWriter gbv() => Instance();
+	public void gbv(int action, int playerId, sbyte index, int amount) => Send(30, (sbyte)action, playerId, index, amount);
+	public void rmn() => Send(31);
 }

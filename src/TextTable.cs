@@ -1,7 +1,29 @@
+global using Localizer = global::TextTable;
+
 // Keys of the texts the code hides. No text is stored here: a lookup gives the key's number.
 public class TextTable
 {
 	public const int qij = 1;
 	public static string tce(int key) => key.ToString();
 	public static string Get(int key) => tce(key);
+	public static string prw(int key) => tce(key);
+	public const int mur = 601;
+	public const int min = 602;
+	public const int mrm = 603;
+	public const int mrn = 604;
+	public const int mro = 605;
+	public const int muv = 606;
+	public const int mvd = 607;
+	public const int mlg = 608;
+	public const int lsu = 609;
+	public const int eob = 610;
+	public const int eks = 611;
+	public const int ekd = 612;
+	public const int TaskLocked = 613;
+	public const int ActionBlocked = 614;
+	public const int ejl = 620;
+	public const int ejk = 630;
+	public const int ejc = 640;
+	public const int ejr = 650;
+	public const int ejq = 660;
 }

@@ -41,7 +41,7 @@ namespace App.Layout {
         public void Initialize3() {
             ChatController.BaselineOffset = 3;
             ChatController.HasOffset = true;
-            this.SetSelection(175, 200);
+            SetSelection(175, 200);
         }
 
         private void QueueStartupMessages() {
@@ -76,11 +76,11 @@ namespace App.Layout {
             // Anchors are set only when ScreenLimit is nonzero, each inset by 45 pixels.
             if(ChatController.ScreenLimit != 0) {
                 ChatController.IconX = ChatController.StatusY = App.Layout.Config.bxo - 45;
-                if(ChatController.Config.cea) {
-                    ChatController.ContentWidth = ChatController.Config.cdv + 20;
+                if(App.Layout.Config.cea) {
+                    ChatController.ContentWidth = App.Layout.Config.cdv + 20;
                     ChatController.Margin = 35;
                     ChatController.ColumnWidth = ChatController.StatusY - 45;
-                } else if(ChatController.Config.cdz) {
+                } else if(App.Layout.Config.cdz) {
                     ChatController.ColumnWidth = ChatController.StatusY - 45;
                 }
                 ChatController.StatusX = App.Layout.Config.bxp - 45;

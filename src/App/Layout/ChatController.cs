@@ -142,6 +142,7 @@ namespace App.Layout
         public void Initialize()
         {
             InitializeArrays();
+            InitializeSlots();
             Bootstrap.fxg();
             ComputeLayout();
         }

@@ -1,0 +1,31 @@
+namespace App.Layout
+{
+	// The screen and its services: size (Width/Height = bxo/bxp), touch flags, tick, the popup
+	// menu (byb), the screen host (byc), the current screen (bya) and image loading (qje).
+	public class Config
+	{
+		public static int Width = 320;
+		public static int Height = 240;
+		public static bool bwl;
+		public static bool bwn;
+		public static int bxi;
+		public static bool ShowToolbar;
+		public static bool cea;
+		public static bool cdz;
+		public static int cdv;
+		public static bool[] BlockedSlots = new bool[10];
+		public static Sidebar Sidebar = new Sidebar();
+		public static PopupMenu byb = new PopupMenu();
+		public static string Notice;
+
+		public static int bxo => Width;
+		public static int bxp => Height;
+		public static int ScreenWidth => Width;
+		public static int ScreenHeight => Height;
+		public static ViewBase bya => Game.Instance().CurrentScreen;
+		public static Shell byc => Shell.Instance();
+		public static Cell qje(string path) => new Cell(path, 1, 1);
+		public static void ShowNotice(string text) { Notice = text; }
+		public static void qhr() { }
+	}
+}

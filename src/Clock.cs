@@ -1,0 +1,6 @@
+using System;
+
+public class Clock
+{
+	public static long qwm() => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+}

@@ -1,0 +1,29 @@
+global using FontRenderer = global::Hasher;
+
+// A bitmap font. Text is measured with a fixed width per character and drawn as a display-list line.
+public class Hasher
+{
+	public const int CharWidth = 6;
+	public static Hasher dtw = new Hasher("dtw"), dth = new Hasher("dth"), dtf = new Hasher("dtf"), dtn = new Hasher("dtn"), dtq = new Hasher("dtq");
+	public string Name;
+
+	public Hasher(string name) { Name = name; }
+	public int uvo(string text) => text == null ? 0 : text.Length * CharWidth;
+	public void DrawText(Canvas canvas, string text, int x, int y, int anchor) { canvas.DrawText(text, x, y, anchor, Name); }
+	public void dve(Canvas canvas, string text, int x, int y, int anchor) => DrawText(canvas, text, x, y, anchor);
+	public int qtc(string text) => uvo(text);
+	public string[] qtb(string text, int width)
+	{
+		// Splits at spaces into lines no wider than width; a word wider than width stands alone.
+		var lines = new System.Collections.Generic.List<string>();
+		string line = "";
+		foreach (string word in text.Split(' '))
+		{
+			string next = line.Length == 0 ? word : line + " " + word;
+			if (line.Length > 0 && uvo(next) > width) { lines.Add(line); line = word; }
+			else line = next;
+		}
+		lines.Add(line);
+		return lines.ToArray();
+	}
+}

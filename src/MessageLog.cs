@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+// A list of info messages shown on the screen; czz asks for a refresh.
+public class MessageLog
+{
+	public List<string> Texts = new List<string>();
+	public bool czz;
+
+	public void Add(string text, int kind) { Texts.Add(text); }
+	public void daf(string text, int kind) => Add(text, kind);
+}

@@ -1,0 +1,5 @@
+// The side bar of the play screen.
+public class Sidebar
+{
+	public bool Visible;
+}
