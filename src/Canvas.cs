@@ -54,10 +54,9 @@ public class Canvas
 	}
 	public void fpp(Glyph image, int srcX, int srcY, int width, int height, int transform, float x, float y, int anchor) => DrawRegion(image, srcX, srcY, width, height, transform, x, y, anchor);
 	public void Draw(Glyph image, int srcX, int srcY, int width, int height, int transform, float x, float y, int anchor) => DrawRegion(image, srcX, srcY, width, height, transform, x, y, anchor);
-	public void DrawText(string text, int x, int y, int anchor) { if (text != null) Add("Text \"" + text + "\" " + (x + TranslateX) + " " + (y + TranslateY) + " anchor=" + anchor + " #" + Color.ToString("X6")); }
 	public void DrawText(string text, int x, int y, int anchor, string font) { if (text != null) Add("Text \"" + text + "\" " + (x + TranslateX) + " " + (y + TranslateY) + " anchor=" + anchor + " font=" + font); }
-	public const int Left = 4;
-	public const int Top = 16;
+	public const int Left = fnx;
+	public const int Top = fnz;
 	public static int GetWidth(Glyph image) => image.Width;
 	public static int GetHeight(Glyph image) => image.Height;
 	public static int dwz(Glyph image) => GetWidth(image);
@@ -70,5 +69,4 @@ public class Canvas
 	public int qtg() => TranslateY;
 	public void qtp(int x, int y, int width, int height) => FillRect(x, y, width, height);
 	public void qtt(int color) => SetColor(color);
-	public void DrawText(string text, int x, int y, int anchor, string font) { if (text != null) Add("Text \"" + text + "\" " + (x + TranslateX) + " " + (y + TranslateY) + " anchor=" + anchor + " font=" + font); }
 }

@@ -24,4 +24,5 @@ public class Sea
 	public static void ResetClip(Canvas canvas) { canvas.TranslateX = 0; canvas.TranslateY = 0; canvas.SetClip(0, 0, GridMetrics.frp, GridMetrics.frq); }
 	public static void cbp(Canvas canvas) => ResetClip(canvas);
 	public static void ResetTranslate(Canvas canvas) => ResetClip(canvas);
+	public static long qwm() => System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 }

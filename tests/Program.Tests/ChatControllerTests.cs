@@ -110,11 +110,11 @@ public class ChatControllerTests : IDisposable
 		Assert.Equal(24, ChatController.OriginX);
 		Assert.Equal(0, ChatController.OriginY);
 		Assert.Equal(0, ChatController.TileColumn);
-		Assert.Equal(16, ChatController.RightEdge);
+		Assert.Equal(22, ChatController.RightEdge);
 		Game.Instance().CameraX = Game.Instance().CameraY = 5000;
 		ChatController.ComputeLayout(false, -1, -1);
-		Assert.Equal(49 * 24 - 320, ChatController.OriginX);
-		Assert.Equal(39 * 24 - 240, ChatController.OriginY);
+		Assert.Equal(49 * 24 - 480, ChatController.OriginX);
+		Assert.Equal(39 * 24 - 320, ChatController.OriginY);
 		Assert.Equal(Geometry.Columns, Geometry.ViewRight);
 		Assert.Same(screen, Shell.Instance().ActiveController);
 	}
@@ -139,10 +139,10 @@ public class ChatControllerTests : IDisposable
 	{
 		ChatController.OriginX = 100;
 		ChatController.OriginY = 0;
-		Assert.True(ChatController.IsInside(90, 255, 10, 10));
-		Assert.False(ChatController.IsInside(90, 256, 10, 10));
+		Assert.True(ChatController.IsInside(90, 335, 10, 10));
+		Assert.False(ChatController.IsInside(90, 336, 10, 10));
 		Assert.False(ChatController.IsInside(89, 100, 10, 10));
-		Assert.True(ChatController.IsWideScreen());
+		Assert.False(ChatController.IsWideScreen());
 	}
 
 	[Fact]
@@ -302,8 +302,8 @@ public class ChatControllerTests : IDisposable
 		screen.paint(canvas);
 		Assert.Contains("Image hud/CounterSprite 0 0 anchor=0", canvas.Lines);
 		Assert.Contains("Image hud/Body 83 5 anchor=0", canvas.Lines);
-		Assert.Contains("FillRect 0 238 80 2 #FFFFFF", canvas.Lines);
-		Assert.Contains("FillRect 288 238 1 2 #000000", canvas.Lines);
+		Assert.Contains("FillRect 0 318 120 2 #FFFFFF", canvas.Lines);
+		Assert.Contains("FillRect 432 318 1 2 #000000", canvas.Lines);
 	}
 
 	[Fact]
@@ -312,8 +312,8 @@ public class ChatControllerTests : IDisposable
 		ChatController.BaseWidth = 80;
 		var canvas = new Canvas();
 		screen.ArrangeControls(canvas, new Game { afd = 30, afn = 120 });
-		Assert.Contains("Clip " + (160 + 60 - 83 - 20) + " 5 20 10", canvas.Lines);
-		Assert.Equal("Clip 0 0 320 240", canvas.Lines[canvas.Lines.Count - 1]);
+		Assert.Contains("Clip " + (240 + 60 - 83 - 20) + " 5 20 10", canvas.Lines);
+		Assert.Equal("Clip 0 0 480 320", canvas.Lines[canvas.Lines.Count - 1]);
 		Assert.Throws<DivideByZeroException>(() => screen.ArrangeControls(new Canvas(), new Game { afn = 0 }));
 	}
 
@@ -333,12 +333,12 @@ public class ChatControllerTests : IDisposable
 		screen.SetPath(TextTable.tce(TextTable.mvd) + "cd");
 		Assert.True(screen.IsPaused2);
 		Assert.Equal(12, screen.currentPath);
-		for (int step = 0; step < 166; step++) screen.Advance();
+		for (int step = 0; step < 246; step++) screen.Advance();
 		Assert.Equal(-12, screen.remainingTime);
 		screen.Advance();
-		Assert.Equal(320, screen.remainingTime);
+		Assert.Equal(480, screen.remainingTime);
 		Assert.Equal(24, screen.currentPath);
-		for (int step = 0; step < 173; step++) screen.Advance();
+		for (int step = 0; step < 253; step++) screen.Advance();
 		Assert.False(screen.isActive);
 		Assert.False(screen.IsPaused2);
 	}

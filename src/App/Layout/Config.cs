@@ -1,14 +1,11 @@
 namespace App.Layout
 {
-	// The screen and its services: size (Width/Height = bxo/bxp), touch flags, tick, the popup
+	// The screen and its services: size (Width/Height = bxo/bxp, GridMetrics'), touch flags, tick (Sea's), the popup
 	// menu (byb), the screen host (byc), the current screen (bya) and image loading (qje).
 	public class Config
 	{
-		public static int Width = 320;
-		public static int Height = 240;
 		public static bool bwl;
 		public static bool bwn;
-		public static int bxi;
 		public static bool ShowToolbar;
 		public static bool cea;
 		public static bool cdz;
@@ -18,6 +15,9 @@ namespace App.Layout
 		public static PopupMenu byb = new PopupMenu();
 		public static string Notice;
 
+		public static int Width => GridMetrics.frp;
+		public static int Height => GridMetrics.frq;
+		public static int bxi => Sea.byo;
 		public static int bxo => Width;
 		public static int bxp => Height;
 		public static int ScreenWidth => Width;

@@ -1,6 +1,0 @@
-using System;
-
-public class Clock
-{
-	public static long qwm() => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
-}
