@@ -1,5 +1,5 @@
 // The game state: the current screen and the local character's values (Instance/pye); other
-// characters on the map are Game objects too (ChatController.Entities).
+// characters on the map are Game objects too (ChatController.Entities). Maxima start at 1 until the server sends them.
 public class Game
 {
 	private static Game instance;

@@ -1,3 +1,5 @@
+global using Bootstrap = global::MathUtil;
+
 using System;
 
 public class MathUtil
@@ -8,4 +10,7 @@ public class MathUtil
 	public static int tgm(int min, int max) => random.Next(min, max);
 	public static int tgn(int min, int max) => random.Next(min, max);
 	public static int tgj(int value) => (int)Math.Sqrt(value);
+	public static int rjs(int value) => tgg(value);
+	public static int rjv(int min, int max) => tgm(min, max);
+	public static void fxg() { }
 }
