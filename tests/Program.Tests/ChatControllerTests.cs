@@ -4,7 +4,7 @@ using System.Reflection;
 using App.Layout;
 using Xunit;
 
-[Collection("ChatController")]
+[Collection("Console")]
 public class ChatControllerTests : IDisposable
 {
 	private readonly ChatController screen;
