@@ -209,6 +209,8 @@ namespace App.Layout
 		{
 		}
 
+		private static readonly App.Rendering.GridPainter Hud = new App.Rendering.GridPainter();
+
 		public override void update()
 		{
 			UpdateMovement();
@@ -224,6 +226,7 @@ namespace App.Layout
 			RenderCells(g);
 			DrawItem(g, true, Game.pye());
 			DrawLayout(g);
+			Hud.Paint(g);
 		}
 	}
 }
