@@ -209,7 +209,7 @@ namespace App.Layout
 		{
 		}
 
-		private static readonly App.Rendering.GridPainter Hud = new App.Rendering.GridPainter();
+		private static readonly App.Rendering.GridPainter Painter = new App.Rendering.GridPainter();
 
 		public override void update()
 		{
@@ -226,7 +226,7 @@ namespace App.Layout
 			RenderCells(g);
 			DrawItem(g, true, Game.pye());
 			DrawLayout(g);
-			Hud.Paint(g);
+			Painter.Paint(g);
 		}
 	}
 }
