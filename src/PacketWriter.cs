@@ -1,3 +1,5 @@
+global using AudioService = global::PacketWriter;
+
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -52,4 +54,7 @@ public class PacketWriter
 	public static short ufc(string text) => -1;
 	public void OpenMenu(int id) => Send(11, (short)id);
 	public void Talk(int id) => Send(12, (short)id);
+	public static PacketWriter gbv() => Instance();
+	public void gbv(int action, int playerId, sbyte index, int amount) => Send(30, (sbyte)action, playerId, index, amount);
+	public void rmn() => Send(31);
 }

@@ -41,4 +41,5 @@ public class Sea
 	public int Width = GridMetrics.frp;
 	public int dmw => Width;
 	public int dob(int x, int y) => 0;
+	public static long qwm() => System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 }

@@ -3,4 +3,10 @@ public class Sprite
 {
 	public int evt, evu;
 	public sbyte evr;
+// A skill the character has: its template (Info), the points it takes (Required) and its state.
+public class Sprite
+{
+	public AssetRef Info;
+	public int Required;
+	public int State;
 }
