@@ -19,10 +19,6 @@ public class EffectList
 	public void AddElement(object item) => Add(item);
 	public void uzu(int index) { items.RemoveAt(index); }
 	public void uzq(object item) { items.Remove(item); }
-	public object ItemAt(int index) { return items[index]; }
-	public object ElementAt(int index) => ItemAt(index);
-	public void Add(object item) { items.Add(item); }
-	public void uzu(int index) { items.RemoveAt(index); }
 	public int eyq() => Count();
 	public object eyq(int index) => ItemAt(index);
 	public void eyq(object item) => Add(item);

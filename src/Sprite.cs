@@ -1,12 +1,10 @@
-// A party entry: the member (evt) and leader (evu) ids, and the member's role evr.
-public class Sprite
-{
-	public int evt, evu;
-	public sbyte evr;
 // A skill the character has: its template (Info), the points it takes (Required) and its state.
+// In the party list (GameRegistry.guq) it also names a member (evt), its leader (evu) and the member's role evr.
 public class Sprite
 {
 	public AssetRef Info;
 	public int Required;
 	public int State;
+	public int evt, evu;
+	public sbyte evr;
 }
