@@ -332,6 +332,9 @@ public class AvatarTests
 		avatar.Phase2 = 100;
 		avatar.Draw(canvas);
 		Assert.NotEmpty(canvas.Lines);
+		avatar.EquipBody = 40;
+		avatar.PaintFrame(canvas, 50, 80, 0, false);
+		Assert.Contains(canvas.Lines, l => l.StartsWith("Region parts/40 0 0 24 32 50 80 "));
 		avatar.CursorY = 2;
 		avatar.Layout(canvas);
 		Assert.Contains(canvas.Lines, l => l.StartsWith("Region smallicons "));
