@@ -1,12 +1,15 @@
+global using BatchWriter = global::Canvas;
+
 using System.Collections.Generic;
 
 // The project's drawing surface: each drawing call adds one line to a display list that the host prints.
 // No pixels are produced; coordinates are printed after the current translation.
 public class Canvas
 {
-	public const int fny = 1;
-	public const int fnz = 2;
-	public const int foa = 4;
+	public const int fnx = 4;
+	public const int fny = 8;
+	public const int fnz = 16;
+	public const int foa = 32;
 	public List<string> Lines = new List<string>();
 	public int Color;
 	public int TranslateX;
@@ -52,4 +55,40 @@ public class Canvas
 	public void fpp(Glyph image, int srcX, int srcY, int width, int height, int transform, float x, float y, int anchor) => DrawRegion(image, srcX, srcY, width, height, transform, x, y, anchor);
 	public void Draw(Glyph image, int srcX, int srcY, int width, int height, int transform, float x, float y, int anchor) => DrawRegion(image, srcX, srcY, width, height, transform, x, y, anchor);
 	public void DrawText(string text, int x, int y, int anchor) { if (text != null) Add("Text \"" + text + "\" " + (x + TranslateX) + " " + (y + TranslateY) + " anchor=" + anchor + " #" + Color.ToString("X6")); }
+	public void DrawRegion(Glyph image, int x, int y, int anchor) => DrawImage(image, x, y, anchor);
+	public static EffectList cds = new EffectList();
+	public static EffectList Behaviors = new EffectList();
+	public static EffectList Effects = new EffectList();
+	public static EffectList Placements = new EffectList();
+	public static int fop = 1;
+	public static bool SuppressMarkers;
+	public static bool IsActive = true;
+	public static MoveMessage uby(short id, int variant, int x, int y, int ownerId, sbyte ownerType, sbyte dir, App.Rendering.Avatar owner) => new MoveMessage(id, (sbyte)variant, x, y, x, y, 0, owner);
+	public static void AddEffect(short id, int variant, int x, int y, int ownerId, sbyte ownerType, sbyte dir, App.Rendering.Avatar owner) { Effects.Add(uby(id, variant, x, y, ownerId, ownerType, dir, owner)); }
+	public static void cjd(short id, int variant, int x, int y, int ownerId, sbyte ownerType, sbyte dir, App.Rendering.Avatar owner) => AddEffect(id, variant, x, y, ownerId, ownerType, dir, owner);
+	public static void cjd(short id, int variant, int x, int y, int dir, App.Rendering.Avatar owner) => AddEffect(id, variant, x, y, 0, 0, (sbyte)dir, owner);
+	public static Placement ubv(int id, sbyte type)
+	{
+		for (int i = 0; i < Placements.gcu(); i++)
+		{
+			Placement placement = (Placement)Placements.gcu(i);
+			if (placement.Id == id && placement.Type == type) return placement;
+		}
+		return null;
+	}
+	public void DrawText(string text, int x, int y, int anchor, string font) { if (text != null) Add("Text \"" + text + "\" " + (x + TranslateX) + " " + (y + TranslateY) + " anchor=" + anchor + " font=" + font); }
+	public const int Left = fnx;
+	public const int Top = fnz;
+	public static int GetWidth(Glyph image) => image.Width;
+	public static int GetHeight(Glyph image) => image.Height;
+	public static int dwz(Glyph image) => GetWidth(image);
+	public static int quf(Glyph image) => GetHeight(image);
+	public void dwz(Glyph image, int x, int y, int anchor) => DrawImage(image, x, y, anchor);
+	public void dwz(Glyph image, int srcX, int srcY, int width, int height, int transform, float x, float y, int anchor) => DrawRegion(image, srcX, srcY, width, height, transform, x, y, anchor);
+	public void dwz(int x, int y, int width, int height) => SetClip(x, y, width, height);
+	public void dwz(int x, int y) => Translate(x, y);
+	public int dwz() => TranslateX;
+	public int qtg() => TranslateY;
+	public void qtp(int x, int y, int width, int height) => FillRect(x, y, width, height);
+	public void qtt(int color) => SetColor(color);
 }
