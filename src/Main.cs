@@ -27,21 +27,34 @@ public class Main : MonoBehaviour
 		{
 			Dispatch(Handler, message);
 		}
-		ViewBase.Current.update();
-		ViewBase.Current.updateKey();
+		Sea.byo++;
+		Sea.byi = Sea.qwm();
+		Game.Instance().CurrentScreen.update();
+		Game.Instance().CurrentScreen.updatekey();
+		// A key or touch lasts one frame, as the engine reports its release after it.
+		System.Array.Clear(Sea.Keys);
+		Sea.TouchInput = false;
 	}
 
 	public void OnGUI()
 	{
 		Canvas = new Canvas();
-		ViewBase.Current.paint(Canvas);
+		Game.Instance().CurrentScreen.paint(Canvas);
 		Sea.Panel?.paint(Canvas);
 		Sea.ActiveDialog?.paint(Canvas);
 	}
 
-	public void KeyPressed(int key) => Sea.PressKey(key);
+	public void KeyPressed(int key)
+	{
+		Sea.Keys[key] = true;
+	}
 
-	public void PointerPressed(int x, int y) => Sea.Touch(x, y);
+	public void PointerPressed(int x, int y)
+	{
+		Sea.TouchInput = true;
+		Sea.PointerX = x;
+		Sea.PointerY = y;
+	}
 
 	// The server's command ids, numbered once here; the README lists the same table.
 	public static void Dispatch(PacketHandler handler, PacketReader message)
