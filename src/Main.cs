@@ -18,6 +18,7 @@ public class Main : MonoBehaviour
 		Game.pye();
 		Handler = new PacketHandler();
 		Session.Connect(Host, Port);
+		ChatController.GetInstance().Initialize();
 		ChatController.GetInstance().switchToMe();
 	}
 
