@@ -1,6 +1,6 @@
 namespace App.Rendering
 {
-	public class ItemListMenu : MenuBase
+	public partial class ItemListMenu : MenuBase
 	{
 		public ItemListMenu()
 		{
@@ -94,7 +94,7 @@ namespace App.Rendering
 					paintSelect(g, xStart, yStart - 2, width - 40);
 				}
 				var row = 0;
-				while (row < 10)
+				while (row < itemsOnPage)
 				{
 					// Only rows that overlap the visible area, give or take one row height, are
 					// painted.

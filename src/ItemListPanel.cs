@@ -2,6 +2,35 @@ namespace App.Rendering
 {
 	public class ItemListPanel : ShopView
 	{
+		public ItemListPanel()
+		{
+			this.rightCursor = new CursorRenderer();
+			this.leftCursor = new CursorRenderer();
+		}
+
+		// The pages are drawn as GameScreen.paint draws its own: clipped to the content and moved
+		// by the slide and the page's scroll; the list page is framed by the cursor.
+		public override void paint(Canvas canvas)
+		{
+			Sea.cbp(canvas);
+			canvas.Save();
+			canvas.fpp(eze - 1, ezf + 1, ezg + 2, ezh - 1 - ezi - 1);
+			canvas.fpp(eze, ezf);
+			if (this.ezj == 1)
+			{
+				canvas.fpp(-this.slideOffset, -this.leftScroll.dkm);
+				this.PaintContents(canvas);
+				this.PaintCursor(canvas, ezg, ezi, ezg);
+			}
+			else if (this.ezj == 0)
+			{
+				canvas.fpp(-this.slideOffset, -this.rightScroll.dkm);
+				this.PaintRightList(canvas);
+			}
+			Sea.cbp(canvas);
+			canvas.Restore();
+		}
+
 		public override void beginFocus()
 		{
 			int num = ItemListPanel.rightItems.gcu() * Sea.byl - ezh;

@@ -28,6 +28,12 @@ namespace App.Rendering
 		
 		public static int ItemLimit;
 		
+		public ShopLayout()
+		{
+			CreateLabels();
+			bounds = new LayoutBounds(eze, ezf, ezg, ezh, 0, 0, 0, true);
+		}
+
 		private void  CreateLabels()
 		{
 			HeaderLabel = new Button(StringTable.Text037, 0, this);

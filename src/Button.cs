@@ -1,0 +1,38 @@
+// A command button: a caption, the action and parameter it stands for, who handles it, and where it sits.
+public class Button
+{
+	public string caption;
+	public int action;
+	public int param;
+	public object listener;
+	public int xPos;
+	public int yPos;
+	public int width = 70;
+	public int height = 24;
+	public int focusState;
+	public bool isFocused;
+
+	public Button(string caption, int action, object listener) : this(caption, action, 0, listener) { }
+
+	public Button(string caption, int action, int param, object listener)
+	{
+		this.caption = caption;
+		this.action = action;
+		this.param = param;
+		this.listener = listener;
+	}
+
+	public void Paint(Canvas g, int x, int y)
+	{
+		g.SetColor(isFocused ? 16446420 : 8809550);
+		g.DrawRect(x, y, width, height);
+		Hasher.instance.DrawText(g, caption, x + width / 2, y + (height - Sea.fontHeight) / 2, 2);
+	}
+
+	// A pointer on the button focuses it.
+	public void UpdatePointer()
+	{
+		isFocused = Sea.pointerX >= xPos && Sea.pointerX < xPos + width && Sea.pointerY >= yPos && Sea.pointerY < yPos + height;
+		focusState = isFocused ? 1 : 0;
+	}
+}

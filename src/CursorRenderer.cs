@@ -1,0 +1,26 @@
+// A scroll bar: a track beside the content and a thumb placed by the scroll position.
+public class CursorRenderer
+{
+	public int x, y, height, color;
+	public int thumbY, thumbHeight;
+
+	public void ibd(int x, int y, int height, int color)
+	{
+		this.x = x; this.y = y; this.height = height; this.color = color;
+		thumbY = y; thumbHeight = height;
+	}
+
+	// The thumb is as much of the track as the view is of the content.
+	public void Update(int scroll, int limit)
+	{
+		thumbHeight = limit > 0 ? height * height / (height + limit) : height;
+		thumbY = limit > 0 ? y + (height - thumbHeight) * scroll / limit : y;
+	}
+	public void ibd(int scroll, int limit) => Update(scroll, limit);
+
+	public void ibd(Canvas g)
+	{
+		g.SetColor(color);
+		g.FillRect(x, thumbY, 2, thumbHeight);
+	}
+}

@@ -1,0 +1,5 @@
+// Sprites the screens share.
+public class FontHost
+{
+	public static Renderer loadingSprite;
+}
