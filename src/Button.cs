@@ -29,10 +29,10 @@ public class Button
 		Hasher.instance.DrawText(g, caption, x + width / 2, y + (height - Sea.fontHeight) / 2, 2);
 	}
 
-	// A pointer on the button focuses it.
+	// A touch on the button focuses it.
 	public void UpdatePointer()
 	{
-		isFocused = Sea.pointerX >= xPos && Sea.pointerX < xPos + width && Sea.pointerY >= yPos && Sea.pointerY < yPos + height;
+		isFocused = Sea.PointerDown && Sea.PointerX >= xPos && Sea.PointerX < xPos + width && Sea.PointerY >= yPos && Sea.PointerY < yPos + height;
 		focusState = isFocused ? 1 : 0;
 	}
 }

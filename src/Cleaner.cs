@@ -2,4 +2,5 @@
 public class Cleaner
 {
 	public static int cbt;
+	public static int touchMode;
 }

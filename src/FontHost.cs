@@ -1,5 +1,5 @@
 // Sprites the screens share.
 public class FontHost
 {
-	public static Renderer loadingSprite;
+	public static Renderer loadingSprite = new Renderer(Glyph.Load("loading"), 16, 16);
 }

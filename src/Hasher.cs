@@ -12,4 +12,6 @@ public class Hasher
 	public int uvo(string text) => text == null ? 0 : text.Length * CharWidth;
 	public void DrawText(Canvas canvas, string text, int x, int y, int anchor) { canvas.DrawText(text, x, y, anchor, Name); }
 	public void fnu(Canvas canvas, string text, int x, int y, int anchor) => DrawText(canvas, text, x, y, anchor);
+	public static Hasher instance = new Hasher("instance"), emptyFont = new Hasher("emptyFont"), titleFont = new Hasher("titleFont"), pageFont = new Hasher("pageFont");
+	public void DrawString(Canvas canvas, string text, int x, int y, int anchor) => DrawText(canvas, text, x, y, anchor);
 }

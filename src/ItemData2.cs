@@ -3,8 +3,7 @@ public class ItemData2
 {
 	public sbyte ecy;
 	public short ebi;
-public class ItemData2
-{
+
 	public static string eed(int value, int decimals)
 	{
 		int scale = 1;

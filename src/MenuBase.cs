@@ -42,7 +42,7 @@ public class MenuBase
 		else if (Sea.IsKeyPressed(2)) { Sea.ReleaseKey(2); changePage(1); }
 	}
 
-	// A pointer released on a row selects it and opens its menu; the command buttons follow the pointer.
+	// A touch on a row of the list selects it and opens its menu; the command buttons follow the pointer.
 	public virtual void updatePointer()
 	{
 		if (vecCmd != null)
@@ -53,10 +53,14 @@ public class MenuBase
 			}
 		}
 		int top = posY + Sea.headerHeight + topPadding;
-		if (Sea.pointerReleased && Sea.pointerX >= posX && Sea.pointerX < posX + width && Sea.pointerY >= top && Sea.pointerY < top + viewHeight - topPadding)
+		if (Sea.PointerDown && Sea.PointerX >= posX && Sea.PointerX < posX + width && Sea.PointerY >= top && Sea.PointerY < top + viewHeight - topPadding)
 		{
-			selected = (Sea.pointerY - (posY + Sea.headerHeight + 10) + camera.scrollY) / itemHeight;
-			doMenuTouchPlayer();
+			int row = (Sea.PointerY - (posY + Sea.headerHeight + 10) + camera.scrollY) / itemHeight;
+			if (row < vecItem.Size())
+			{
+				selected = row;
+				doMenuTouchPlayer();
+			}
 		}
 	}
 

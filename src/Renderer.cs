@@ -20,4 +20,5 @@ public class Renderer
 	public void DrawWave(int frame, int x, int y, int transform, int anchor, Canvas canvas) => DrawFrame(frame, x, y, transform, anchor, canvas);
 	public void PaintFrame(int frame, int x, int y, int transform, int anchor, Canvas canvas) => DrawFrame(frame, x, y, transform, anchor, canvas);
 	public static void ari(Canvas canvas, Hasher font, int x, int y, int anchor) { }
+	public void DrawTabs(int frame, int x, int y, int transform, int anchor, Canvas canvas) => DrawFrame(frame, x, y, transform, anchor, canvas);
 }

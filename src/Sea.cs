@@ -24,4 +24,16 @@ public class Sea
 	public static void ResetClip(Canvas canvas) { canvas.TranslateX = 0; canvas.TranslateY = 0; canvas.SetClip(0, 0, GridMetrics.frp, GridMetrics.frq); }
 	public static void cbp(Canvas canvas) => ResetClip(canvas);
 	public static void ResetTranslate(Canvas canvas) => ResetClip(canvas);
+	public static InputState ActiveDialog;
+	public static InputState byy { get => ActiveDialog; set => ActiveDialog = value; }
+	public static InputState input { get => ActiveDialog; set => ActiveDialog = value; }
+	public static InputState activeDialog { get => ActiveDialog; set => ActiveDialog = value; }
+	public static InputState blockingDialog = new InputState();
+	public static DialogService dialogService = new DialogService();
+	public static DialogService bzo => dialogService;
+	public static int gameTick => byo;
+	public static int PointerX;
+	public static int PointerY;
+	public static bool PointerDown;
+	public static void Touch(int x, int y) { PointerX = x; PointerY = y; PointerDown = true; }
 }
