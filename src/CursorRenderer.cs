@@ -1,8 +1,12 @@
 // A scroll bar: a track beside the content and a thumb placed by the scroll position.
 public class CursorRenderer
 {
-	public int x, y, height, color;
-	public int thumbY, thumbHeight;
+	public int x;
+	public int y;
+	public int height;
+	public int color;
+	public int thumbY;
+	public int thumbHeight;
 
 	public void ibd(int x, int y, int height, int color)
 	{

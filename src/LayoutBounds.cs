@@ -1,7 +1,10 @@
 // A scroll area: ScrollTo sets a target, Update moves scrollY toward it, scrollLimit bounds both.
 public class LayoutBounds
 {
-	public int x, y, width, height;
+	public int x;
+	public int y;
+	public int width;
+	public int height;
 	public int scrollX;
 	public int scrollY;
 	public int dkm { get => scrollY; set => scrollY = value; }
