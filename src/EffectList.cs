@@ -1,16 +1,25 @@
+global using EntityList = global::EffectList;
+
 using System.Collections.Generic;
 
-// The game's growable list (a Java Vector): index access, add and count under several names.
+// The code's growable list (a Vector): gcu/Count/Size, gcu(i)/ElementAt/Get/ItemAt, gcu(o)/Add/AddElement, uzu(i), uzq(o).
 public class EffectList
 {
 	private readonly List<object> items = new List<object>();
 
-	public int Count() => items.Count;
+	public int Count() { return items.Count; }
+	public object ItemAt(int index) { return items[index]; }
+	public object ElementAt(int index) => ItemAt(index);
+	public void Add(object item) { items.Add(item); }
+	public void uzu(int index) { items.RemoveAt(index); }
+	public int eyq() => Count();
+	public object eyq(int index) => ItemAt(index);
+	public void eyq(object item) => Add(item);
+	public void qyf(int index) => uzu(index);
+	public void qyc() { items.Clear(); }
 	public int gcu() => Count();
 	public int Size() => Count();
-	public object ElementAt(int i) => items[i];
-	public object gcu(int i) => ElementAt(i);
-	public void Add(object o) { items.Add(o); }
-	public void gcu(object o) => Add(o);
-	public void AddElement(object o) => Add(o);
+	public object gcu(int index) => ItemAt(index);
+	public void gcu(object item) => Add(item);
+	public void AddElement(object item) => Add(item);
 }

@@ -36,4 +36,5 @@ public class Sea
 	public static int PointerY;
 	public static bool PointerDown;
 	public static void Touch(int x, int y) { PointerX = x; PointerY = y; PointerDown = true; }
+	public static long qwm() => System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 }
