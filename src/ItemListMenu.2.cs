@@ -2,7 +2,8 @@ namespace App.Rendering
 {
 	public partial class ItemListMenu
 	{
-		// Shows one tab's items from the first page; the tab buttons mark the current one.
+		// Shows one tab's items from the first page; the tab buttons mark the current one and the
+		// camera is set for the page's rows.
 		public void SetInfo(EffectList tabs, int tab, EffectList items)
 		{
 			vecTabs = tabs;
@@ -12,6 +13,7 @@ namespace App.Rendering
 			selected = 0;
 			updateTabs();
 			updatePageInfo();
+			setCamera();
 		}
 
 		// Left and right turn the page, wrapping at both ends.
@@ -19,6 +21,7 @@ namespace App.Rendering
 		{
 			page = (sbyte)TerrainBuilder.Wrap(page + step, pageCount - 1, true);
 			updatePageInfo();
+			setCamera();
 		}
 	}
 }

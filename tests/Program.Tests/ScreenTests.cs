@@ -208,11 +208,13 @@ public class ScreenTests : IDisposable
 		ShopMenu.Cursor.Mode2 = 0;
 	}
 
-	private static ItemListMenu Menu(int count, int tabs, int tab)
+	private static ItemListMenu Menu(int count, int tabs, int tab) => Menu(count, tabs, tab, out _);
+
+	private static ItemListMenu Menu(int count, int tabs, int tab, out EffectList tabList)
 	{
 		var items = new EffectList();
 		for (int i = 0; i < count; i++) items.Add(new ItemData { template = new ItemTemplate { name = "t" + i } });
-		var tabList = new EffectList();
+		tabList = new EffectList();
 		for (int i = 0; i < tabs; i++) tabList.Add(new Button("tab" + i, 0, null));
 		var menu = new ItemListMenu { posX = 0, posY = 0, width = 200, height = 260, viewHeight = 200, itemHeight = 20 };
 		menu.SetInfo(tabList, tab, items);
@@ -240,7 +242,6 @@ public class ScreenTests : IDisposable
 	{
 		ItemListMenu menu = Menu(23, 1, 0);
 		Press(0, menu.updatekey);
-		menu.setCamera();
 		var g = new Canvas();
 		menu.paint(g);
 		Assert.Equal(3, g.Lines.Count(l => l.StartsWith("Text \"t")));
@@ -251,14 +252,16 @@ public class ScreenTests : IDisposable
 	[Fact]
 	public void ItemListMenuDoMenuWithAnEmptyListOffersTheOptionsAndOtherTabs()
 	{
-		ItemListMenu menu = Menu(0, 3, 1);
-		EffectList tabs = Sea.dialogService.items;
+		ItemListMenu menu = Menu(0, 3, 1, out EffectList tabs);
 		menu.doMenu();
 		EffectList shown = Sea.dialogService.items;
 		Assert.Null(menu.selectedItem);
+		Assert.Null(Sea.dialogService.title);
 		Assert.Equal(4, shown.Size());
 		Assert.Equal("tab0", ((Button)shown.ElementAt(2)).caption);
 		Assert.Equal("tab2", ((Button)shown.ElementAt(3)).caption);
+		// Only the current tab is focused.
+		Assert.Equal(new[] { false, true, false }, Enumerable.Range(0, 3).Select(i => ((Button)tabs.ElementAt(i)).isFocused));
 
 		Cleaner.touchMode = 1;
 		menu.doMenu();
