@@ -11,4 +11,5 @@ public class BitmapFactory
 	{
 		TerrainBuilder.Vertices = Glyph.LoadAll("vertices/", 8);
 	}
+	public static Renderer Create(string path, int frameWidth, int frameHeight) => new Renderer(Glyph.Load(path), frameWidth, frameHeight);
 }

@@ -12,6 +12,8 @@ public class Button
 	public int focusState;
 	public bool isFocused;
 
+	public Button() { }
+
 	public Button(string caption, int action, object listener) : this(caption, action, 0, listener) { }
 
 	public Button(string caption, int action, int param, object listener)
@@ -29,10 +31,11 @@ public class Button
 		Hasher.instance.DrawText(g, caption, x + width / 2, y + (height - Sea.fontHeight) / 2, 2);
 	}
 
-	// A touch on the button focuses it.
+	// A pointer on the button focuses it.
 	public void UpdatePointer()
 	{
-		isFocused = Sea.PointerDown && Sea.PointerX >= xPos && Sea.PointerX < xPos + width && Sea.PointerY >= yPos && Sea.PointerY < yPos + height;
+		isFocused = Sea.PointerX >= xPos && Sea.PointerX < xPos + width && Sea.PointerY >= yPos && Sea.PointerY < yPos + height;
 		focusState = isFocused ? 1 : 0;
 	}
+	public void ugi() => UpdatePointer();
 }

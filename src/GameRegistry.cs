@@ -1,4 +1,4 @@
-// The game's shared registry of loaded data.
+// The game's shared registry of loaded data; guq holds the party entries (Sprite).
 public class GameRegistry
 {
 	public static short[] guo;
@@ -8,4 +8,5 @@ public class GameRegistry
 	public static Item2[] items = new Item2[0];
 	public static Item2[] gun { get => items; set => items = value; }
 	public static int pendingCount;
+	public static EffectList guq = new EffectList();
 }

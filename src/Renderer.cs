@@ -21,4 +21,7 @@ public class Renderer
 	public void PaintFrame(int frame, int x, int y, int transform, int anchor, Canvas canvas) => DrawFrame(frame, x, y, transform, anchor, canvas);
 	public static void ari(Canvas canvas, Hasher font, int x, int y, int anchor) { }
 	public void DrawTabs(int frame, int x, int y, int transform, int anchor, Canvas canvas) => DrawFrame(frame, x, y, transform, anchor, canvas);
+	public int FrameCount => frameCount;
+	// An effect sheet from the cache, by id, with its frame count.
+	public Renderer(int id, int frames) : this(Codec.ghv(id, Codec.ghs, 23000), 16, 16) { frameCount = frames; }
 }

@@ -36,5 +36,18 @@ public class Sea
 	public static int PointerY;
 	public static bool PointerDown;
 	public static void Touch(int x, int y) { PointerX = x; PointerY = y; PointerDown = true; }
+	// The play screen's own input: no dialog is open when it is the active one.
+	public static InputState bzi = new InputState();
+	public static int AnimationStep => byo;
+	public static int FrameCounter => byo;
+	// The time in ms, set by the host each frame.
+	public static long byi;
+	// The current map: its id, width and the kind of ground at a point (no map data is loaded, so all of it is open).
+	public static Sea Instance = new Sea();
+	public static Sea bzg => Instance;
+	public int MapId;
+	public int Width = GridMetrics.frp;
+	public int dmw => Width;
+	public int dob(int x, int y) => 0;
 	public static long qwm() => System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 }
