@@ -42,7 +42,8 @@ public class MenuBase
 		else if (Sea.IsKeyPressed(2)) { Sea.ReleaseKey(2); changePage(1); }
 	}
 
-	// A touch on a row of the list selects it and opens its menu; the command buttons follow the pointer.
+	// A touch on a row of the list selects it and opens its menu, once a touch; the command buttons
+	// follow the pointer.
 	public virtual void updatePointer()
 	{
 		if (vecCmd != null)
@@ -55,6 +56,7 @@ public class MenuBase
 		int top = posY + Sea.headerHeight + topPadding;
 		if (Sea.PointerDown && Sea.PointerX >= posX && Sea.PointerX < posX + width && Sea.PointerY >= top && Sea.PointerY < top + viewHeight - topPadding)
 		{
+			Sea.PointerDown = false;
 			int row = (Sea.PointerY - (posY + Sea.headerHeight + 10) + camera.scrollY) / itemHeight;
 			if (row < vecItem.Size())
 			{

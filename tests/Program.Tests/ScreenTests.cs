@@ -3,6 +3,9 @@ using System.Linq;
 using App.Rendering;
 using Xunit;
 
+// Every area's tests share Sea's static keys, pointer and dialogs: no two test classes run at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 // The tab screens and menus, driven the way their panel or menu host calls them. They share Sea's
 // static keys and dialogs, so they run in one collection and put back what they set.
 [Collection("Sea")]
@@ -21,6 +24,8 @@ public class ScreenTests : IDisposable
 	{
 		Array.Clear(Sea.Keys);
 		Sea.TouchInput = false;
+		Sea.PointerDown = false;
+		Sea.PointerX = Sea.PointerY = 0;
 		Sea.ActiveDialog = null;
 		Sea.dialogService = oldService;
 		Sea.byo = 0;
@@ -235,6 +240,18 @@ public class ScreenTests : IDisposable
 		Assert.Equal("t22", menu.selectedItem.template.name);
 		Assert.Equal("t22", Sea.dialogService.title);
 		Assert.Equal(1, Sea.dialogService.items.Size());
+	}
+
+	[Fact]
+	public void ItemListMenuTouchOnARowOpensItsMenuOnce()
+	{
+		ItemListMenu menu = Menu(5, 1, 0);
+		// Rows start 10 below the header: row 1 spans 60 to 80.
+		Sea.Touch(20, 65);
+		menu.updatePointer();
+		Assert.Equal(1, menu.selected);
+		Assert.Equal("t1", Sea.dialogService.title);
+		Assert.False(Sea.PointerDown);
 	}
 
 	[Fact]
