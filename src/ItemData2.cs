@@ -1,8 +1,9 @@
-// A shop item: its type and id.
+// A shop item (and, as ItemTemplate, an item kind): its type, id and name.
 public class ItemData2
 {
 	public sbyte ecy;
 	public short ebi;
+	public string name;
 
 	public static string eed(int value, int decimals)
 	{

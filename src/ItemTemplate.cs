@@ -1,5 +1,1 @@
-// An item's template: what every item of one kind shares.
-public class ItemTemplate
-{
-	public string name;
-}
+global using ItemTemplate = global::ItemData2;

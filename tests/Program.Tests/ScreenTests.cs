@@ -218,7 +218,7 @@ public class ScreenTests : IDisposable
 	private static ItemListMenu Menu(int count, int tabs, int tab, out EffectList tabList)
 	{
 		var items = new EffectList();
-		for (int i = 0; i < count; i++) items.Add(new ItemData { template = new ItemTemplate { name = "t" + i } });
+		for (int i = 0; i < count; i++) items.Add(new ItemData { template = new ItemData2 { name = "t" + i } });
 		tabList = new EffectList();
 		for (int i = 0; i < tabs; i++) tabList.Add(new Button("tab" + i, 0, null));
 		var menu = new ItemListMenu { posX = 0, posY = 0, width = 200, height = 260, viewHeight = 200, itemHeight = 20 };
