@@ -30,4 +30,6 @@ public class Hasher
 		return lines.ToArray();
 	}
 	public void fnu(Canvas canvas, string text, int x, int y, int anchor) => DrawText(canvas, text, x, y, anchor);
+	public static Hasher instance = new Hasher("instance"), emptyFont = new Hasher("emptyFont"), titleFont = new Hasher("titleFont"), pageFont = new Hasher("pageFont");
+	public void DrawString(Canvas canvas, string text, int x, int y, int anchor) => DrawText(canvas, text, x, y, anchor);
 }

@@ -1,5 +1,10 @@
+// A shop item (and, as ItemTemplate, an item kind): its type, id and name.
 public class ItemData2
 {
+	public sbyte ecy;
+	public short ebi;
+	public string name;
+
 	public static string eed(int value, int decimals)
 	{
 		int scale = 1;

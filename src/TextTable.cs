@@ -21,6 +21,8 @@ public class TextTable
 	public const int pol = 114;
 	public static string tce(int key) => key.ToString();
 	public static string Get(int key) => tce(key);
+	public const int PageSeparator = 5002;
+	public static string GetText(int key) => tce(key);
 	public const int qad = 4001;
 	public const int pdv = 4002;
 	public const int qae = 4003;

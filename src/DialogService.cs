@@ -1,0 +1,15 @@
+// Shows a menu of command buttons under a title.
+public class DialogService
+{
+	public EffectList items;
+	public int style;
+	public string title;
+
+	public void ShowMenu(EffectList items, int style, string title)
+	{
+		this.items = items;
+		this.style = style;
+		this.title = title;
+	}
+	public void fko(EffectList items, int style, string title) => ShowMenu(items, style, title);
+}
