@@ -4,13 +4,6 @@ using System.Net.Sockets;
 using System.Threading;
 using Xunit;
 
-// PacketWriter's transport and the play screen are static and other areas' tests set them too,
-// so these tests run alone.
-[CollectionDefinition("Network", DisableParallelization = true)]
-public class NetworkCollection
-{
-}
-
 [Collection("Network")]
 public class NetworkTests
 {
