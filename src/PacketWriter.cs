@@ -48,4 +48,12 @@ public class PacketWriter
 
 	public void SendRequest(int type) => Send(1, (sbyte)type);
 	public void cny(int type) => SendRequest(type);
+	public static short ckn;
+	public static short cko;
+	public static short ckp;
+	public static short ckq;
+	public static short cks;
+	public static short cku = -1;
+	public static short ckv;
+	public static short ckw;
 }

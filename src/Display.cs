@@ -1,0 +1,4 @@
+public class Display
+{
+	public static bool dos;
+}

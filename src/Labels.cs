@@ -1,0 +1,4 @@
+public class Labels
+{
+	public static string[] ath = new string[0];
+}

@@ -1,0 +1,5 @@
+public class Positions
+{
+	public static int jvx;
+	public static int jvy;
+}

@@ -1,0 +1,4 @@
+public class StateFlags
+{
+	public static bool dod;
+}
