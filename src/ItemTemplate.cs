@@ -1,0 +1,1 @@
+global using ItemTemplate = global::ItemData2;

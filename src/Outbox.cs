@@ -1,0 +1,5 @@
+// The files the server sent, queued in arrival order.
+public class Outbox
+{
+	public static EffectList htf = new EffectList();
+}
