@@ -1,3 +1,5 @@
+global using AudioService = global::PacketWriter;
+
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -56,4 +58,11 @@ public class PacketWriter
 	public static short cku = -1;
 	public static short ckv;
 	public static short ckw;
+	public void ueu(int a, int b) => Send(10, (sbyte)a, (sbyte)b);
+	public static short ufc(string text) => -1;
+	public void OpenMenu(int id) => Send(11, (short)id);
+	public void Talk(int id) => Send(12, (short)id);
+	public static PacketWriter gbv() => Instance();
+	public void gbv(int action, int playerId, sbyte index, int amount) => Send(30, (sbyte)action, playerId, index, amount);
+	public void rmn() => Send(31);
 }
