@@ -91,4 +91,6 @@ public class Canvas
 	public int qtg() => TranslateY;
 	public void qtp(int x, int y, int width, int height) => FillRect(x, y, width, height);
 	public void qtt(int color) => SetColor(color);
+	public static bool Expanded;
+	public static void AddActor(App.Rendering.Avatar actor) { cds.Add(actor); }
 }

@@ -2,4 +2,11 @@
 public class Cleaner
 {
 	public static int cbt;
+	// Wipes the local storage: every record in Lookup's folder.
+	public static void tzt()
+	{
+		if (System.IO.Directory.Exists(Lookup.Folder)) System.IO.Directory.Delete(Lookup.Folder, true);
+	}
+	public static void ClearActors() { Canvas.cds.qyc(); }
+	public static void ClearEffects() { Canvas.Effects.qyc(); }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using App.Rendering;
 
 // The two-party dialog: the other party, each side's acceptance, its text lines and the amount.
 public class DialogBox

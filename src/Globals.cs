@@ -6,4 +6,8 @@ public class Globals
 	public static bool dnt;
 	public static int ScreenId;
 	public static int[][] SeaRoutes = { };
+	public static sbyte FirstFlag;
+	public static sbyte SecondFlag;
+	public static sbyte[] Data;
+	public static void dob(sbyte[] data, bool save) { Data = data; }
 }

@@ -42,5 +42,9 @@ namespace App.Rendering
 			if (GameRegistry.guo != null) DrawTiles(canvas);
 			if (GameRegistry.Cells != null) DrawRows(canvas);
 		}
+		public static Renderer Renderer = new Renderer();
+		public static Renderer SubRenderer = new Renderer();
+		public static int OffsetX;
+		public static int OffsetY;
 	}
 }

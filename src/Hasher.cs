@@ -30,4 +30,5 @@ public class Hasher
 		return lines.ToArray();
 	}
 	public void fnu(Canvas canvas, string text, int x, int y, int anchor) => DrawText(canvas, text, x, y, anchor);
+	public static string[] uvs(string text, string separator) => text.Split(separator);
 }

@@ -23,4 +23,12 @@ public class Renderer
 	public int FrameCount => frameCount;
 	// An effect sheet from the cache, by id, with its frame count.
 	public Renderer(int id, int frames) : this(Codec.ghv(id, Codec.ghs, 23000), 16, 16) { frameCount = frames; }
+	// The duel page the server sets (GridPainter.Renderer and SubRenderer): its id, title, mode and cell.
+	public Renderer() { }
+	public short Id;
+	public string Title;
+	public int Mode;
+	public sbyte Column;
+	public sbyte Row;
+	public void SetId(short id) { Id = id; }
 }

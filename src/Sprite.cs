@@ -7,4 +7,6 @@ public class Sprite
 	public int State;
 	public int evt, evu;
 	public sbyte evr;
+	public static sbyte[] Data;
+	public static void ewg(sbyte[] data, bool save) { Data = data; }
 }

@@ -1,0 +1,5 @@
+// Colours of an item's option lines.
+public class OptionColors
+{
+	public const int Normal = 0xFFFFFF;
+}
