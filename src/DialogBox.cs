@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using App.Rendering;
 
 // The two-party dialog: the other party, each side's acceptance, its text lines and the amount.
-public class DialogBox
+public class DialogBox : InputState
 {
 	public static DialogBox Current;
 	public TransportVehicle Speaker;
@@ -25,6 +25,6 @@ public class DialogBox
 	public void Open(sbyte action)
 	{
 		State = action;
-		Sea.byy = this;
+		Show();
 	}
 }

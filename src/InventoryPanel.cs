@@ -1,5 +1,5 @@
 // The item upgrade (kind 15) and split/join (kind 18) panel: its item slots, status text and costs.
-public class InventoryPanel
+public class InventoryPanel : InputState
 {
 	public static InventoryPanel hzn;
 	public static ItemData2[] hyy = new ItemData2[6];
@@ -13,7 +13,6 @@ public class InventoryPanel
 	public int hzz;
 	public int[] Costs = new int[3];
 	public EffectList ActionItems = new EffectList();
-	public InputState Previous;
 
 	public InventoryPanel(sbyte kind, int id)
 	{
@@ -38,11 +37,5 @@ public class InventoryPanel
 				ActionItems.Add(hyy[i]);
 			}
 		}
-	}
-
-	public void Show(InputState previous)
-	{
-		Previous = previous;
-		Sea.byy = this;
 	}
 }

@@ -42,4 +42,11 @@ public class Sea
 	public int dmw => Width;
 	public int dob(int x, int y) => 0;
 	public static long qwm() => System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+	public static InputState bzj = new InputState();
+	// The play screen's input, which panels return to.
+	public static InputState bzf => InputState.ewj;
+	public static InputState Input => bzf;
+	public static InputState View => InputState.ewj;
+	public static long TimeOffset;
+	public static App.Layout.ChatController Chat => App.Layout.ChatController.GetInstance();
 }

@@ -1,12 +1,11 @@
 // The list of items offered for a join, and the item it gives.
-public class StoreWindow
+public class StoreWindow : InputState
 {
 	public static StoreWindow hwh;
 	public string Title;
 	public ItemData2[] Items;
 	public ItemData2 Result;
 	public sbyte ResultMode;
-	public InputState Previous;
 
 	public void hwl(string title, ItemData2[] items)
 	{
@@ -18,11 +17,5 @@ public class StoreWindow
 	{
 		Result = item;
 		ResultMode = mode;
-	}
-
-	public void Show(InputState previous)
-	{
-		Previous = previous;
-		Sea.byy = this;
 	}
 }

@@ -228,5 +228,7 @@ namespace App.Layout
 			DrawLayout(g);
 			Painter.Paint(g);
 		}
+		public ChatLog PublicLog = new ChatLog();
+		public ChatLog PrivateLog = new ChatLog();
 	}
 }
