@@ -6,6 +6,24 @@ namespace App.Rendering
 
 		public static sbyte[] payloadBuffer;
 
+		// BeginSelection's deferred map change: the map id and the message kept until it can run.
+		private int pendingState;
+		private short pendingOpcode;
+		private PacketReader currentPacket;
+		private bool hasPending;
+
+		// A map change waits while a panel or dialog is open instead of the play screen.
+		private bool IsDeferred(short opcode) => Sea.byy != null && Sea.byy != Sea.bzf;
+
+		private void DispatchCommand(PacketReader packet, short opcode)
+		{
+			Sea.Instance.MapId = opcode;
+			hasPending = false;
+		}
+
+		// The split screen's messages are the split/join panel's (kind 18).
+		public void vhw(PacketReader reader) => HandleInventoryPacket(reader);
+
 		public void HandleInventoryPacket(PacketReader reader)
 		{
 			try

@@ -1,0 +1,26 @@
+// The panel's item tab: a titled list of items of one kind, one of them selected.
+public class ItemListTab : ShopView
+{
+	public string Title;
+	public EffectList Items;
+	public int Kind;
+
+	public ItemListTab(string title, EffectList items, int kind, int width)
+	{
+		Title = title;
+		Items = items;
+		Kind = kind;
+		contentWidth = width;
+	}
+
+	// Starts on the first item.
+	public void Initialize()
+	{
+		selectedIndex = 0;
+	}
+
+	public void SelectItem(short index)
+	{
+		selectedIndex = index;
+	}
+}
