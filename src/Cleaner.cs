@@ -9,4 +9,5 @@ public class Cleaner
 	}
 	public static void ClearActors() { Canvas.cds.qyc(); }
 	public static void ClearEffects() { Canvas.Effects.qyc(); }
+	public static int touchMode;
 }

@@ -1,4 +1,5 @@
-// The camera: ewj holds the view's top-left map point (adu, adv).
+// What takes the player's input: the screen or active dialog. ewj is the map view, whose camera
+// point is (adu, adv); a dialog's focus is the part keys go to.
 public class InputState
 {
 	public static InputState ewj = new InputState();
@@ -13,4 +14,10 @@ public class InputState
 	public void dqf(bool flag, int mode, int x, int y) { adu = x; adv = y; }
 	public bool NeedsRefresh;
 	public void bxb(bool refresh) { NeedsRefresh = refresh; }
+	public int focus;
+
+	public bool HasFlag(int part) => focus == part;
+	public bool use(int part) => HasFlag(part);
+	public void Dispatch(int part) { focus = part; }
+	public void ewl(int part) => Dispatch(part);
 }

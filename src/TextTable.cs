@@ -37,6 +37,8 @@ public class TextTable
 	public const int ItemLog = 7016;
 	public const int Separator = 7017;
 	public const int SelectLog = 7018;
+	public const int PageSeparator = 5002;
+	public static string GetText(int key) => tce(key);
 	public const int qad = 4001;
 	public const int pdv = 4002;
 	public const int qae = 4003;
