@@ -38,4 +38,7 @@ public class Button
 		focusState = isFocused ? 1 : 0;
 	}
 	public void ugi() => UpdatePointer();
+	public Renderer icon;
+	public int iconFrame;
+	public void cri(Renderer icon, int kind, int frame, int transform) { this.icon = icon; iconFrame = frame; }
 }

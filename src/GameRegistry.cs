@@ -9,4 +9,11 @@ public class GameRegistry
 	public static Item2[] gun { get => items; set => items = value; }
 	public static int pendingCount;
 	public static EffectList guq = new EffectList();
+	public static EffectList guc = new EffectList();
+	public static short Level;
+	public static short MaxLevel;
+	public static short Points;
+	public static int Percent;
+	// The level as a share of the highest level, in percent.
+	public static void Recalculate() { Percent = MaxLevel > 0 ? Level * 100 / MaxLevel : 0; }
 }

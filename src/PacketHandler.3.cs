@@ -24,6 +24,38 @@ namespace App.Rendering
 		// The split screen's messages are the split/join panel's (kind 18).
 		public void vhw(PacketReader reader) => HandleInventoryPacket(reader);
 
+		// The callback of the buttons these handlers make (their listener is this handler): 1 closes the
+		// dialog, 12 pays the upgrade read last with price kind param, 18 confirms the split, 3 turns
+		// the talk page of character param.
+		public void perform(int action, int param)
+		{
+			switch (action)
+			{
+				case 1:
+					Sea.tya();
+					break;
+				case 12:
+					PacketWriter.cny().PayUpgrade(LastReadValue, param);
+					Sea.tya();
+					break;
+				case 18:
+					PacketWriter.cny().ConfirmSplit(LastReadValue);
+					Sea.tya();
+					break;
+				case 3:
+					Avatar.egy++;
+					if (Avatar.egy < Avatar.egx.Length)
+					{
+						Sea.bzp.fko(Sea.bzp.items, Avatar.egx[Avatar.egy], param, 2, true, 2, false);
+					}
+					else
+					{
+						Sea.bzp.ShowMenu(null, 0, null);
+					}
+					break;
+			}
+		}
+
 		public void HandleInventoryPacket(PacketReader reader)
 		{
 			try

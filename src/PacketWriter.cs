@@ -65,4 +65,6 @@ public class PacketWriter
 	public static PacketWriter gbv() => Instance();
 	public void gbv(int action, int playerId, sbyte index, int amount) => Send(30, (sbyte)action, playerId, index, amount);
 	public void rmn() => Send(31);
+	public void PayUpgrade(short item, int priceKind) => Send(40, item, (sbyte)priceKind);
+	public void ConfirmSplit(short item) => Send(41, item);
 }

@@ -32,4 +32,6 @@ public class Renderer
 	public sbyte Column;
 	public sbyte Row;
 	public void SetId(short id) { Id = id; }
+	public int Amount;
+	public void ari(int amount) { Amount = amount; }
 }

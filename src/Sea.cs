@@ -55,6 +55,30 @@ public class Sea
 	public static InputState bzf => InputState.ewj;
 	public static InputState Input => bzf;
 	public static InputState View => InputState.ewj;
+	public static TabbedPanel Panel;
+	public static TabbedPanel bzs { get => Panel; set => Panel = value; }
+	public static ItemListTab ItemTab;
 	public static long TimeOffset;
 	public static App.Layout.ChatController Chat => App.Layout.ChatController.GetInstance();
+	// The open message dialog: its text and buttons (no text: none open).
+	public static string DialogText;
+	public static EffectList DialogButtons;
+	public static void cbp(string text, EffectList buttons, bool flag) { DialogText = text; DialogButtons = buttons; }
+	public static void tys(string text) => cbp(text, new EffectList(), false);
+	public static void tya() { DialogText = null; DialogButtons = null; }
+	public static Menu bza;
+	public static Menu ActiveMenu { get => bza; set => bza = value; }
+	public static Menu cbp(string[] items, string title, short id) => new Menu(items, title, id);
+	public static Menu ShowMenu(string[] items, string title, short id) => cbp(items, title, id);
+	public static Menu ShowMenu(string title, bool flag, short id, string[] items) => bza = cbp(items, title, id);
+	// The talk popup over a character (its buttons under a page of its text).
+	public static DialogService bzp = new DialogService();
+	public static App.Layout.ChatController Root => App.Layout.ChatController.GetInstance();
+	// The layers open over the play screen, newest last.
+	public static EffectList Layers = new EffectList();
+	public static void Push(HudLayer layer) { Layers.Add(layer); }
+	public static Message CreateMessage(EffectList quests) => new Message { Quests = quests };
+	// The last bytes the server handed over as they are (HandleByteData).
+	public static ByteBuffer Received;
+	public static void tyu(ByteBuffer buffer) { Received = buffer; }
 }

@@ -30,4 +30,11 @@ public class ShopView
 	public virtual void beginFocus() { }
 	public virtual void RefreshContent() { }
 	public void jph() => RefreshContent();
+	public static int PanelWidth => App.Layout.ChatController.PanelWidth;
+	public static Renderer ezw = new Renderer();
+	public static Renderer ezx = new Renderer();
+	public static Renderer ezy = new Renderer();
+	public static Renderer ezz = new Renderer();
+	public virtual void updateBuyItem(short itemId, sbyte state) { }
+	public virtual void updateTrangBi() { }
 }
