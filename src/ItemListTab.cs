@@ -23,4 +23,17 @@ public class ItemListTab : ShopView
 	{
 		selectedIndex = index;
 	}
+
+	// Marks the listed item with this id with its new buy state.
+	public override void updateBuyItem(short itemId, sbyte state)
+	{
+		for (int i = 0; i < Items.Count(); i++)
+		{
+			ItemData2 item = (ItemData2)Items.ElementAt(i);
+			if (item.ebi == itemId)
+			{
+				item.BuyState = state;
+			}
+		}
+	}
 }
