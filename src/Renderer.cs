@@ -24,7 +24,7 @@ public class Renderer
 	public int FrameCount => frameCount;
 	// An effect sheet from the cache, by id, with its frame count.
 	public Renderer(int id, int frames) : this(Codec.ghv(id, Codec.ghs, 23000), 16, 16) { frameCount = frames; }
-	// The duel page the server sets (GridPainter.Renderer and SubRenderer): its id, title, mode and cell.
+	// Also the pages the server sets (GridPainter.Renderer, SubRenderer: id, title, mode, cell) and the shop amounts (ShopView.ezw..ezz).
 	public Renderer() { }
 	public short Id;
 	public string Title;
