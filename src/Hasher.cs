@@ -30,6 +30,7 @@ public class Hasher
 		return lines.ToArray();
 	}
 	public void fnu(Canvas canvas, string text, int x, int y, int anchor) => DrawText(canvas, text, x, y, anchor);
+	public static string[] uvs(string text, string separator) => text.Split(separator);
 	public static Hasher instance = new Hasher("instance"), emptyFont = new Hasher("emptyFont"), titleFont = new Hasher("titleFont"), pageFont = new Hasher("pageFont");
 	public void DrawString(Canvas canvas, string text, int x, int y, int anchor) => DrawText(canvas, text, x, y, anchor);
 }

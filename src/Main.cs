@@ -4,7 +4,7 @@ using UnityEngine;
 
 // The class the engine starts: settings for the server address, Start (game state, the one
 // PacketHandler, the session, the play screen), Update (server messages, then the screen's update
-// and keys) and OnGUI (the screen, then any open panel or dialog, painted onto a Canvas).
+// and keys) and OnGUI (the screen, then any open panel, painted onto a Canvas).
 public class Main : MonoBehaviour
 {
 	public string Host = "127.0.0.1";
@@ -31,19 +31,31 @@ public class Main : MonoBehaviour
 		Sea.byo++;
 		Sea.byi = Sea.qwm();
 		Game.Instance().CurrentScreen.update();
-		Game.Instance().CurrentScreen.updatekey();
+		// Keys go to the open panel's tab while it is the active one, else to the screen.
+		ShopView tab = OpenTab();
+		if (tab != null)
+		{
+			tab.update();
+			tab.updatekey();
+		}
+		else
+		{
+			Game.Instance().CurrentScreen.updatekey();
+		}
 		// A key or touch lasts one frame, as the engine reports its release after it.
 		System.Array.Clear(Sea.Keys);
-		Sea.TouchInput = false;
+		Sea.PointerDown = false;
 	}
 
 	public void OnGUI()
 	{
 		Canvas = new Canvas();
 		Game.Instance().CurrentScreen.paint(Canvas);
-		Sea.Panel?.paint(Canvas);
-		Sea.ActiveDialog?.paint(Canvas);
+		OpenTab()?.paint(Canvas);
 	}
+
+	// The open panel is Sea.bzs while it is the active one (Sea.byy), as the handlers test it; it shows its selected tab.
+	private static ShopView OpenTab() => Sea.bzs != null && Sea.byy == Sea.bzs ? (ShopView)Sea.bzs.Tabs.ElementAt(Sea.bzs.SelectedIndex) : null;
 
 	public void KeyPressed(int key)
 	{
@@ -52,9 +64,7 @@ public class Main : MonoBehaviour
 
 	public void PointerPressed(int x, int y)
 	{
-		Sea.TouchInput = true;
-		Sea.PointerX = x;
-		Sea.PointerY = y;
+		Sea.Touch(x, y);
 	}
 
 	// The server's command ids, numbered once here; the README lists the same table.

@@ -6,6 +6,56 @@ namespace App.Rendering
 
 		public static sbyte[] payloadBuffer;
 
+		// BeginSelection's deferred map change: the map id and the message kept until it can run.
+		private int pendingState;
+		private short pendingOpcode;
+		private PacketReader currentPacket;
+		private bool hasPending;
+
+		// A map change waits while a panel or dialog is open instead of the play screen.
+		private bool IsDeferred(short opcode) => Sea.byy != null && Sea.byy != Sea.bzf;
+
+		private void DispatchCommand(PacketReader packet, short opcode)
+		{
+			Sea.Instance.MapId = opcode;
+			hasPending = false;
+		}
+
+		// The split screen's messages are the split/join panel's (kind 18).
+		public void vhw(PacketReader reader) => HandleInventoryPacket(reader);
+
+		// The callback of the buttons these handlers make (their listener is this handler): 1 closes the
+		// dialog, 12 pays the upgrade read last with price kind param, 18 confirms the split, 3 turns
+		// the talk page of character param.
+		public void perform(int action, int param)
+		{
+			switch (action)
+			{
+				case 1:
+					Sea.tya();
+					break;
+				case 12:
+					PacketWriter.cny().PayUpgrade(LastReadValue, param);
+					Sea.tya();
+					break;
+				case 18:
+					PacketWriter.cny().ConfirmSplit(LastReadValue);
+					Sea.tya();
+					break;
+				case 3:
+					Avatar.egy++;
+					if (Avatar.egy < Avatar.egx.Length)
+					{
+						Sea.bzp.fko(Sea.bzp.items, Avatar.egx[Avatar.egy], param, 2, true, 2, false);
+					}
+					else
+					{
+						Sea.bzp.ShowMenu(null, 0, null);
+					}
+					break;
+			}
+		}
+
 		public void HandleInventoryPacket(PacketReader reader)
 		{
 			try

@@ -50,6 +50,14 @@ public class PacketWriter
 
 	public void SendRequest(int type) => Send(1, (sbyte)type);
 	public void cny(int type) => SendRequest(type);
+	public static short ckn;
+	public static short cko;
+	public static short ckp;
+	public static short ckq;
+	public static short cks;
+	public static short cku = -1;
+	public static short ckv;
+	public static short ckw;
 	public void ueu(int a, int b) => Send(10, (sbyte)a, (sbyte)b);
 	public static short ufc(string text) => -1;
 	public void OpenMenu(int id) => Send(11, (short)id);
@@ -57,4 +65,6 @@ public class PacketWriter
 	public static PacketWriter gbv() => Instance();
 	public void gbv(int action, int playerId, sbyte index, int amount) => Send(30, (sbyte)action, playerId, index, amount);
 	public void rmn() => Send(31);
+	public void PayUpgrade(short item, int priceKind) => Send(40, item, (sbyte)priceKind);
+	public void ConfirmSplit(short item) => Send(41, item);
 }

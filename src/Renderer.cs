@@ -24,4 +24,14 @@ public class Renderer
 	public int FrameCount => frameCount;
 	// An effect sheet from the cache, by id, with its frame count.
 	public Renderer(int id, int frames) : this(Codec.ghv(id, Codec.ghs, 23000), 16, 16) { frameCount = frames; }
+	// Also the pages the server sets (GridPainter.Renderer, SubRenderer: id, title, mode, cell) and the shop amounts (ShopView.ezw..ezz).
+	public Renderer() { }
+	public short Id;
+	public string Title;
+	public int Mode;
+	public sbyte Column;
+	public sbyte Row;
+	public void SetId(short id) { Id = id; }
+	public int Amount;
+	public void ari(int amount) { Amount = amount; }
 }
