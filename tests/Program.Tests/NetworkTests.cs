@@ -2,6 +2,8 @@ using System;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using App.Layout;
+using App.Rendering;
 using Xunit;
 
 [Collection("Network")]
@@ -97,6 +99,76 @@ public class NetworkTests
 			session.Close();
 			listener.Stop();
 			PacketWriter.Instance().Transport = null;
+		}
+	}
+
+	private static Main Started(TcpListener listener, out TcpClient server)
+	{
+		var main = new Main { Port = Port(listener) };
+		main.Start();
+		server = listener.AcceptTcpClient();
+		return main;
+	}
+
+	private static void Stop(Main main, TcpListener listener)
+	{
+		main.Session.Close();
+		listener.Stop();
+		PacketWriter.Instance().Transport = null;
+		PacketHandler.payloadBuffer = null;
+		Game.Instance().CurrentScreen = null;
+		ChatController.ResetInstance();
+		ChatController.Hud.czz = ChatController.cmd.czz = false;
+		Sea.byo = 0;
+		Sea.byi = 0;
+	}
+
+	[Fact]
+	public void StartConnectsAndShowsThePlayScreen()
+	{
+		var listener = Listen();
+		Main main = Started(listener, out TcpClient server);
+		try
+		{
+			Assert.True(main.Session.Connected);
+			Assert.Same(ChatController.GetInstance(), Game.Instance().CurrentScreen);
+			main.Update();
+			main.OnGUI();
+			Assert.Contains(main.Canvas.Lines, line => line.StartsWith("Image hud/"));
+		}
+		finally
+		{
+			server.Dispose();
+			Stop(main, listener);
+		}
+	}
+
+	[Fact]
+	public void UpdateHandsEachServerMessageToItsHandler()
+	{
+		var listener = Listen();
+		Main main = Started(listener, out TcpClient server);
+		try
+		{
+			// 19: a raw data block; 99: no handler, dropped; 32: a public chat line.
+			byte[] chat = { 0, 0, 7, 0, 3, 0, 3, 65, 110, 110, 0, 2, 104, 105, 0, 0, 0, 0, 0, 0, 19, 136 };
+			server.GetStream().Write(new byte[] { 19, 0, 3, 10, 11, 12, 99, 0, 1, 5, 32, 0, (byte)chat.Length });
+			server.GetStream().Write(chat);
+			for (int i = 0; i < 500 && main.Session.Messages.Count < 3; i++) Thread.Sleep(10);
+			main.Update();
+			Assert.True(main.Session.Messages.IsEmpty);
+			Assert.Equal(new sbyte[] { 10, 11, 12 }, PacketHandler.payloadBuffer);
+			ChatLine line = (ChatLine)Sea.Chat.PublicLog.Lines.ElementAt(0);
+			Assert.Equal("Ann", line.SenderName);
+			Assert.Equal("hi", line.Text);
+			Assert.Equal(5000, line.Time);
+			Assert.Equal(1, Sea.Chat.PublicLog.Lines.Count());
+			Assert.Equal(0, Sea.Chat.PrivateLog.Lines.Count());
+		}
+		finally
+		{
+			server.Dispose();
+			Stop(main, listener);
 		}
 	}
 }
