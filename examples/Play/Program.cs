@@ -1,6 +1,6 @@
 // The engine's part on a console: creates Main, sets the server address from the arguments
 // (HOST PORT), calls Start, then runs one frame per line of standard input (`key N`, `touch X Y`
-// or `frame`) and prints the frame's display list. It ends at the end of the input.
+// or `frame`) and prints the frame's display list and sounds. It ends at the end of the input.
 using System;
 
 var main = new Main();
@@ -18,5 +18,7 @@ while ((line = Console.ReadLine()) != null)
 	main.OnGUI();
 	Console.WriteLine("frame " + ++frame);
 	foreach (string drawn in main.Canvas.Lines) Console.WriteLine(drawn);
+	foreach (string sound in Audio.Lines) Console.WriteLine(sound);
+	Audio.Lines.Clear();
 }
 main.Session.Close();
