@@ -11,6 +11,8 @@ int frame = 0;
 string line;
 while ((line = Console.ReadLine()) != null)
 {
+	// Frames run at the engine's pace, so the server's messages have time to arrive between them.
+	System.Threading.Thread.Sleep(50);
 	string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 	if (words.Length == 2 && words[0] == "key") main.KeyPressed(int.Parse(words[1]));
 	else if (words.Length == 3 && words[0] == "touch") main.PointerPressed(int.Parse(words[1]), int.Parse(words[2]));
