@@ -563,9 +563,9 @@ namespace App.Rendering
 						}
 						quest.State = packet.Stream().ReadSByte();
 						quests.Add(quest);
-						Message message = Sea.CreateMessage(quests);
-						Sea.Push(message);
 					}
+					Message message = Sea.CreateMessage(quests);
+					Sea.Push(message);
 				}
 				catch (global::System.Exception
 				)

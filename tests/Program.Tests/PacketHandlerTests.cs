@@ -305,4 +305,15 @@ public class PacketHandlerTests
 			Canvas.cds.qyc();
 		}
 	}
+
+	[Fact]
+	public void QuestListOpensOneLayerHoldingEveryQuest()
+	{
+		int before = Sea.Layers.Count();
+		new PacketHandler().ApplyQuestList(Msg((sbyte)2, (sbyte)0, "a", "b", (sbyte)1, (sbyte)3, (sbyte)0));
+		Assert.Equal(before + 1, Sea.Layers.Count());
+		var message = (Message)Sea.Layers.ElementAt(before);
+		Assert.Equal(2, message.Quests.Count());
+		Sea.Layers.uzu(before);
+	}
 }
