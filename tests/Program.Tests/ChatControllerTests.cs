@@ -421,4 +421,27 @@ public class ChatControllerTests : IDisposable
 		Assert.False(ChatController.IsChatActive);
 		Assert.Null(Shell.Instance().avd);
 	}
+
+	[Fact]
+	public void TheMapsCharactersAndEffectsRunAndDrawEachFrame()
+	{
+		var walker = new App.Rendering.Avatar { PosX = 100, PosY = 100, PathLength = 2 };
+		Canvas.cds.Add(walker);
+		Canvas.Effects.Add(new MoveMessage(7, 0, 50, 60, 50, 60, 0, walker));
+		try
+		{
+			screen.update();
+			Assert.Equal(102, walker.PosX);
+			var canvas = new Canvas();
+			screen.paint(canvas);
+			Assert.Contains("Image effects/7 50 60 anchor=3", canvas.Lines);
+			for (int i = 1; i < MoveMessage.Duration; i++) screen.update();
+			Assert.Equal(0, Canvas.Effects.gcu());
+		}
+		finally
+		{
+			Canvas.cds.qyc();
+			Canvas.Effects.qyc();
+		}
+	}
 }

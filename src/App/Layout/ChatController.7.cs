@@ -218,11 +218,36 @@ namespace App.Layout
 			ApplyLayout();
 			ClampScroll();
 			Advance();
+			for (int n = 0; n < Canvas.cds.gcu(); n++)
+			{
+				App.Rendering.Avatar character = (App.Rendering.Avatar)Canvas.cds.gcu(n);
+				character.update();
+				character.urw();
+			}
+			for (int n = Canvas.Effects.gcu() - 1; n >= 0; n--)
+			{
+				ActorBase effect = (ActorBase)Canvas.Effects.gcu(n);
+				effect.update();
+				if (effect.dxc)
+				{
+					Canvas.Effects.uzu(n);
+				}
+			}
 		}
 
 		public override void paint(Canvas g)
 		{
 			DrawFrame(g);
+			for (int n = 0; n < Canvas.cds.gcu(); n++)
+			{
+				App.Rendering.Avatar character = (App.Rendering.Avatar)Canvas.cds.gcu(n);
+				character.PaintFrame(g, character.PosX, character.PosY, 0, true);
+				character.Draw(g);
+			}
+			for (int n = 0; n < Canvas.Effects.gcu(); n++)
+			{
+				((ActorBase)Canvas.Effects.gcu(n)).paint(g);
+			}
 			RenderCells(g);
 			DrawItem(g, true, Game.pye());
 			DrawLayout(g);
