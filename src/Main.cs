@@ -4,7 +4,7 @@ using UnityEngine;
 
 // The class the engine starts: settings for the server address, Start (game state, the one
 // PacketHandler, the session, the play screen), Update (server messages, then the screen's update
-// and keys) and OnGUI (the screen, then any open panel, painted onto a Canvas).
+// and keys) and OnGUI (the screen, then any open panel and message dialog, painted onto a Canvas).
 public class Main : MonoBehaviour
 {
 	public string Host = "127.0.0.1";
@@ -52,6 +52,17 @@ public class Main : MonoBehaviour
 		Canvas = new Canvas();
 		Game.Instance().CurrentScreen.paint(Canvas);
 		OpenTab()?.paint(Canvas);
+		// An open message dialog: a plain box with its text, its buttons under it.
+		if (Sea.DialogText != null)
+		{
+			int top = GridMetrics.frq / 3;
+			TerrainBuilder.DrawFrameOutline(Canvas, 20, top, GridMetrics.frp - 40, 80, 1);
+			Hasher.fmc.fnu(Canvas, Sea.DialogText, GridMetrics.frr, top + 10, 2);
+			for (int i = 0; i < Sea.DialogButtons.gcu(); i++)
+			{
+				((Button)Sea.DialogButtons.gcu(i)).Paint(Canvas, 30 + i * 80, top + 50);
+			}
+		}
 	}
 
 	// The open panel is Sea.bzs while it is the active one (Sea.byy), as the handlers test it; it shows its selected tab.

@@ -121,6 +121,7 @@ public class NetworkTests
 		ChatController.Hud.czz = ChatController.cmd.czz = false;
 		Sea.byo = 0;
 		Sea.byi = 0;
+		Sea.tya();
 	}
 
 	[Fact]
@@ -154,8 +155,12 @@ public class NetworkTests
 			byte[] chat = { 0, 0, 7, 0, 3, 0, 3, 65, 110, 110, 0, 2, 104, 105, 0, 0, 0, 0, 0, 0, 19, 136 };
 			server.GetStream().Write(new byte[] { 19, 0, 3, 10, 11, 12, 99, 0, 1, 5, 32, 0, (byte)chat.Length });
 			server.GetStream().Write(chat);
-			for (int i = 0; i < 500 && main.Session.Messages.Count < 3; i++) Thread.Sleep(10);
+			// 17: a system message shown in the message dialog.
+			server.GetStream().Write(new byte[] { 17, 0, 5, 2, 0, 2, 111, 107 });
+			for (int i = 0; i < 500 && main.Session.Messages.Count < 4; i++) Thread.Sleep(10);
 			main.Update();
+			main.OnGUI();
+			Assert.Contains("Text \"ok\" 240 116 anchor=2 font=fmc", main.Canvas.Lines);
 			Assert.True(main.Session.Messages.IsEmpty);
 			Assert.Equal(new sbyte[] { 10, 11, 12 }, PacketHandler.payloadBuffer);
 			ChatLine line = (ChatLine)Sea.Chat.PublicLog.Lines.ElementAt(0);
