@@ -56,7 +56,6 @@ public class Canvas
 	public void Draw(Glyph image, int srcX, int srcY, int width, int height, int transform, float x, float y, int anchor) => DrawRegion(image, srcX, srcY, width, height, transform, x, y, anchor);
 	public static void ResetTranslate(Canvas g) => Sea.cbp(g);
 	public static void ResetClip(Canvas g) => Sea.cbp(g);
-	public void DrawText(string text, int x, int y, int anchor) { if (text != null) Add("Text \"" + text + "\" " + (x + TranslateX) + " " + (y + TranslateY) + " anchor=" + anchor + " #" + Color.ToString("X6")); }
 	public void DrawRegion(Glyph image, int x, int y, int anchor) => DrawImage(image, x, y, anchor);
 	public static EffectList cds = new EffectList();
 	public static EffectList Behaviors = new EffectList();
