@@ -1,3 +1,5 @@
+using App.Rendering;
+
 // The panel's item tab: a titled list of items of one kind, one of them selected.
 public class ItemListTab : ShopView
 {
@@ -22,6 +24,20 @@ public class ItemListTab : ShopView
 	public void SelectItem(short index)
 	{
 		selectedIndex = index;
+	}
+
+	// Its title, then a row an item: the selected one framed, a bought one with its buy state at the right.
+	public override void paint(Canvas g)
+	{
+		Hasher.fmc.fnu(g, Title, contentX + contentWidth / 2, contentY + 4, 2);
+		for (int i = 0; i < Items.Count(); i++)
+		{
+			ItemData2 item = (ItemData2)Items.ElementAt(i);
+			int y = contentY + 24 + i * Sea.fontHeight;
+			if (i == selectedIndex) TerrainBuilder.DrawFrameOutline(g, contentX, y, contentWidth, Sea.fontHeight, 1);
+			Hasher.fmc.fnu(g, item.Name, contentX + 4, y, 0);
+			if (item.BuyState != 0) Hasher.fmc.fnu(g, string.Concat(item.BuyState), contentX + contentWidth - 4, y, 1);
+		}
 	}
 
 	// Marks the listed item with this id with its new buy state.

@@ -1,10 +1,12 @@
+using System.Collections.Generic;
 using App.Layout;
 using App.Rendering;
 using UnityEngine;
 
 // The class the engine starts: settings for the server address, Start (game state, the one
 // PacketHandler, the session, the play screen), Update (server messages, then the screen's update
-// and keys) and OnGUI (the screen, then any open panel and message dialog, painted onto a Canvas).
+// and keys, a touch on an open window's button) and OnGUI (the screen, then any open panel, menu, layer,
+// talk popup and message dialog, painted onto a Canvas).
 public class Main : MonoBehaviour
 {
 	public string Host = "127.0.0.1";
@@ -28,8 +30,16 @@ public class Main : MonoBehaviour
 		{
 			Dispatch(Handler, message);
 		}
+		Handler.RunPending();
 		Sea.byo++;
 		Sea.byi = Sea.qwm();
+		// A touch goes to the topmost window's buttons first: the message dialog, the talk popup, the layers newest first.
+		Press(Sea.DialogButtons);
+		Press(Sea.bzp.items);
+		for (int i = Sea.Layers.Count() - 1; i >= 0; i--)
+		{
+			Press(Confirm((HudLayer)Sea.Layers.ElementAt(i)));
+		}
 		Game.Instance().CurrentScreen.update();
 		// Keys go to the open panel's tab while it is the active one, else to the screen.
 		ShopView tab = OpenTab();
@@ -52,17 +62,99 @@ public class Main : MonoBehaviour
 		Canvas = new Canvas();
 		Game.Instance().CurrentScreen.paint(Canvas);
 		OpenTab()?.paint(Canvas);
-		// An open message dialog: a plain box with its text, its buttons under it.
+		// The active panel, when it is one the handlers open, then any open menu, layer, talk popup and message dialog, each over the last.
+		if (Sea.byy is InventoryPanel panel)
+		{
+			var lines = new List<string>();
+			foreach (ItemData2 item in InventoryPanel.hyy)
+			{
+				if (item != null) lines.Add(item.Name + " " + item.ebm);
+			}
+			lines.Add(string.Join(" ", panel.Costs));
+			PaintWindow(panel.hzc, lines, null);
+		}
+		else if (Sea.byy is StoreWindow store)
+		{
+			var lines = new List<string>();
+			foreach (ItemData2 item in store.Items ?? new ItemData2[0]) lines.Add(item.Name);
+			lines.Add(store.Result?.Name);
+			PaintWindow(store.Title, lines, null);
+		}
+		else if (Sea.byy is DialogBox dialog)
+		{
+			var lines = new List<string>(dialog.Lines) { string.Concat(dialog.Amount) };
+			int top = PaintWindow(dialog.Speaker?.Name, lines, null);
+			// Who accepted: a mark in the box's left or right top corner.
+			if (dialog.LeftAccepted) Canvas.FillRect(24, top + 4, 8, 8);
+			if (dialog.RightAccepted) Canvas.FillRect(GridMetrics.frp - 32, top + 4, 8, 8);
+		}
+		if (Sea.bza != null)
+		{
+			PaintWindow(Sea.bza.Title, new List<string>(Sea.bza.Items ?? new string[0]), null);
+		}
+		for (int i = 0; i < Sea.Layers.Count(); i++)
+		{
+			HudLayer layer = (HudLayer)Sea.Layers.ElementAt(i);
+			var lines = new List<string>(layer.Lines ?? new string[0]);
+			lines.AddRange(layer.Options ?? new string[0]);
+			if (layer is Message quests)
+			{
+				for (int q = 0; q < quests.Quests.Count(); q++) lines.Add(((QuestEntry)quests.Quests.ElementAt(q)).Lines?[0]);
+			}
+			PaintWindow(layer.Title, lines, Confirm(layer));
+		}
+		if (Sea.bzp.items != null)
+		{
+			PaintWindow(Sea.bzp.title, new List<string>(), Sea.bzp.items);
+		}
 		if (Sea.DialogText != null)
 		{
-			int top = GridMetrics.frq / 3;
-			TerrainBuilder.DrawFrameOutline(Canvas, 20, top, GridMetrics.frp - 40, 80, 1);
-			Hasher.fmc.fnu(Canvas, Sea.DialogText, GridMetrics.frr, top + 10, 2);
-			for (int i = 0; i < Sea.DialogButtons.gcu(); i++)
+			PaintWindow(Sea.DialogText, new List<string>(), Sea.DialogButtons);
+		}
+	}
+
+	// An open window, plainly: a box with its title, its lines, then its buttons in a row. Each button keeps
+	// where it was painted, which is where Press finds it.
+	private int PaintWindow(string title, List<string> lines, EffectList buttons)
+	{
+		int top = GridMetrics.frq / 3;
+		TerrainBuilder.DrawFrameOutline(Canvas, 20, top, GridMetrics.frp - 40, 80 + lines.Count * Sea.fontHeight, 1);
+		Hasher.fmc.fnu(Canvas, title, GridMetrics.frr, top + 10, 2);
+		for (int i = 0; i < lines.Count; i++)
+		{
+			Hasher.fmc.fnu(Canvas, lines[i], 30, top + 30 + i * Sea.fontHeight, 0);
+		}
+		for (int i = 0; buttons != null && i < buttons.gcu(); i++)
+		{
+			Button button = (Button)buttons.gcu(i);
+			button.xPos = 30 + i * 80;
+			button.yPos = top + 50 + lines.Count * Sea.fontHeight;
+			button.Paint(Canvas, button.xPos, button.yPos);
+		}
+		return top;
+	}
+
+	// A touch on a painted button calls its listener's perform; the buttons the handlers make have PacketHandler as listener.
+	private static void Press(EffectList buttons)
+	{
+		for (int i = 0; Sea.PointerDown && buttons != null && i < buttons.Count(); i++)
+		{
+			Button button = (Button)buttons.ElementAt(i);
+			button.UpdatePointer();
+			if (button.isFocused && button.listener is PacketHandler handler)
 			{
-				((Button)Sea.DialogButtons.gcu(i)).Paint(Canvas, 30 + i * 80, top + 50);
+				Sea.PointerDown = false;
+				handler.perform(button.action, button.param);
 			}
 		}
+	}
+
+	// A layer's confirm button as a row of buttons (a quest layer has none).
+	private static EffectList Confirm(HudLayer layer)
+	{
+		EffectList buttons = new EffectList();
+		if (layer.Confirm != null) buttons.Add(layer.Confirm);
+		return buttons;
 	}
 
 	// The open panel is Sea.bzs while it is the active one (Sea.byy), as the handlers test it; it shows its selected tab.

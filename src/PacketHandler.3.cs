@@ -21,6 +21,15 @@ namespace App.Rendering
 			hasPending = false;
 		}
 
+		// The deferred map change runs once the play screen is the active input again (Main.Update asks each frame).
+		public void RunPending()
+		{
+			if (hasPending && !IsDeferred(pendingOpcode))
+			{
+				DispatchCommand(currentPacket, pendingOpcode);
+			}
+		}
+
 		// The split screen's messages are the split/join panel's (kind 18).
 		public void vhw(PacketReader reader) => HandleInventoryPacket(reader);
 

@@ -122,6 +122,24 @@ public class NetworkTests
 		Sea.byo = 0;
 		Sea.byi = 0;
 		Sea.tya();
+		Sea.bza = null;
+		Sea.bzp = new DialogService();
+		Sea.Layers.qyc();
+		Sea.byy = null;
+		Canvas.cds.qyc();
+	}
+
+	// Server messages in wire format, as the server stand-in writes them.
+	private static void Send(TcpClient server, int command, params object[] values)
+	{
+		new PacketWriter { Transport = b => server.GetStream().Write(b) }.Send(command, values);
+	}
+
+	private static void Frame(Main main, int messages)
+	{
+		for (int i = 0; i < 500 && main.Session.Messages.Count < messages; i++) Thread.Sleep(10);
+		main.Update();
+		main.OnGUI();
 	}
 
 	[Fact]
@@ -174,6 +192,85 @@ public class NetworkTests
 		{
 			server.Dispose();
 			Stop(main, listener);
+		}
+	}
+
+	[Fact]
+	public void WindowsTheServerOpensArePaintedOverTheScreen()
+	{
+		var listener = Listen();
+		Main main = Started(listener, out TcpClient server);
+		try
+		{
+			// A menu, the session layer, a quest list and a two-party dialog box (the active panel).
+			Send(server, 20, (short)4, "Menu", (sbyte)2, "one", "two");
+			Send(server, 36, (sbyte)0);
+			Send(server, 39, (sbyte)1, (sbyte)0, "Find", "it", (sbyte)0);
+			Send(server, 25, (sbyte)3, "Bob", (sbyte)1);
+			Send(server, 25, (sbyte)6, "Hello");
+			Frame(main, 5);
+			foreach (string text in new[] { "Menu", "two", "Find", "Bob", "Hello" })
+			{
+				Assert.Contains(main.Canvas.Lines, line => line.StartsWith("Text \"" + text + "\""));
+			}
+			// The session layer's confirm button sits under its empty box.
+			Assert.Contains("DrawRect 30 156 70 24 #866C4E", main.Canvas.Lines);
+			// The item tab replaces the dialog box as the active panel: its rows, the bought one with its state.
+			Send(server, 34, (sbyte)3, (short)2, (short)10, "Sword", "", (short)100, (sbyte)7, (sbyte)0, (sbyte)0, (short)11, "Shield", "", (short)50, (sbyte)7, (sbyte)0, (sbyte)0);
+			Send(server, 21, (short)11, (sbyte)2);
+			Frame(main, 2);
+			Assert.DoesNotContain(main.Canvas.Lines, line => line.StartsWith("Text \"Bob\""));
+			Assert.Contains(main.Canvas.Lines, line => line.StartsWith("Text \"Sword\" 4 24"));
+			Assert.Contains(main.Canvas.Lines, line => line.StartsWith("Text \"2\"") && line.EndsWith("anchor=1 font=fmc"));
+		}
+		finally
+		{
+			server.Dispose();
+			Stop(main, listener);
+			DialogBox.Current = null;
+			Sea.Panel = null;
+		}
+	}
+
+	[Fact]
+	public void TouchingAPaintedButtonCallsItsHandler()
+	{
+		var listener = Listen();
+		Main main = Started(listener, out TcpClient server);
+		var npc = new Avatar(4, 2, "npc", 0, 0);
+		try
+		{
+			server.ReceiveTimeout = 5000;
+			// The upgrade dialog: price 500, no second price, item 9; its price button sits at 30,156.
+			Send(server, 13, (sbyte)1, "Upgrade?", 500, (short)0, (short)9);
+			Frame(main, 1);
+			var received = new byte[3];
+			server.GetStream().ReadExactly(received);
+			Assert.Equal(new byte[] { 31, 0, 0 }, received);
+			main.PointerPressed(40, 160);
+			Frame(main, 0);
+			received = new byte[6];
+			server.GetStream().ReadExactly(received);
+			Assert.Equal(new byte[] { 40, 0, 3, 0, 9, 1 }, received);
+			Assert.DoesNotContain(main.Canvas.Lines, line => line.StartsWith("Text \"Upgrade?\""));
+			// The talk popup's button turns its pages, then closes it.
+			Canvas.cds.Add(npc);
+			Send(server, 18, (short)4, "hello" + TextTable.tce(TextTable.qnd) + "world");
+			Frame(main, 1);
+			Assert.Contains(main.Canvas.Lines, line => line.StartsWith("Text \"hello\""));
+			main.PointerPressed(40, 160);
+			Frame(main, 0);
+			Assert.Contains(main.Canvas.Lines, line => line.StartsWith("Text \"world\""));
+			main.PointerPressed(40, 160);
+			Frame(main, 0);
+			Assert.DoesNotContain(main.Canvas.Lines, line => line.StartsWith("Text \"world\""));
+		}
+		finally
+		{
+			server.Dispose();
+			Stop(main, listener);
+			PacketHandler.LastReadValue = 0;
+			InventoryPanel.hzn = null;
 		}
 	}
 }

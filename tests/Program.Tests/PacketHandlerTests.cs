@@ -159,55 +159,6 @@ public class PacketHandlerTests
 	}
 
 	[Fact]
-	public void TalkPopupShowsTheFirstPageAndItsButtonTurnsThePages()
-	{
-		var npc = new Avatar(4, 2, "npc", 0, 0);
-		Canvas.cds.Add(npc);
-		try
-		{
-			var handler = new PacketHandler();
-			handler.HandleDialogPacket(Msg((short)4, "hello" + TextTable.tce(TextTable.qnd) + "world"));
-			Assert.Equal("hello", Sea.bzp.title);
-			var next = (Button)Sea.bzp.items.ElementAt(0);
-			Assert.Equal((3, 4), (next.action, next.param));
-			handler.perform(next.action, next.param);
-			Assert.Equal("world", Sea.bzp.title);
-			handler.perform(next.action, next.param);
-			Assert.Null(Sea.bzp.items);
-		}
-		finally
-		{
-			Canvas.cds.qyc();
-			Sea.bzp = new DialogService();
-		}
-	}
-
-	[Fact]
-	public void UpgradeDialogOffersPricedButtonsThatPayForTheItem()
-	{
-		var sent = CaptureRequests();
-		try
-		{
-			var handler = new PacketHandler();
-			// A first price of 500, no second price, item 9.
-			handler.Dispatch(Msg((sbyte)1, "upgrade?", 500, (short)0, (short)9));
-			Assert.Equal("upgrade?", Sea.DialogText);
-			Assert.Equal(2, Sea.DialogButtons.Count());
-			var pay = (Button)Sea.DialogButtons.ElementAt(0);
-			Assert.Equal(("500", 12, 1), (pay.caption, pay.action, pay.param));
-			handler.perform(pay.action, pay.param);
-			Assert.Equal(new byte[] { 40, 0, 3, 0, 9, 1 }, sent[0]);
-			Assert.Null(Sea.DialogText);
-		}
-		finally
-		{
-			PacketWriter.Instance().Transport = null;
-			PacketHandler.LastReadValue = 0;
-			InventoryPanel.hzn = null;
-		}
-	}
-
-	[Fact]
 	public void SplitPanelTakesTheItemItsMaterialsAndCosts()
 	{
 		GameRegistry.guc.Add(new ItemData2(3, 5, 11, 4, 2, 0));
@@ -231,7 +182,7 @@ public class PacketHandlerTests
 	}
 
 	[Fact]
-	public void MapChangeWaitsWhileAPanelIsOpen()
+	public void MapChangeWaitsWhileAPanelIsOpenAndLandsAfterIt()
 	{
 		var handler = new PacketHandler();
 		int map = Sea.Instance.MapId;
@@ -240,8 +191,11 @@ public class PacketHandlerTests
 			Sea.byy = new TabbedPanel(100, 0);
 			handler.BeginSelection(Msg((short)12));
 			Assert.Equal(map, Sea.Instance.MapId);
+			handler.RunPending();
+			Assert.Equal(map, Sea.Instance.MapId);
+			// Once the play screen is the active input again, the kept change lands.
 			Sea.bzf.Show();
-			handler.BeginSelection(Msg((short)12));
+			handler.RunPending();
 			Assert.Equal(12, Sea.Instance.MapId);
 		}
 		finally
