@@ -11,7 +11,7 @@ namespace App.Rendering
 			int layer,
 			int mode) {
 			if (Clock.bxk) {
-				DrawFrameOutline(canvas, x + 4, y + 4, width - 8, height - 8, 1);
+				TerrainBuilder.EmitGlyphs(canvas, x + 4, y + 4, width - 8, height - 8, 1, 3);
 			} else {
 				int style = 16312512;
 				Glyph[] glyphs;

@@ -50,7 +50,7 @@ public class PaintingTests
 	}
 
 	[Fact]
-	public void PaperScrollFillsTheRemainderAndItsLowGraphicsBranchReturns()
+	public void PaperScrollFillsTheRemainderAndItsLowGraphicsBranchDrawsAStyleOneTile()
 	{
 		var builder = new TerrainBuilder();
 		builder.LoadTables();
@@ -64,7 +64,9 @@ public class PaintingTests
 		{
 			canvas = new Canvas();
 			builder.EmitGlyphs(canvas, 0, 0, 100, 40, 0, TerrainBuilder.aax);
-			Assert.Equal(new[] { "FillRect 4 4 92 32 " + Hex(16446420), "FillRect 5 5 90 30 " + Hex(0) }, canvas.Lines.ToArray());
+			// Style 1 backing around the inset area; row 3 is past the last colour row, so MainSheet frames 8 to 11.
+			Assert.Equal("FillRect 5 3 91 35 " + Hex(16446420), canvas.Lines[0]);
+			Assert.Contains("Region mainsheet 0 48 6 6 2 2 transform=0 anchor=0", canvas.Lines);
 		}
 		finally { Sea.bxk = false; }
 	}
