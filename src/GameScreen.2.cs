@@ -32,7 +32,7 @@ namespace App.Rendering {
 
         // The info page shows the selected item's name and info text.
         public void DrawInfo(Canvas g) {
-            if (!isInitialized || selectedIndex >= GameRegistry.items.Length) {
+            if (!isInitialized || selectedIndex < 0 || selectedIndex >= GameRegistry.items.Length) {
                 return;
             }
             Item2 item = GameRegistry.items[selectedIndex];

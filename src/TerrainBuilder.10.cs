@@ -24,6 +24,9 @@ namespace App.Rendering
 					glyphs = wz;
 					style = 10009570;
 				} else {
+					if (wp == null) {
+						this.abd();
+					}
 					glyphs = wp;
 				}
 				// Even heights are bumped by one, so height is always odd from here on; 40 becomes

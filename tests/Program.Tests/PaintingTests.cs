@@ -53,7 +53,6 @@ public class PaintingTests
 	public void PaperScrollFillsTheRemainderAndItsLowGraphicsBranchDrawsAStyleOneTile()
 	{
 		var builder = new TerrainBuilder();
-		builder.LoadTables();
 		var canvas = new Canvas();
 		builder.LayoutGlyphs(canvas, 0, 4, 200, 36, 0);
 		Assert.Equal("FillRect 0 5 200 31 " + Hex(16312512), canvas.Lines[0]);

@@ -94,6 +94,25 @@ public class ScreenTests : IDisposable
 	}
 
 	[Fact]
+	public void FreshScrollTablesAndAnEmptyItemListPaintWithoutCrashing()
+	{
+		// The program never loads the scroll tables before the first scroll is painted.
+		TerrainBuilder.FirstTable = TerrainBuilder.SecondTable = null;
+		var g = new Canvas();
+		new TerrainBuilder().LayoutGlyphs(g, 0, 4, 200, 36, 0);
+		Assert.Equal("FillRect 0 5 200 31 #F8E8C0", g.Lines[0]);
+
+		// Up on an empty list selects -1; back on the info page there is nothing to show.
+		GameScreen screen = ListScreen(0);
+		Press(1, screen.updatekey);
+		Press(0, screen.updatekey);
+		Assert.Equal((0, -1), (screen.currentTab, screen.selectedIndex));
+		g = new Canvas();
+		screen.paint(g);
+		Assert.DoesNotContain(g.Lines, l => l.StartsWith("Text"));
+	}
+
+	[Fact]
 	public void GameScreenLeftKeyOnTheInfoPageGoesToTheDialog()
 	{
 		GameScreen.LoadItems(Items(1));
