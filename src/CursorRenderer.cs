@@ -25,6 +25,6 @@ public class CursorRenderer
 	public void ibd(Canvas g)
 	{
 		g.SetColor(color);
-		g.FillRect(x, thumbY, 2, thumbHeight);
+		g.FillRect(x - g.TranslateX, thumbY - g.TranslateY, 2, thumbHeight);
 	}
 }

@@ -28,6 +28,9 @@ namespace App.Rendering {
             for (int i = 0; i < GameRegistry.items.Length; i++) {
                 Hasher.instance.DrawText(g, GameRegistry.items[i].name, contentWidth + contentPadding, y + i * rowHeight, 0);
             }
+            if (Sea.input.HasFlag(1) && listBounds.scrollLimit > 0) {
+                listCursor.ibd(g);
+            }
         }
 
         // The info page shows the selected item's name and info text.
@@ -38,6 +41,9 @@ namespace App.Rendering {
             Item2 item = GameRegistry.items[selectedIndex];
             TerrainBuilder.DrawLabel(g, item.name, contentPadding, contentPadding, 0, 6, 5);
             Hasher.instance.DrawText(g, item.info, contentPadding, contentPadding + Sea.fontHeight, 0);
+            if (Sea.input.HasFlag(1) && infoBounds.scrollLimit > 0) {
+                infoCursor.ibd(g);
+            }
         }
     }
 }

@@ -20,6 +20,7 @@ namespace App.Rendering
 			{
 				canvas.fpp(-this.slideOffset, -this.leftScroll.dkm);
 				this.PaintContents(canvas);
+				this.cursorRow = this.eyo;
 				this.PaintCursor(canvas, ezg, ezi, ezg);
 			}
 			else if (this.ezj == 0)

@@ -161,6 +161,41 @@ public class ScreenTests : IDisposable
 		}
 	}
 
+	[Fact]
+	public void ScrollBarsStayBesideTheContentAndTheKeyCursorFramesTheSelectedRow()
+	{
+		GameScreen.LoadItems(Items(10));
+		var screen = new GameScreen { contentX = 10, contentY = 20, contentWidth = 100, contentHeight = 120, contentPadding = 8 };
+		Sea.ActiveDialog.focus = 1;
+		Press(2, screen.updatekey);
+		screen.update();
+		var g = new Canvas();
+		screen.paint(g);
+		// Mid-slide, the list's thumb is at contentX + contentWidth + padding, 104 * 104 / (104 + 114) tall.
+		Assert.Contains("FillRect 118 24 2 49 #866C4E", g.Lines);
+
+		EffectList oldLeft = ItemListPanel.leftItems;
+		try
+		{
+			ItemListPanel.leftItems = new EffectList();
+			for (int i = 0; i < 4; i++) ItemListPanel.leftItems.Add(new ItemData { ctz = "row" + i });
+			var panel = new ItemListPanel { contentX = 10, contentY = 20, contentWidth = 100, contentHeight = 100, contentPadding = 8 };
+			panel.beginFocus();
+			Press(2, panel.updatekey);
+			Press(3, panel.updatekey);
+			Press(3, panel.updatekey);
+			for (int frame = 0; frame < 4; frame++) panel.update();
+			g = new Canvas();
+			panel.paint(g);
+			// Row 2 starts at padding + 2 * 48 below the content top.
+			Assert.Contains(g.Lines, l => l.StartsWith("DrawRect 9 124 101 49 "));
+		}
+		finally
+		{
+			ItemListPanel.leftItems = oldLeft;
+		}
+	}
+
 	[Theory]
 	[InlineData(2, 30)]
 	[InlineData(4, 60)]
