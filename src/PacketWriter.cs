@@ -48,7 +48,7 @@ public class PacketWriter
 		Transport?.Invoke(message);
 	}
 
-	public void SendRequest(int type) => Send(1, (sbyte)type);
+	public void SendRequest(int type) => Send(1, type);
 	public void cny(int type) => SendRequest(type);
 	public static short ckn;
 	public static short cko;

@@ -222,11 +222,12 @@ public class AvatarTests
 		{
 			var sent = Capture();
 			var vehicle = Vehicle(100, 100);
+			vehicle.Facing = 300;
 			Sea.byo = 20;
 			Sea.byi = 11000;
 			vehicle.update();
 			Assert.Single(sent);
-			Assert.Equal(new byte[] { 1, 0, 1, 7 }, sent[0]);
+			Assert.Equal(new byte[] { 1, 0, 4, 0, 0, 1, 44 }, sent[0]);
 			Sea.byo = 40;
 			Sea.byi = 21000;
 			vehicle.update();

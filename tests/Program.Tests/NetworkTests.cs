@@ -89,10 +89,11 @@ public class NetworkTests
 		{
 			session.Connect("127.0.0.1", Port(listener));
 			using TcpClient server = listener.AcceptTcpClient();
+			server.ReceiveTimeout = 5000;
 			PacketWriter.cny().cny(15);
-			var received = new byte[4];
+			var received = new byte[7];
 			server.GetStream().ReadExactly(received);
-			Assert.Equal(new byte[] { 1, 0, 1, 15 }, received);
+			Assert.Equal(new byte[] { 1, 0, 4, 0, 0, 0, 15 }, received);
 		}
 		finally
 		{

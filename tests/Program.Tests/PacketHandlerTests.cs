@@ -37,7 +37,7 @@ public class PacketHandlerTests
 			// The first version (3) is stale, the second (0) current; the image version 6 replaces 5.
 			new PacketHandler().HandleEquipUpdate(Msg((short)3, (short)0, (short)0, (short)0, (short)0, (short)0, (short)0, (short)6, (short)0, (short)0));
 			Assert.Single(sent);
-			Assert.Equal(new byte[] { 1, 0, 1, 15 }, sent[0]);
+			Assert.Equal(new byte[] { 1, 0, 4, 0, 0, 0, 15 }, sent[0]);
 			Assert.Equal(new sbyte[] { 9, 8 }, EffectSender.Data[4]);
 			Assert.Equal(6, PacketWriter.cku);
 			// The store was wiped, then the new image version saved in it.
@@ -279,7 +279,7 @@ public class PacketHandlerTests
 		try
 		{
 			new PacketHandler().ResetWorldState(Msg());
-			Assert.Equal(new byte[] { 1, 0, 1, 3 }, sent[0]);
+			Assert.Equal(new byte[] { 1, 0, 4, 0, 0, 0, 3 }, sent[0]);
 			Assert.Equal(0, Canvas.cds.Count());
 		}
 		finally
