@@ -129,17 +129,22 @@ public class NetworkTests
 	public void StartConnectsAndShowsThePlayScreen()
 	{
 		var listener = Listen();
+		GridMetrics.frp = 240;
 		Main main = Started(listener, out TcpClient server);
 		try
 		{
 			Assert.True(main.Session.Connected);
 			Assert.Same(ChatController.GetInstance(), Game.Instance().CurrentScreen);
+			Assert.Equal(240, ShopView.PanelWidth);
+			Assert.Equal(120, ChatController.ScreenWidth);
+			Assert.Equal(320 - 39, ChatController.ContentHeight);
 			main.Update();
 			main.OnGUI();
 			Assert.Contains(main.Canvas.Lines, line => line.StartsWith("Image hud/"));
 		}
 		finally
 		{
+			GridMetrics.frp = 480;
 			server.Dispose();
 			Stop(main, listener);
 		}

@@ -28,6 +28,7 @@ namespace App.Layout
             qkn();
             IsLoading = true;
             IsTransitioning = false;
+            ComputeLayout(false, -1, -1);
             // The base switch runs last, after all flags above are set.
             base.switchToMe();
         }
