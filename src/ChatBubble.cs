@@ -1,4 +1,4 @@
-// A speech bubble over an avatar: its text (or text id), its point, and its life in frames.
+// A speech bubble over an avatar: its text (or text id), its point, and the frame (Sea.byo) it was shown.
 public class ChatBubble
 {
 	public const int Life = 60;
@@ -13,13 +13,13 @@ public class ChatBubble
 	{
 		Text = text;
 		Long = mode;
-		Frame = 0;
+		Frame = Sea.byo;
 	}
 
 	public void hbj(short id)
 	{
 		TextId = id;
-		Frame = 0;
+		Frame = Sea.byo;
 	}
 
 	public void hbj(short id, sbyte kind, short param)
@@ -27,7 +27,7 @@ public class ChatBubble
 		TextId = id;
 		Kind = kind;
 		Param = param;
-		Frame = 0;
+		Frame = Sea.byo;
 	}
 
 	public void hbj(int x, int y)
@@ -36,10 +36,14 @@ public class ChatBubble
 		Y = y;
 	}
 
-	// Counts one frame; true once the bubble has lived its time.
+	// True once the bubble has lived its time; asked more than once a frame, it counts frames by Sea.byo.
 	public bool hbj()
 	{
-		Frame++;
-		return Frame > Life;
+		return Sea.byo - Frame > Life;
+	}
+
+	public void Paint(Canvas g)
+	{
+		Hasher.fmc.fnu(g, Text, X, Y, 2);
 	}
 }

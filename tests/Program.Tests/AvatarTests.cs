@@ -170,8 +170,11 @@ public class AvatarTests
 		avatar.UpdateBubble(0);
 		Assert.Equal("hi", avatar.Bubble.Text);
 		Assert.Null(avatar.PendingMessage);
-		for (int i = 0; i < ChatBubble.Life; i++) avatar.UpdateBubble(0);
+		for (Sea.byo = 1; Sea.byo <= ChatBubble.Life; Sea.byo++) avatar.UpdateBubble(0);
+		Assert.NotNull(avatar.Bubble);
+		avatar.UpdateBubble(0);
 		Assert.Null(avatar.Bubble);
+		Sea.byo = 0;
 	}
 
 	[Fact]

@@ -36,6 +36,7 @@ public class ChatControllerTests : IDisposable
 		game.aid = new object[0];
 		Config.Notice = null;
 		Config.byb.Items = null;
+		Config.byb.Visible = false;
 		bo.Low.qyc(); bo.Middle.qyc(); bo.High.qyc();
 		PacketWriter.Instance().Transport = null;
 	}
@@ -423,11 +424,20 @@ public class ChatControllerTests : IDisposable
 	}
 
 	[Fact]
-	public void TheMapsCharactersAndEffectsRunAndDrawEachFrame()
+	public void EachFrameRunsAndPaintsTheMapAndTheScreensOwnDisplay()
 	{
 		var walker = new App.Rendering.Avatar { PosX = 100, PosY = 100, PathLength = 2 };
+		var dying = new App.Rendering.Avatar(3, 1, "m", 200, 200) { EquipFeet = 1 };
 		Canvas.cds.Add(walker);
+		Canvas.cds.Add(dying);
+		Canvas.cds.Add(new Pet(5, 9, 3, 1) { PosX = 300, Hidden = true });
 		Canvas.Effects.Add(new MoveMessage(7, 0, 50, 60, 50, 60, 0, walker));
+		walker.ShowMessage("hi", true);
+		dying.beginDie(null);
+		ChatController.AddEntry("7", 100, 50, 1, -1, 0);
+		screen.SetPath("ab");
+		ChatController.Submit(9, 20, 30, 2, 0, 0);
+		ChatController.Hud.Add("note", 0);
 		try
 		{
 			screen.update();
@@ -435,6 +445,14 @@ public class ChatControllerTests : IDisposable
 			var canvas = new Canvas();
 			screen.paint(canvas);
 			Assert.Contains("Image effects/7 50 60 anchor=3", canvas.Lines);
+			Assert.Contains("Text \"hi\" 102 48 anchor=2 font=fmc", canvas.Lines);
+			Assert.Contains("Region parts/1 0 0 24 32 214 188 transform=0 anchor=33", canvas.Lines);
+			Assert.Contains("Text \"7\" 101 45 anchor=2 font=fmc", canvas.Lines);
+			Assert.Contains("Text \"ab\" 478 0 anchor=0 font=dth", canvas.Lines);
+			Assert.Contains("Image effects/9 20 30 anchor=3", canvas.Lines);
+			Assert.Contains("Text \"note\" 240 0 anchor=2 font=fmc", canvas.Lines);
+			// The hidden pet's bar would stand at x 285.
+			Assert.DoesNotContain(canvas.Lines, line => line.Contains(" 285 "));
 			for (int i = 1; i < MoveMessage.Duration; i++) screen.update();
 			Assert.Equal(0, Canvas.Effects.gcu());
 		}

@@ -238,20 +238,66 @@ namespace App.Layout
 		public override void paint(Canvas g)
 		{
 			DrawFrame(g);
+			PaintLayer(g, bo.Low);
 			for (int n = 0; n < Canvas.cds.gcu(); n++)
 			{
 				App.Rendering.Avatar character = (App.Rendering.Avatar)Canvas.cds.gcu(n);
-				character.PaintFrame(g, character.PosX, character.PosY, 0, true);
+				if (character.Hidden)
+				{
+					continue;
+				}
+				// A dying character (state 4) is drawn where its death motion (UpdateMotion) has moved it.
+				character.PaintFrame(g, character.ActionState == 4 ? character.SpawnX : character.PosX, character.ActionState == 4 ? character.SpawnY : character.PosY, 0, true);
 				character.Draw(g);
+				character.PaintEffectsOfKind(g, 0);
+				character.Bubble?.Paint(g);
 			}
+			PaintLayer(g, bo.Middle);
 			for (int n = 0; n < Canvas.Effects.gcu(); n++)
 			{
 				((ActorBase)Canvas.Effects.gcu(n)).paint(g);
+			}
+			PaintLayer(g, bo.High);
+			for (int n = 0; n < 5; n++)
+			{
+				if (Ranks[n] != -1)
+				{
+					Hasher.fmc.fnu(g, Names2[n], XPositions[n], YPositions[n], 2);
+				}
+			}
+			if (CommandBuffer.eyq() > 0)
+			{
+				FontRenderer.dth.fnu(g, (string)CommandBuffer.eyq(0), remainingTime, 0, 0);
+			}
+			if (CharCodes != null)
+			{
+				Hasher.fmc.fnu(g, string.Concat(CharCodes), Config.bxo / 2, pageHeight, 2);
 			}
 			RenderCells(g);
 			DrawItem(g, true, Game.pye());
 			DrawLayout(g);
 			Painter.Paint(g);
+			for (int n = 0; n < Hud.Texts.Count; n++)
+			{
+				Hasher.fmc.fnu(g, Hud.Texts[n], Config.bxo / 2, n * Sea.byl, 2);
+			}
+			if (Config.byb.Visible)
+			{
+				for (int n = 0; n < Config.byb.Items.gcu(); n++)
+				{
+					Hasher.fmc.fnu(g, ((ResourceEntry)Config.byb.Items.gcu(n)).Caption, Config.bxo / 2, Config.bxp / 3 + n * Sea.byl, 2);
+				}
+			}
+		}
+
+		// An effect layer that Submit fills: each effect's image at its point.
+		private static void PaintLayer(Canvas g, EffectList layer)
+		{
+			for (int n = 0; n < layer.gcu(); n++)
+			{
+				bs effect = (bs)layer.gcu(n);
+				g.DrawImage(Glyph.Load("effects/" + effect.Id), effect.X, effect.Y, 3);
+			}
 		}
 		public ChatLog PublicLog = new ChatLog();
 		public ChatLog PrivateLog = new ChatLog();
