@@ -170,8 +170,11 @@ public class AvatarTests
 		avatar.UpdateBubble(0);
 		Assert.Equal("hi", avatar.Bubble.Text);
 		Assert.Null(avatar.PendingMessage);
-		for (int i = 0; i < ChatBubble.Life; i++) avatar.UpdateBubble(0);
+		for (Sea.byo = 1; Sea.byo <= ChatBubble.Life; Sea.byo++) avatar.UpdateBubble(0);
+		Assert.NotNull(avatar.Bubble);
+		avatar.UpdateBubble(0);
 		Assert.Null(avatar.Bubble);
+		Sea.byo = 0;
 	}
 
 	[Fact]
@@ -222,11 +225,12 @@ public class AvatarTests
 		{
 			var sent = Capture();
 			var vehicle = Vehicle(100, 100);
+			vehicle.Facing = 300;
 			Sea.byo = 20;
 			Sea.byi = 11000;
 			vehicle.update();
 			Assert.Single(sent);
-			Assert.Equal(new byte[] { 1, 0, 1, 7 }, sent[0]);
+			Assert.Equal(new byte[] { 1, 0, 4, 0, 0, 1, 44 }, sent[0]);
 			Sea.byo = 40;
 			Sea.byi = 21000;
 			vehicle.update();

@@ -89,10 +89,11 @@ public class NetworkTests
 		{
 			session.Connect("127.0.0.1", Port(listener));
 			using TcpClient server = listener.AcceptTcpClient();
+			server.ReceiveTimeout = 5000;
 			PacketWriter.cny().cny(15);
-			var received = new byte[4];
+			var received = new byte[7];
 			server.GetStream().ReadExactly(received);
-			Assert.Equal(new byte[] { 1, 0, 1, 15 }, received);
+			Assert.Equal(new byte[] { 1, 0, 4, 0, 0, 0, 15 }, received);
 		}
 		finally
 		{
@@ -146,17 +147,22 @@ public class NetworkTests
 	public void StartConnectsAndShowsThePlayScreen()
 	{
 		var listener = Listen();
+		GridMetrics.frp = 240;
 		Main main = Started(listener, out TcpClient server);
 		try
 		{
 			Assert.True(main.Session.Connected);
 			Assert.Same(ChatController.GetInstance(), Game.Instance().CurrentScreen);
+			Assert.Equal(240, ShopView.PanelWidth);
+			Assert.Equal(120, ChatController.ScreenWidth);
+			Assert.Equal(320 - 39, ChatController.ContentHeight);
 			main.Update();
 			main.OnGUI();
 			Assert.Contains(main.Canvas.Lines, line => line.StartsWith("Image hud/"));
 		}
 		finally
 		{
+			GridMetrics.frp = 480;
 			server.Dispose();
 			Stop(main, listener);
 		}
