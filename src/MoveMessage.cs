@@ -36,6 +36,6 @@ public class MoveMessage : ActorBase
 
 	public override void paint(Canvas g)
 	{
-		g.DrawImage(Glyph.Load("effects/" + Id), X + (ToX - X) * Frame / Duration, Y + (ToY - Y) * Frame / Duration, 3);
+		g.DrawImage(Codec.ghv(Id, Codec.ghs, 23000), X + (ToX - X) * Frame / Duration, Y + (ToY - Y) * Frame / Duration, 3);
 	}
 }

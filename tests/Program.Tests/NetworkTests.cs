@@ -181,9 +181,7 @@ public class NetworkTests
 			server.GetStream().Write(chat);
 			// 17: a system message shown in the message dialog.
 			server.GetStream().Write(new byte[] { 17, 0, 5, 2, 0, 2, 111, 107 });
-			for (int i = 0; i < 500 && main.Session.Messages.Count < 4; i++) Thread.Sleep(10);
-			main.Update();
-			main.OnGUI();
+			Frame(main, 4);
 			Assert.Contains("Text \"ok\" 240 116 anchor=2 font=fmc", main.Canvas.Lines);
 			Assert.True(main.Session.Messages.IsEmpty);
 			Assert.Equal(new sbyte[] { 10, 11, 12 }, PacketHandler.payloadBuffer);

@@ -247,7 +247,8 @@ namespace App.Layout
 					continue;
 				}
 				// A dying character (state 4) is drawn where its death motion (UpdateMotion) has moved it.
-				character.PaintFrame(g, character.ActionState == 4 ? character.SpawnX : character.PosX, character.ActionState == 4 ? character.SpawnY : character.PosY, 0, true);
+				bool dying = character.ActionState == 4;
+				character.PaintFrame(g, dying ? character.SpawnX : character.PosX, dying ? character.SpawnY : character.PosY, 0, true);
 				character.Draw(g);
 				character.PaintEffectsOfKind(g, 0);
 				character.Bubble?.Paint(g);
@@ -296,7 +297,7 @@ namespace App.Layout
 			for (int n = 0; n < layer.gcu(); n++)
 			{
 				bs effect = (bs)layer.gcu(n);
-				g.DrawImage(Glyph.Load("effects/" + effect.Id), effect.X, effect.Y, 3);
+				g.DrawImage(Codec.ghv(effect.Id, Codec.ghs, 23000), effect.X, effect.Y, 3);
 			}
 		}
 		public ChatLog PublicLog = new ChatLog();
