@@ -30,12 +30,12 @@ namespace App.Rendering
 
             canvas.fpp(wr[offset + variant], left, top, 0);
             canvas.fpp(wr[2 + offset + variant], left + spanX - 36, top, 0);
-            // The loop is inclusive, so it lays count + 1 top tiles, and the last one is pinned at
-            // endInset from the right edge.
+            // The loop lays count top tiles, and the last one is pinned at endInset from the right
+            // edge.
             int count = (spanX - 73) / step + 1;
-            for (int col = 0; col <= count; col++)
+            for (int col = 0; col < count; col++)
             {
-                if (col == count)
+                if (col == count - 1)
                 {
                     canvas.fpp(wr[1 + offset + variant], left + spanX - endInset, top, 0);
                 }

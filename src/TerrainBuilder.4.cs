@@ -46,12 +46,12 @@ namespace App.Rendering {
 			writer.fpp (TileSprites [baseIndex + offset], posX, posY, 0);
 			writer.fpp (TileSprites [2 + baseIndex + offset], posX + frameWidth - 36, posY, 0);
 			
-			// The top edge draws count + 1 tiles. The last one is pinned at width - lastInset
+			// The top edge draws count tiles. The last one is pinned at width - lastInset
 			// rather than on the grid, so it meets the right corner. For width 200 and step 36,
-			// count is 4, giving tiles at 36, 72, 108, 144 and then 128.
+			// count is 4, giving tiles at 36, 72, 108 and then 128.
 			count = (frameWidth - 73) / step + 1;
-			for (index = 0; index <= count; index++) {
-				if (index == count) {
+			for (index = 0; index < count; index++) {
+				if (index == count - 1) {
 					writer.fpp (TileSprites [1 + baseIndex + offset], posX + frameWidth - lastInset, posY, 0);
 				} else {
 					writer.fpp (TileSprites [1 + baseIndex + offset], posX + step + index * step, posY, 0);

@@ -45,7 +45,7 @@ namespace App.Rendering
 				if (row == rows - 1)
 				{
 					writer.fpp(Vertices[3 + offset], x, y + height - 92, 0);
-					writer.fpp(Vertices[5 + offset], x + width - 46, y + height - 72, 0);
+					writer.fpp(Vertices[5 + offset], x + width - 46, y + height - 92, 0);
 				}
 				else
 				{

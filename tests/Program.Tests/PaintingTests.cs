@@ -43,10 +43,20 @@ public class PaintingTests
 			canvas = new Canvas();
 			TerrainBuilder.DrawTileGrid(canvas, 0, 100, 200, 150, 0);
 			var top = canvas.Lines.Where(l => l.StartsWith("Image s/1 ")).ToArray();
-			Assert.Equal(new[] { "Image s/1 36 100 anchor=0", "Image s/1 72 100 anchor=0", "Image s/1 108 100 anchor=0", "Image s/1 144 100 anchor=0", "Image s/1 128 100 anchor=0" }, top);
+			Assert.Equal(new[] { "Image s/1 36 100 anchor=0", "Image s/1 72 100 anchor=0", "Image s/1 108 100 anchor=0", "Image s/1 128 100 anchor=0" }, top);
 			Assert.Equal(5, canvas.Lines.Count(l => l.StartsWith("Image s/17 ")));
 		}
 		finally { TerrainBuilder.TileSprites = null; }
+
+		// The strip's top edge stops short of its right corner (at 184) as the bottom edge does.
+		canvas = new Canvas();
+		TerrainBuilder.BuildTerrainStrip(canvas, 0, 0, 220, 150, 0, 0);
+		Assert.Equal(new[] { "36", "72", "108", "144", "148" }, canvas.Lines.Where(l => l.StartsWith("Image wr/1 ")).Select(l => l.Split(' ')[2]).ToArray());
+		// The chunk's last side tiles sit level on both sides.
+		canvas = new Canvas();
+		TerrainBuilder.BuildChunk(canvas, 0, 0, 200, 200);
+		Assert.Contains("Image vertices/3 0 108 anchor=0", canvas.Lines);
+		Assert.Contains("Image vertices/5 154 108 anchor=0", canvas.Lines);
 	}
 
 	[Fact]
