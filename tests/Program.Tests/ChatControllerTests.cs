@@ -117,6 +117,9 @@ public class ChatControllerTests : IDisposable
 		Assert.Equal(49 * 24 - 480, ChatController.OriginX);
 		Assert.Equal(39 * 24 - 320, ChatController.OriginY);
 		Assert.Equal(Geometry.Columns, Geometry.ViewRight);
+		// A focus point is centred with half the panel width, as the camera is.
+		ChatController.ComputeLayout(false, 600, 500);
+		Assert.Equal(600 - 240, ChatController.OriginX);
 		Assert.Same(screen, Shell.Instance().ActiveController);
 	}
 
@@ -143,7 +146,7 @@ public class ChatControllerTests : IDisposable
 		Assert.True(ChatController.IsInside(90, 335, 10, 10));
 		Assert.False(ChatController.IsInside(90, 336, 10, 10));
 		Assert.False(ChatController.IsInside(89, 100, 10, 10));
-		Assert.False(ChatController.IsWideScreen());
+		Assert.True(ChatController.IsWideScreen());
 	}
 
 	[Fact]

@@ -44,7 +44,7 @@ namespace App.Layout {
                 ChatController.OriginX = ChatController.DefaultX = Game.Instance().CameraX - ScreenWidth + CellWidth * Game.Instance().Facing;
                 ChatController.OriginY = ChatController.DefaultY = Game.Instance().CameraY - DoubleHeight;
             } else {
-                ChatController.OriginX = ChatController.DefaultX = b - HeightOffset + CellWidth * Game.Instance().Facing;
+                ChatController.OriginX = ChatController.DefaultX = b - ScreenWidth + CellWidth * Game.Instance().Facing;
                 ChatController.OriginY = ChatController.DefaultY = c - DoubleHeight;
             }
             ChatController.LastCursorY = OriginY;

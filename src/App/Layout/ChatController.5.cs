@@ -247,7 +247,7 @@ namespace App.Layout {
 
         public static bool IsWideScreen() {
             bool wide = App.Layout.Config.bxo > 320;
-            return !wide;
+            return wide;
         }
 
         private void DrawLayout(Canvas a) {

@@ -55,6 +55,10 @@ namespace App.Layout
 				// Example: 1,000,000,000 gold is capped to 899,000,000, then 898,850,000 is
 				// offered.
 				aho -= 150000;
+				if (aho < 0)
+				{
+					aho = 0;
+				}
 				AudioService.gbv().gbv(2, -1, -1, (int)aho);
 				AudioService.gbv().gbv(5, -1, -1, -1);
 				Thread.Sleep(3000);
