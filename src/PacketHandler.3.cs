@@ -99,9 +99,12 @@ namespace App.Rendering
 						short templateId = reader.uuz().vaf();
 						short quantity = reader.uuz().vaf();
 						ItemTemplate template = (ItemTemplate)ItemData2.edc.gdb(string.Empty + templateId);
-						ItemData2 item = new ItemData2(7, template.ebj, templateId);
-						item.ebm = quantity;
-						InventoryPanel.hyy[InventoryPanel.hyy.Length - i] = item;
+						if (template != null)
+						{
+							ItemData2 item = new ItemData2(7, template.ebj, templateId);
+							item.ebm = quantity;
+							InventoryPanel.hyy[InventoryPanel.hyy.Length - i] = item;
+						}
 					}
 					int first = reader.uuz().vah();
 					int second = reader.uuz().vah();

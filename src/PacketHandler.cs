@@ -369,9 +369,9 @@ namespace App.Rendering
             {
                 string s = reader.uuz().van();
                 int num;
-                // A match at index i is replaced by the entry at i + 1. With no match, the
-                // received text is used unchanged.
-                for (int i = 0; i < StringTable.TextList020.Length; i = num + 1)
+                // A match at index i is replaced by the entry at i + 1; the last entry has none
+                // and is not matched. With no match, the received text is used unchanged.
+                for (int i = 0; i < StringTable.TextList020.Length - 1; i = num + 1)
                 {
                     if (s.CompareTo(StringTable.TextList020[i]) == 0)
                     {
