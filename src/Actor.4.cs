@@ -1,9 +1,8 @@
 namespace App.Rendering
 {
-	public class Actor : ActorBase
+	public partial class Actor : ActorBase
 	{
 		public bool IsActive;
-		public Avatar Target;
 
 		public void UpdateAndDraw()
 		{

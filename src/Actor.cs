@@ -1,6 +1,6 @@
 namespace App.Rendering
 {
-    public class Actor : ActorBase
+    public partial class Actor : ActorBase
     {
         public Avatar Target;
         public EffectList Cooldown;

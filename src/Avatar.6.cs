@@ -39,6 +39,7 @@ public partial class Avatar: TerrainBuilder
 			}
 			else if (EquipHead == 950 || EquipHead == 963 || EquipHead == 972)
 			{
+				Tier = 0;
 				HeightOffset = 72;
 			}
 			else if (headListed)
