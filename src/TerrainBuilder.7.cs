@@ -32,12 +32,12 @@ namespace App.Rendering
 			a.fpp (TileSprites [h + i], b, c, 0);
 			a.fpp (TileSprites [2 + h + i], b + f - 36, c, 0);
 			// Top edge uses 32-wide pieces. The last piece is pinned to end 68 before the right
-			// edge so it meets that corner. For f = 200, r = 4 and five pieces are drawn, the last
+			// edge so it meets that corner. For f = 200, r = 4 and four pieces are drawn, the last
 			// at b + 132.
 			r = (f - 73) / o + 1;
-			for (w = 0; w <= r; w = w + 1)
+			for (w = 0; w < r; w = w + 1)
 			{
-				if (w == r)
+				if (w == r - 1)
 				{
 					a.fpp (TileSprites [1 + h + i], b + f - p, c, 0);
 				}

@@ -45,6 +45,9 @@ public class PaintingTests
 			var top = canvas.Lines.Where(l => l.StartsWith("Image s/1 ")).ToArray();
 			Assert.Equal(new[] { "Image s/1 36 100 anchor=0", "Image s/1 72 100 anchor=0", "Image s/1 108 100 anchor=0", "Image s/1 128 100 anchor=0" }, top);
 			Assert.Equal(5, canvas.Lines.Count(l => l.StartsWith("Image s/17 ")));
+			canvas = new Canvas();
+			TerrainBuilder.DrawTileGrid(canvas, 0, 0, 220, 150);
+			Assert.Equal(new[] { "32", "64", "96", "128", "152" }, canvas.Lines.Where(l => l.StartsWith("Image s/20 ")).Select(l => l.Split(' ')[2]).ToArray());
 		}
 		finally { TerrainBuilder.TileSprites = null; }
 
