@@ -82,15 +82,21 @@ namespace App.Rendering
               // The template is looked up by the id's decimal text; for example, id 42 is looked
               // up as "42".
               ItemTemplate firstTemplate = (ItemTemplate)ItemData2.edc.gdb(string.Concat("", firstTemplateId));
-              ItemData2 firstMaterial = new ItemData2(7, firstTemplate.ebj, firstTemplateId);
-              firstMaterial.ebm = firstAmount;
-              InventoryPanel.hyy[4] = firstMaterial;
+              if (firstTemplate != null)
+              {
+                ItemData2 firstMaterial = new ItemData2(7, firstTemplate.ebj, firstTemplateId);
+                firstMaterial.ebm = firstAmount;
+                InventoryPanel.hyy[4] = firstMaterial;
+              }
               short secondTemplateId = reader.uuz().vaf();
               short secondAmount = reader.uuz().vaf();
               ItemTemplate secondTemplate = (ItemTemplate)ItemData2.edc.gdb(string.Concat("", secondTemplateId));
-              ItemData2 secondMaterial = new ItemData2(7, secondTemplate.ebj, secondTemplateId);
-              secondMaterial.ebm = secondAmount;
-              InventoryPanel.hyy[5] = secondMaterial;
+              if (secondTemplate != null)
+              {
+                ItemData2 secondMaterial = new ItemData2(7, secondTemplate.ebj, secondTemplateId);
+                secondMaterial.ebm = secondAmount;
+                InventoryPanel.hyy[5] = secondMaterial;
+              }
               break;
             }
           case 5:
