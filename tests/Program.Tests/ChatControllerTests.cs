@@ -345,6 +345,10 @@ public class ChatControllerTests : IDisposable
 		for (int step = 0; step < 253; step++) screen.Advance();
 		Assert.False(screen.isActive);
 		Assert.False(screen.IsPaused2);
+		// Showing the screen empties the ticker, so a scrolling entry stops with it.
+		screen.SetPath("ab");
+		screen.switchToMe();
+		for (int step = 0; step < 260; step++) screen.Advance();
 	}
 
 	[Fact]

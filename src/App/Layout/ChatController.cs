@@ -6,6 +6,7 @@ namespace App.Layout
         public override void switchToMe()
         {
             CommandBuffer.qyc();
+            isActive = false;
             GraphicsConfig.fzm = false;
             if (PlatformInfo.pwf())
             {
