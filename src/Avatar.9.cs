@@ -49,7 +49,7 @@ public partial class Avatar : TerrainBuilder
 
   public void UpdateHeading()
   {
-    if (this.Direction == 1 || this.Direction == 2)
+    if (this.Direction == 1 || this.Direction == 3)
     {
       if (this.HomeX > this.PosX)
         this.Direction2 = 2;

@@ -46,6 +46,10 @@ public class AvatarTests
 			Assert.InRange(vehicle.PosY, 60 - vehicle.ArriveRadius, 60 + vehicle.ArriveRadius);
 			Assert.Equal(0, vehicle.ActionState);
 			Assert.Equal((vehicle.PosX, vehicle.PosY), (vehicle.HomeX, vehicle.HomeY));
+			// Going down toward a target on its right, it turns to face right, as going up does.
+			var walker = new Avatar { Direction = 3, HomeX = 131, PosX = 100 };
+			walker.UpdateHeading();
+			Assert.Equal(2, walker.Direction2);
 		}
 		finally { Reset(); }
 	}
