@@ -6,7 +6,7 @@ namespace App.Rendering
 		{
 			if (dwf == 1 && !bup(1))
 			{
-				Canvas.cjd(30, 0, dxm.PosX, dxm.PosY - dxm.HeightOffset / 2, 300, dww, dxn);
+				Canvas.AddEffect(30, 0, dxm.PosX, dxm.PosY - dxm.HeightOffset / 2, 300, dww, dxn);
 			}
 			switch (dwf)
 			{
@@ -27,8 +27,8 @@ namespace App.Rendering
 					}
 					if (this.bup(1) == false)
 					{
-						Canvas.cjd(0x10, 0, dwb, dxm.PosY - dxm.HeightOffset / 2 - 10, dww, dxn);
-						Canvas.cjd(0x10, 1, dwb + eft, dxm.PosY - dxm.HeightOffset / 2 - 10, dww, dxn);
+						Canvas.AddEffect(0x10, 0, dwb, dxm.PosY - dxm.HeightOffset / 2 - 10, dww, dxn);
+						Canvas.AddEffect(0x10, 1, dwb + eft, dxm.PosY - dxm.HeightOffset / 2 - 10, dww, dxn);
 					}
 					break;
 				}
@@ -50,15 +50,15 @@ namespace App.Rendering
 						break;
 				}
 				sbyte enr = 0;
-				Canvas.cjd(27, enr, dxm.PosX + ekq, dxm.PosY - dxm.Facing2 - dxm.HeightOffset / 2, Target.Facing, Target.Level2, ehs, dxn);
+				Canvas.AddEffect(27, enr, dxm.PosX + ekq, dxm.PosY - dxm.Facing2 - dxm.HeightOffset / 2, Target.Facing, Target.Level2, ehs, dxn);
 			}
-			// Removal needs both conditions: dwf at or past dwa and Cooldown.gcu() returning 0. If
-			// gcu() is nonzero, nothing is removed on this call.
+			// Removal needs both conditions: dwf at or past dwa and Cooldown.Count() returning 0. If
+			// Count() is nonzero, nothing is removed on this call.
 			if (this.dwf >= this.dwa)
 			{
-				if (this.Cooldown.gcu() == 0)
+				if (this.Cooldown.Count() == 0)
 				{
-					Canvas.cjd(1, 0, dwd, dwe, dww, dxn);
+					Canvas.AddEffect(1, 0, dwd, dwe, dww, dxn);
 					this.removeEff();
 				}
 			}
@@ -68,7 +68,7 @@ namespace App.Rendering
 		{
 			if (dwf == 7 && !this.bup(1))
 			{
-				Canvas.cjd(30, 0, dxm.PosX, dxm.PosY - dxm.HeightOffset, 250, dww, dxn);
+				Canvas.AddEffect(30, 0, dxm.PosX, dxm.PosY - dxm.HeightOffset, 250, dww, dxn);
 			}
 			switch (dwf)
 			{
@@ -90,8 +90,8 @@ namespace App.Rendering
 						}
 						if (this.bup(1) == false)
 						{
-							Canvas.cjd(0x10, 0, dwb, dxm.PosY - dxm.HeightOffset / 2 - 10, dww, dxn);
-							Canvas.cjd(0x10, 1, dwb + eft, dxm.PosY - dxm.HeightOffset / 2 - 10, dww, dxn);
+							Canvas.AddEffect(0x10, 0, dwb, dxm.PosY - dxm.HeightOffset / 2 - 10, dww, dxn);
+							Canvas.AddEffect(0x10, 1, dwb + eft, dxm.PosY - dxm.HeightOffset / 2 - 10, dww, dxn);
 						}
 					}
 					break;
@@ -113,13 +113,13 @@ namespace App.Rendering
 				}
 				// DrawPrimary passes 0 here; this is the only argument that differs from it.
 				sbyte enr = 1;
-				Canvas.cjd(27, enr, dxm.PosX + ekq, dxm.PosY - dxm.Facing2 - dxm.HeightOffset / 2, this.Target.Facing, Target.Level2, ehs, dxn);
+				Canvas.AddEffect(27, enr, dxm.PosX + ekq, dxm.PosY - dxm.Facing2 - dxm.HeightOffset / 2, this.Target.Facing, Target.Level2, ehs, dxn);
 			}
 			if (dwf >= dwa)
 			{
-				if (this.Cooldown.gcu() == 0)
+				if (this.Cooldown.Count() == 0)
 				{
-					Canvas.cjd(1, 0, dwd, dwe, dww, dxn);
+					Canvas.AddEffect(1, 0, dwd, dwe, dww, dxn);
 					this.removeEff();
 				}
 			}

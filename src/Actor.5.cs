@@ -6,13 +6,13 @@ namespace App.Rendering {
             int i;
             // The count is re-read each pass. After a removal, i is stepped back so the element
             // that shifts into slot i is not skipped.
-            for (i = 0; Cooldown.gcu() > i;) {
-                Unit unit = (Unit)Cooldown.gcu(i);
+            for (i = 0; Cooldown.Count() > i;) {
+                Unit unit = (Unit)Cooldown.ItemAt(i);
                 unit.vds();
                 if (unit.haf >= unit.hae) {
                     bup(5, 5, 10, -1 != 0);
-                    Canvas.cjd((short)8, 0, unit.hab, unit.hac, dww, dxn);
-                    Cooldown.uzq(unit);
+                    Canvas.AddEffect((short)8, 0, unit.hab, unit.hac, dww, dxn);
+                    Cooldown.Remove(unit);
                     i--;
                 }
                 i++;
@@ -47,16 +47,16 @@ namespace App.Rendering {
                     spawned = dya(offsetX, offsetY, spawned, dwb, dwc - dxm.Facing2, Target.PosX, Target.PosY - Target.HeightOffset / 2);
                     spawned.hag = MathUtil.tgh(4);
                     spawned.had = dww;
-                    Cooldown.gcu(spawned);
+                    Cooldown.Count(spawned);
                 }
             }
             if (dwf == 1 || dwf == 11 || dwf == 26)
             {
-                Canvas.cjd((short)30, (int)0, dwb, dwc - dxm.Facing2, 250, dww, dxn);
+                Canvas.AddEffect((short)30, (int)0, dwb, dwc - dxm.Facing2, 250, dww, dxn);
             }
             // The effect ends only once the frame has reached dwa and every spawned unit has been
             // removed.
-            if (dwf >= dwa && Cooldown.gcu() == 0)
+            if (dwf >= dwa && Cooldown.Count() == 0)
             {
                 if (!bup(1))
                 {
@@ -116,8 +116,8 @@ namespace App.Rendering {
                 if (!bup(2))
                 {
                     // Integer division comes first, so a HeightOffset of 50 gives 12 * 3 = 36.
-                    Canvas.cjd((short)1, 0, Target.PosX + MathUtil.tgi(15), Target.PosY - MathUtil.tgn(0, Target.HeightOffset / 4 * 3), dww, dxn);
-                    Canvas.cjd((short)93, 2, Target.PosX + MathUtil.tgi(15), Target.PosY - MathUtil.tgn(0, Target.HeightOffset / 4 * 3), dww, dxn);
+                    Canvas.AddEffect((short)1, 0, Target.PosX + MathUtil.tgi(15), Target.PosY - MathUtil.tgn(0, Target.HeightOffset / 4 * 3), dww, dxn);
+                    Canvas.AddEffect((short)93, 2, Target.PosX + MathUtil.tgi(15), Target.PosY - MathUtil.tgn(0, Target.HeightOffset / 4 * 3), dww, dxn);
                 }
             }
             if (dwf >= dwa)

@@ -72,12 +72,12 @@ namespace App.Rendering
 						// With PosY 100, Facing2 0 and HeightOffset 31: num3 = 10 by integer
 						// division, so num4 = 100 - 20 + 10 = 90.
 						int num4 = num2 - num3 * 2 + 10;
-						Canvas.cjd(36, 0, x3, num4, dww, dxn);
+						Canvas.AddEffect(36, 0, x3, num4, dww, dxn);
 					}
 					int x4 = Target.PosX + MathUtil.tgi(15);
 					// The division runs first, so HeightOffset 10 gives 10/4*3 = 6.
 					int y = Target.PosY - MathUtil.tgn(0, Target.HeightOffset / 4 * 3) - 10;
-					Canvas.cjd(4, 0, x4, y, dww, dxn);
+					Canvas.AddEffect(4, 0, x4, y, dww, dxn);
 					bup(5, 5, 10, true);
 				}
 			}
@@ -100,13 +100,13 @@ namespace App.Rendering
 			if (dwf == 1 && !bup(1))
 			{
 				num = 0;
-				while (num < Canvas.cds.gcu())
+				while (num < Canvas.cds.Count())
 				{
-					Avatar avatar = (Avatar)Canvas.cds.gcu(num);
+					Avatar avatar = (Avatar)Canvas.cds.ItemAt(num);
 					if (avatar.Level2 == 0 && Avatar.DistanceBetween(avatar.PosX, avatar.PosY, dxm.PosX, dxm.PosY) <= 60)
 					{
 						dya(-1, avatar);
-						Canvas.cjd(3, 0, avatar.PosX, avatar.PosY - avatar.HeightOffset / 2, dww, dxn);
+						Canvas.AddEffect(3, 0, avatar.PosX, avatar.PosY - avatar.HeightOffset / 2, dww, dxn);
 					}
 					num++;
 				}

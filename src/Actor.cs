@@ -24,7 +24,7 @@ namespace App.Rendering
                     // doubled: 512 with Speed 4 gives an x offset of 2*512*4/1024 = 4.
                     int f = (2 * (MathUtil.tgc(Samples[j]) * Speed)) / 1024 + dwb;
                     int g = (MathUtil.ash(Samples[j]) * Speed) / 1024 + dwc;
-                    Canvas.cjd((short)166, 0, f, g, dww, dxn);
+                    Canvas.AddEffect((short)166, 0, f, g, dww, dxn);
                     Samples[j] += 15;
                     // Angles stop at 360 instead of wrapping.
                     if (Samples[j] > 360)
@@ -54,7 +54,7 @@ namespace App.Rendering
                 }
                 int o = dwb + b;
                 int p = Player.PosY - (Player.HeightOffset / 2);
-                Canvas.cjd((short)72, 2, o, p, dww, dxn);
+                Canvas.AddEffect((short)72, 2, o, p, dww, dxn);
             }
             if (dwf >= dwa)
             {
@@ -66,7 +66,7 @@ namespace App.Rendering
                 int t = MathUtil.tgi(15);
                 int w = dwe;
                 int x = MathUtil.tgi(15);
-                Canvas.cjd((short)1, 0, s + t, w + x, dww, dxn);
+                Canvas.AddEffect((short)1, 0, s + t, w + x, dww, dxn);
                 removeEff();
             }
         }
@@ -77,7 +77,7 @@ namespace App.Rendering
             {
                 int h = Target.PosX;
                 int i = Target.PosY - (Target.HeightOffset / 2);
-                Canvas.cjd((short)57, 0, h, i, dww, dxn);
+                Canvas.AddEffect((short)57, 0, h, i, dww, dxn);
                 dya(1, Target);
             }
             if (dwf == 8)
@@ -112,7 +112,7 @@ namespace App.Rendering
                     int r = Target.PosX;
                     int s = Target.PosY - Target.Facing2;
                     int t = Target.HeightOffset;
-                    Canvas.cjd((short)10, 0, r, s - (t / 2), dww, dxn);
+                    Canvas.AddEffect((short)10, 0, r, s - (t / 2), dww, dxn);
                 }
                 removeEff();
             }
@@ -155,7 +155,7 @@ namespace App.Rendering
             {
                 int l = Target.PosX + MathUtil.tgi(15);
                 int g = Target.PosY - (Target.HeightOffset / 2) - 10;
-                Canvas.cjd((short)123, 1, l, g + MathUtil.tgi(15), dww, dxn);
+                Canvas.AddEffect((short)123, 1, l, g + MathUtil.tgi(15), dww, dxn);
                 dya(2, Target);
             }
             if (dwf >= dwa)
@@ -189,13 +189,13 @@ namespace App.Rendering
                 }
                 int o = dwb;
                 int p = dwc - (Player.HeightOffset / 2) - 10;
-                Canvas.cjd((short)30, 0, o, p, 140, dww, dxn);
+                Canvas.AddEffect((short)30, 0, o, p, 140, dww, dxn);
             }
             if (dwf == 14)
             {
                 int j = Target.PosX + MathUtil.tgi(15);
                 int k = Target.PosY - (Target.HeightOffset / 2) - 15;
-                Canvas.cjd((short)123, 0, j, k + MathUtil.tgi(15), dww, dxn);
+                Canvas.AddEffect((short)123, 0, j, k + MathUtil.tgi(15), dww, dxn);
                 dya(2, Target);
             }
             if (dwf >= dwa)
@@ -206,13 +206,13 @@ namespace App.Rendering
 
         private void UpdateTimers()
         {
-            for (int j = 0; j < Cooldown.gcu(); j++)
+            for (int j = 0; j < Cooldown.Count(); j++)
             {
-                Countdown h = (Countdown)Cooldown.gcu(j);
+                Countdown h = (Countdown)Cooldown.ItemAt(j);
                 h.gzk += 1;
                 if (h.gzk >= h.gzl)
                 {
-                    Cooldown.uzu(j);
+                    Cooldown.RemoveAt(j);
                     // Step back one slot after removing, so the item that moved into slot j is
                     // still checked.
                     j -= 1;
@@ -223,13 +223,13 @@ namespace App.Rendering
                 Countdown f = new Countdown(dwb, dwc);
                 // Each countdown is removed on the fifth tick after it is added.
                 f.gzl = 5;
-                Cooldown.gcu(f);
+                Cooldown.Count(f);
             }
             if (dwf == dwa)
             {
-                Canvas.cjd((short)25, 4, dwd, dwe, dww, dxn);
+                Canvas.AddEffect((short)25, 4, dwd, dwe, dww, dxn);
             }
-            if (dwf >= dwa && Cooldown.gcu() == 0)
+            if (dwf >= dwa && Cooldown.Count() == 0)
             {
                 removeEff();
             }

@@ -5,7 +5,7 @@ namespace App.Rendering
         public void SendStatus()
         {
             Phase4 = 5;
-            Effects2.gcu(new MoveMessage(165, this));
+            Effects2.Add(new MoveMessage(165, this));
         }
         public static Handler FindPet(int f)
         {
@@ -20,9 +20,9 @@ namespace App.Rendering
             int i;
             Handler x;
             i = 0;
-            while (i < Handlers.gcu())
+            while (i < Handlers.Count())
             {
-                x = (Handler)Handlers.gcu(i);
+                x = (Handler)Handlers.ItemAt(i);
                 if (x != null)
                 {
                     x.thp();
@@ -30,7 +30,7 @@ namespace App.Rendering
                     {
                         // After uzu at i, i is stepped back so the same index is checked again on
                         // the next pass.
-                        Handlers.uzu(i);
+                        Handlers.RemoveAt(i);
                         i -= 1;
                     }
                 }
@@ -43,39 +43,39 @@ namespace App.Rendering
             Handler x;
             i = 0;
             // Entries whose aty equals f are dropped before a new Handler for f is added.
-            while (i < Handlers.gcu())
+            while (i < Handlers.Count())
             {
-                x = (Handler)Handlers.gcu(i);
+                x = (Handler)Handlers.ItemAt(i);
                 if (x != null && x.aty == f)
-                    Handlers.uzu(i);
+                    Handlers.RemoveAt(i);
                 i += 1;
             }
-            Handlers.gcu(new Handler(f, t));
+            Handlers.Add(new Handler(f, t));
         }
         public void SetPetWithStats(short f, int t, sbyte ge, sbyte od)
         {
             int i;
             Handler x;
             i = 0;
-            while (i < Handlers.gcu())
+            while (i < Handlers.Count())
             {
-                x = (Handler)Handlers.gcu(i);
+                x = (Handler)Handlers.ItemAt(i);
                 if (x != null && x.aty == f)
-                    Handlers.uzu(i);
+                    Handlers.RemoveAt(i);
                 i += 1;
             }
-            Handlers.gcu(new Handler(f, t, ge, od));
+            Handlers.Add(new Handler(f, t, ge, od));
         }
         public void RemovePet(short f)
         {
             int i;
             Handler x;
             i = 0;
-            while (i < Handlers.gcu())
+            while (i < Handlers.Count())
             {
-                x = (Handler)Handlers.gcu(i);
+                x = (Handler)Handlers.ItemAt(i);
                 if (x != null && x.aty == f)
-                    Handlers.uzu(i);
+                    Handlers.RemoveAt(i);
                 i += 1;
             }
         }

@@ -125,9 +125,9 @@ namespace App.Rendering
 
 		public static Avatar Find(int id, sbyte type)
 		{
-			for (int i = 0; i < Canvas.cds.gcu(); i++)
+			for (int i = 0; i < Canvas.cds.Count(); i++)
 			{
-				Avatar avatar = (Avatar)Canvas.cds.gcu(i);
+				Avatar avatar = (Avatar)Canvas.cds.ItemAt(i);
 				if (avatar.Facing == id && avatar.Level2 == type)
 				{
 					return avatar;

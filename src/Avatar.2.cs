@@ -66,13 +66,13 @@ namespace App.Rendering
 
 		private void UpdateEffects()
 		{
-			for (int i = 0; i < this.Effects2.gcu(); i++)
+			for (int i = 0; i < this.Effects2.Count(); i++)
 			{
-				ActorBase effect = (ActorBase)this.Effects2.gcu(i);
+				ActorBase effect = (ActorBase)this.Effects2.ItemAt(i);
 				effect.update();
 				if (effect.dxc)
 				{
-					this.Effects2.uzu(i);
+					this.Effects2.RemoveAt(i);
 					// Removal shifts the next effect into slot i. Stepping back keeps it from
 					// being skipped.
 					i--;
@@ -89,7 +89,7 @@ namespace App.Rendering
 				{
 					this.Delay2 = 10 + MathUtil.tgh(25);
 					int variant = this.Kind != 0 ? 0 : 1;
-					this.Effects2.gcu((object)Canvas.uby((short)161, variant, this.PosX, this.PosY, this.Facing, this.Level2, (sbyte)this.Direction, this));
+					this.Effects2.Add((object)Canvas.CreateEffect((short)161, variant, this.PosX, this.PosY, this.Facing, this.Level2, (sbyte)this.Direction, this));
 				}
 			}
 			else
@@ -98,16 +98,16 @@ namespace App.Rendering
 				if (spawn)
 				{
 					int variant = this.Kind != 0 ? 0 : 1;
-					this.Effects2.gcu((object)Canvas.uby((short)160, variant, this.PosX, this.PosY, this.Facing, this.Level2, (sbyte)this.Direction, this));
+					this.Effects2.Add((object)Canvas.CreateEffect((short)160, variant, this.PosX, this.PosY, this.Facing, this.Level2, (sbyte)this.Direction, this));
 				}
 			}
 		}
 
 		public void PaintHandlers(global::Canvas canvas, int x, int y, int pass)
 		{
-			for (int i = 0; i < this.Handlers.gcu(); i++)
+			for (int i = 0; i < this.Handlers.Count(); i++)
 			{
-				Handler handler = (Handler)this.Handlers.gcu(i);
+				Handler handler = (Handler)this.Handlers.ItemAt(i);
 				if (handler != null)
 				{
 					if (pass == 0)
@@ -124,9 +124,9 @@ namespace App.Rendering
 
 		public void PaintEffectsOfKind(global::Canvas canvas, int kind)
 		{
-			for (int i = 0; i < this.Effects2.gcu(); i++)
+			for (int i = 0; i < this.Effects2.Count(); i++)
 			{
-				ActorBase effect = (ActorBase)this.Effects2.gcu(i);
+				ActorBase effect = (ActorBase)this.Effects2.ItemAt(i);
 				if (effect.dwx == kind)
 				{
 					effect.paint(canvas);

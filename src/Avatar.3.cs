@@ -72,9 +72,9 @@ namespace App.Rendering
 		public void UpdateEffects2()
 		{
 			int i = 0;
-			while (i < this.Effects.gcu())
+			while (i < this.Effects.Count())
 			{
-				Effect effect = (Effect)this.Effects.gcu(i);
+				Effect effect = (Effect)this.Effects.ItemAt(i);
 				effect.umw();
 				if (effect.dtt == true)
 				{
@@ -83,7 +83,7 @@ namespace App.Rendering
 						this.ApplySavedWearing();
 						this.addEffBuff(3, 166, 0);
 					}
-					this.Effects.uzq(effect);
+					this.Effects.Remove(effect);
 					i--;
 				}
 				i++;

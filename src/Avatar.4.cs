@@ -60,10 +60,10 @@ namespace App.Rendering {
 				// (code 2). Otherwise they go toward -X.
 				if (objFire == null || objFire.PosX < this.PosX) {
 					this.Delay = 12;
-					Canvas.cjd(82, 0, this.PosX + 10, this.PosY, 2, this);
+					Canvas.AddEffect(82, 0, this.PosX + 10, this.PosY, 2, this);
 				} else {
 					this.Delay = -12;
-					Canvas.cjd(82, 0, this.PosX - 10, this.PosY, 0, this);
+					Canvas.AddEffect(82, 0, this.PosX - 10, this.PosY, 0, this);
 				}
 			}
 		}
@@ -208,11 +208,11 @@ namespace App.Rendering {
 		}
 
 		public bool CheckBlocked() {
-			int count = this.Handlers.gcu();
+			int count = this.Handlers.Count();
 			if (count != 0) {
 				int index = 0;
-				while (index < this.Handlers.gcu()) {
-					Handler handler = (Handler)this.Handlers.gcu(index);
+				while (index < this.Handlers.Count()) {
+					Handler handler = (Handler)this.Handlers.ItemAt(index);
 					if (handler != null && handler.auj == 2) {
 						return true;
 					}

@@ -227,12 +227,12 @@ public partial class Avatar : TerrainBuilder
     public EffectList CollectSlotItems()
     {
         EffectList result = new EffectList();
-        for (int i = 0; i < GameRegistry.guq.gcu(); i++)
+        for (int i = 0; i < GameRegistry.guq.Count(); i++)
         {
-            Sprite sprite = (Sprite)GameRegistry.guq.gcu(i);
+            Sprite sprite = (Sprite)GameRegistry.guq.ItemAt(i);
             if (sprite.evt == Facing || sprite.evu == Facing)
             {
-                result.gcu(sprite);
+                result.Add(sprite);
             }
         }
         return result;

@@ -67,9 +67,9 @@ public partial class Avatar : TerrainBuilder
   public void ScanEntities()
   {
     this.HeaderRow = (sbyte) 0;
-    for (int index = 0; index < GameRegistry.guq.gcu(); ++index)
+    for (int index = 0; index < GameRegistry.guq.Count(); ++index)
     {
-      Sprite sprite = (Sprite) GameRegistry.guq.gcu(index);
+      Sprite sprite = (Sprite) GameRegistry.guq.ItemAt(index);
       if (sprite.evt == this.Facing)
       {
         if (this.HeaderRow == (sbyte) 0)
@@ -202,7 +202,7 @@ public partial class Avatar : TerrainBuilder
     EffectList effects = new EffectList();
     BuffData data = new BuffData(this.Facing, this.Level2);
     data.gig(0, this.BaseSpeed, 0);
-    effects.gcu((object) data);
+    effects.Add((object) data);
     Buff buff = new Buff((short) -1, effBuff);
     buff.exm(typeBuff, effBuff, time);
     this.addSkillFire(buff, effects);
@@ -210,9 +210,9 @@ public partial class Avatar : TerrainBuilder
 
   public static Avatar FindBoatByCode(short code)
   {
-    for (int index = 0; index < Canvas.cds.gcu(); ++index)
+    for (int index = 0; index < Canvas.cds.Count(); ++index)
     {
-      Avatar avatar = (Avatar) Canvas.cds.gcu(index);
+      Avatar avatar = (Avatar) Canvas.cds.ItemAt(index);
       if (avatar.Level2 == (sbyte) 10 && avatar.TypeCode == code)
         return avatar;
     }
@@ -233,7 +233,7 @@ public partial class Avatar : TerrainBuilder
 
   public void LoadPlacement()
   {
-    Placement placement = Canvas.ubv(this.Facing, this.Level2);
+    Placement placement = Canvas.FindPlacement(this.Facing, this.Level2);
     if (placement == null)
       return;
     this.TargetX = placement.gij;
@@ -249,7 +249,7 @@ public partial class Avatar : TerrainBuilder
       // once.
       if (distance > 48)
       {
-        Canvas.cjd((short) 56, 0, this.PosX, this.PosY, this.Facing, this.Level2, (sbyte) this.Direction, this);
+        Canvas.AddEffect((short) 56, 0, this.PosX, this.PosY, this.Facing, this.Level2, (sbyte) this.Direction, this);
         this.HomeX = this.TargetX;
         this.HomeY = this.TargetY;
         this.PosX = this.TargetX;

@@ -6,10 +6,10 @@ using System.Collections.Generic;
 // No pixels are produced; coordinates are printed after the current translation.
 public class Canvas
 {
-	public const int fnx = 4;
-	public const int fny = 8;
-	public const int fnz = 16;
-	public const int foa = 32;
+	public const int Left = 4;
+	public const int Right = 8;
+	public const int Top = 16;
+	public const int Bottom = 32;
 	public List<string> Lines = new List<string>();
 	public int Color;
 	public int TranslateX;
@@ -19,18 +19,12 @@ public class Canvas
 
 	public void Add(string line) { Lines.Add(line); }
 	public void SetColor(int color) { Color = color & 0xFFFFFF; }
-	public void uwh(int color) => SetColor(color);
 	public void FillRect(int x, int y, int width, int height) { Add("FillRect " + (x + TranslateX) + " " + (y + TranslateY) + " " + width + " " + height + " #" + Color.ToString("X6")); }
-	public void uvy(int x, int y, int width, int height) => FillRect(x, y, width, height);
 	public void DrawRect(int x, int y, int width, int height) { Add("DrawRect " + (x + TranslateX) + " " + (y + TranslateY) + " " + width + " " + height + " #" + Color.ToString("X6")); }
-	public void uwa(int x, int y, int width, int height) => DrawRect(x, y, width, height);
 	public void FillRoundRect(int x, int y, int width, int height, int arcWidth, int arcHeight) { Add("FillRoundRect " + (x + TranslateX) + " " + (y + TranslateY) + " " + width + " " + height + " #" + Color.ToString("X6")); }
 	public void Translate(int x, int y) { TranslateX += x; TranslateY += y; }
-	public void fpp(int x, int y) => Translate(x, y);
 	public void SetClip(int x, int y, int width, int height) { ClipX = x + TranslateX; ClipY = y + TranslateY; ClipWidth = width; ClipHeight = height; Add("Clip " + ClipX + " " + ClipY + " " + width + " " + height); }
 	public void ClipRect(int x, int y, int width, int height) => SetClip(x, y, width, height);
-	public void fpp(int x, int y, int width, int height) => SetClip(x, y, width, height);
-	public void uwb(int x, int y, int width, int height) => SetClip(x, y, width, height);
 	public void Save() { saved.Push(new[] { TranslateX, TranslateY, ClipX, ClipY, ClipWidth, ClipHeight }); }
 	public void Restore()
 	{
@@ -42,17 +36,13 @@ public class Canvas
 	}
 	public void SaveClip() => Save();
 	public void RestoreClip() => Restore();
-	public void uvw() => Save();
-	public void uvx() => Restore();
 	public void DrawImage(Glyph image, int x, int y, int anchor) { if (image != null) Add("Image " + image.Path + " " + (x + TranslateX) + " " + (y + TranslateY) + " anchor=" + anchor); }
-	public void fpp(Glyph image, int x, int y, int anchor) => DrawImage(image, x, y, anchor);
 	public void Draw(Glyph image, int x, int y, int anchor) => DrawImage(image, x, y, anchor);
 	public void DrawGlyph(Glyph image, int x, int y, int anchor) => DrawImage(image, x, y, anchor);
 	public void DrawRegion(Glyph image, int srcX, int srcY, int width, int height, int transform, float x, float y, int anchor)
 	{
 		if (image != null) Add("Region " + image.Path + " " + srcX + " " + srcY + " " + width + " " + height + " " + ((int)x + TranslateX) + " " + ((int)y + TranslateY) + " transform=" + transform + " anchor=" + anchor);
 	}
-	public void fpp(Glyph image, int srcX, int srcY, int width, int height, int transform, float x, float y, int anchor) => DrawRegion(image, srcX, srcY, width, height, transform, x, y, anchor);
 	public void Draw(Glyph image, int srcX, int srcY, int width, int height, int transform, float x, float y, int anchor) => DrawRegion(image, srcX, srcY, width, height, transform, x, y, anchor);
 	public static void ResetTranslate(Canvas g) => Sea.cbp(g);
 	public static void ResetClip(Canvas g) => Sea.cbp(g);
@@ -64,34 +54,21 @@ public class Canvas
 	public static int fop = 1;
 	public static bool SuppressMarkers;
 	public static bool IsActive = true;
-	public static MoveMessage uby(short id, int variant, int x, int y, int ownerId, sbyte ownerType, sbyte dir, App.Rendering.Avatar owner) => new MoveMessage(id, (sbyte)variant, x, y, x, y, 0, owner);
-	public static void AddEffect(short id, int variant, int x, int y, int ownerId, sbyte ownerType, sbyte dir, App.Rendering.Avatar owner) { Effects.Add(uby(id, variant, x, y, ownerId, ownerType, dir, owner)); }
-	public static void cjd(short id, int variant, int x, int y, int ownerId, sbyte ownerType, sbyte dir, App.Rendering.Avatar owner) => AddEffect(id, variant, x, y, ownerId, ownerType, dir, owner);
-	public static void cjd(short id, int variant, int x, int y, int dir, App.Rendering.Avatar owner) => AddEffect(id, variant, x, y, 0, 0, (sbyte)dir, owner);
-	public static Placement ubv(int id, sbyte type)
+	public static MoveMessage CreateEffect(short id, int variant, int x, int y, int ownerId, sbyte ownerType, sbyte dir, App.Rendering.Avatar owner) => new MoveMessage(id, (sbyte)variant, x, y, x, y, 0, owner);
+	public static void AddEffect(short id, int variant, int x, int y, int ownerId, sbyte ownerType, sbyte dir, App.Rendering.Avatar owner) { Effects.Add(CreateEffect(id, variant, x, y, ownerId, ownerType, dir, owner)); }
+	public static void AddEffect(short id, int variant, int x, int y, int dir, App.Rendering.Avatar owner) => AddEffect(id, variant, x, y, 0, 0, (sbyte)dir, owner);
+	public static Placement FindPlacement(int id, sbyte type)
 	{
-		for (int i = 0; i < Placements.gcu(); i++)
+		for (int i = 0; i < Placements.Count(); i++)
 		{
-			Placement placement = (Placement)Placements.gcu(i);
+			Placement placement = (Placement)Placements.ItemAt(i);
 			if (placement.Id == id && placement.Type == type) return placement;
 		}
 		return null;
 	}
 	public void DrawText(string text, int x, int y, int anchor, string font) { if (text != null) Add("Text \"" + text + "\" " + (x + TranslateX) + " " + (y + TranslateY) + " anchor=" + anchor + " font=" + font); }
-	public const int Left = fnx;
-	public const int Top = fnz;
 	public static int GetWidth(Glyph image) => image.Width;
 	public static int GetHeight(Glyph image) => image.Height;
-	public static int dwz(Glyph image) => GetWidth(image);
-	public static int quf(Glyph image) => GetHeight(image);
-	public void dwz(Glyph image, int x, int y, int anchor) => DrawImage(image, x, y, anchor);
-	public void dwz(Glyph image, int srcX, int srcY, int width, int height, int transform, float x, float y, int anchor) => DrawRegion(image, srcX, srcY, width, height, transform, x, y, anchor);
-	public void dwz(int x, int y, int width, int height) => SetClip(x, y, width, height);
-	public void dwz(int x, int y) => Translate(x, y);
-	public int dwz() => TranslateX;
-	public int qtg() => TranslateY;
-	public void qtp(int x, int y, int width, int height) => FillRect(x, y, width, height);
-	public void qtt(int color) => SetColor(color);
 	public static bool Expanded;
 	public static void AddActor(App.Rendering.Avatar actor) { cds.Add(actor); }
 }

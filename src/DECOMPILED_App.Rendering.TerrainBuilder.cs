@@ -39,20 +39,20 @@ namespace App.Rendering
 				}
 				DrawTileFrame(a, b, c, f, g, 5);
 				DrawSegments(a, StringTable.Text419, b + f / 2, c + Sea.byk / 4, 2, 0, 7);
-				a.uwh(9530962);
-				a.uvy(b + 16, c + 24, f - 32, 62);
-				a.uvy(b + 16, c + 98, f - 32, 20);
-				a.fpp(wi, b + 20, c + 130, 3);
+				a.SetColor(9530962);
+				a.FillRect(b + 16, c + 24, f - 32, 62);
+				a.FillRect(b + 16, c + 98, f - 32, 20);
+				a.DrawImage(wi, b + 20, c + 130, 3);
 				return;
 			}
 			int offset = 0;
 			int offset2 = 0;
 			int spacing = 38;
 			int tail = 53;
-			a.uwh(14402719);
-			a.uvy(b + 10, c + 10, f - 20, g - 20);
-			a.fpp(Tiles2[offset + offset2], b, c, 0);
-			a.fpp(Tiles2[2 + offset + offset2], b + f - 15, c, 0);
+			a.SetColor(14402719);
+			a.FillRect(b + 10, c + 10, f - 20, g - 20);
+			a.DrawImage(Tiles2[offset + offset2], b, c, 0);
+			a.DrawImage(Tiles2[2 + offset + offset2], b + f - 15, c, 0);
 			// For f = 200, columns is 4: tiles go at 15, 53, 91 and 129, then the last one is
 			// pinned at f - 53 = 147 so it ends flush with the right corner.
 			int columns = (f - 30) / spacing;
@@ -60,13 +60,13 @@ namespace App.Rendering
 			{
 				if (i == columns)
 				{
-					a.fpp(Tiles2[1 + offset + offset2], b + f - tail, c, 0);
-					a.fpp(Tiles2[7 + offset], b + f - tail, c + g - 15, 0);
+					a.DrawImage(Tiles2[1 + offset + offset2], b + f - tail, c, 0);
+					a.DrawImage(Tiles2[7 + offset], b + f - tail, c + g - 15, 0);
 				}
 				else
 				{
-					a.fpp(Tiles2[1 + offset + offset2], b + 15 + i * spacing, c, 0);
-					a.fpp(Tiles2[7 + offset], b + 15 + i * spacing, c + g - 15, 0);
+					a.DrawImage(Tiles2[1 + offset + offset2], b + 15 + i * spacing, c, 0);
+					a.DrawImage(Tiles2[7 + offset], b + 15 + i * spacing, c + g - 15, 0);
 				}
 			}
 			// Same rule vertically: g = 200 gives 4 rows plus one pinned at g - 55.
@@ -75,32 +75,32 @@ namespace App.Rendering
 			{
 				if (j == rows)
 				{
-					a.fpp(Tiles2[3 + offset], b, c + g - 55, 0);
-					a.fpp(Tiles2[5 + offset], b + f - 15, c + g - 55, 0);
+					a.DrawImage(Tiles2[3 + offset], b, c + g - 55, 0);
+					a.DrawImage(Tiles2[5 + offset], b + f - 15, c + g - 55, 0);
 				}
 				else
 				{
-					a.fpp(Tiles2[3 + offset], b, c + 15 + j * 40, 0);
-					a.fpp(Tiles2[5 + offset], b + f - 15, c + 15 + j * 40, 0);
+					a.DrawImage(Tiles2[3 + offset], b, c + 15 + j * 40, 0);
+					a.DrawImage(Tiles2[5 + offset], b + f - 15, c + 15 + j * 40, 0);
 				}
 			}
-			a.fpp(Tiles2[4 + offset], b, c + g - 15, 0);
-			a.fpp(Tiles2[6 + offset], b + f - 15, c + g - 15, 0);
-			a.fpp(Tiles2[12], b + f / 2, c + 12, 3);
-			a.uwh(13019772);
-			a.uvy(b + 15, c + 22, f - 30, 66);
-			a.uvy(b + 15, c + 100, f - 32, 16);
-			a.uwh(10781286);
-			a.uvy(b + 16, c + 23, f - 30, 64);
-			a.uvy(b + 16, c + 101, f - 32, 14);
-			a.fpp(Tiles2[13], b + f / 2, c + 94, 3);
-			a.fpp(Tiles2[14], b + 23, c + 130, 3);
-			a.fpp(Tiles2[16], b + 7, c + 93, 0);
+			a.DrawImage(Tiles2[4 + offset], b, c + g - 15, 0);
+			a.DrawImage(Tiles2[6 + offset], b + f - 15, c + g - 15, 0);
+			a.DrawImage(Tiles2[12], b + f / 2, c + 12, 3);
+			a.SetColor(13019772);
+			a.FillRect(b + 15, c + 22, f - 30, 66);
+			a.FillRect(b + 15, c + 100, f - 32, 16);
+			a.SetColor(10781286);
+			a.FillRect(b + 16, c + 23, f - 30, 64);
+			a.FillRect(b + 16, c + 101, f - 32, 14);
+			a.DrawImage(Tiles2[13], b + f / 2, c + 94, 3);
+			a.DrawImage(Tiles2[14], b + 23, c + 130, 3);
+			a.DrawImage(Tiles2[16], b + 7, c + 93, 0);
 			float right = b + f - 13;
 			float top = c + 93;
-			a.fpp(Tiles2[16], 0, 0, 6, 46, 2, right, top, 0);
-			a.fpp(Tiles2[15], b + 102, c + 145, 3);
-			a.fpp(Tiles2[17], b + 48, c + 144, 3);
+			a.DrawRegion(Tiles2[16], 0, 0, 6, 46, 2, right, top, 0);
+			a.DrawImage(Tiles2[15], b + 102, c + 145, 3);
+			a.DrawImage(Tiles2[17], b + 48, c + 144, 3);
 		}
 	}
 }

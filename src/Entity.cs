@@ -11,13 +11,13 @@ namespace App.Rendering
 		public virtual void update()
 		{
 			UpdateStepQuaySo();
-			for (int i = 0; i < dqq.gcu(); i++)
+			for (int i = 0; i < dqq.Count(); i++)
 			{
-				ActorBase effect = (ActorBase)dqq.gcu(i);
+				ActorBase effect = (ActorBase)dqq.ItemAt(i);
 				effect.update();
 				if (effect.dxc)
 				{
-					dqq.uzu(i);
+					dqq.RemoveAt(i);
 					i--;
 				}
 			}

@@ -30,13 +30,13 @@ namespace App.Rendering
                     {
                         source = TileSize * 2;
                     }
-                    canvas.fpp(TerrainBuilder.vf, source, 0, TileSize, TileSize, 0, x - TileSize / 2, top - TileSize / 2, 0);
+                    canvas.DrawRegion(TerrainBuilder.vf, source, 0, TileSize, TileSize, 0, x - TileSize / 2, top - TileSize / 2, 0);
                     // ScrollPosition%4<2 shows the highlight for two calls and hides it for two.
                     // SplitRow grows once per call, so the highlight sweeps along the row.
                     if (index <= SplitRow && ScrollPosition % 4 < 2)
                     {
-                        canvas.uwh(0xE32443);
-                        canvas.uvy(x - TileSize / 2 + 2, top - TileSize / 2 + 2, TileSize - 4, TileSize - 4);
+                        canvas.SetColor(0xE32443);
+                        canvas.FillRect(x - TileSize / 2 + 2, top - TileSize / 2 + 2, TileSize - 4, TileSize - 4);
                     }
                 }
                 ScrollPosition = ScrollPosition + 1;
@@ -74,11 +74,11 @@ namespace App.Rendering
                         {
                             source = TileSize * 2;
                         }
-                        canvas.fpp(TerrainBuilder.vf, source, 0, TileSize, TileSize, 0, x - TileSize / 2, top - TileSize / 2, 0);
+                        canvas.DrawRegion(TerrainBuilder.vf, source, 0, TileSize, TileSize, 0, x - TileSize / 2, top - TileSize / 2, 0);
                         if (index == SplitRow)
                         {
-                            canvas.uwh(0xFFFFFF);
-                            canvas.uvy(x - TileSize / 2, top - TileSize / 2, TileSize, TileSize);
+                            canvas.SetColor(0xFFFFFF);
+                            canvas.FillRect(x - TileSize / 2, top - TileSize / 2, TileSize, TileSize);
                         }
                         if (index < SplitRow)
                         {
@@ -106,7 +106,7 @@ namespace App.Rendering
                         {
                             source = TileSize * 2;
                         }
-                        canvas.fpp(TerrainBuilder.vf, source, 0, TileSize, TileSize, 0, x - TileSize / 2, top - TileSize / 2, 0);
+                        canvas.DrawRegion(TerrainBuilder.vf, source, 0, TileSize, TileSize, 0, x - TileSize / 2, top - TileSize / 2, 0);
                         if (index == SplitRow)
                         {
                             Renderer renderer = TerrainBuilder.xy;
@@ -127,11 +127,11 @@ namespace App.Rendering
                             // marker. With gvm at -1 only slot 0 is marked.
                             if (index <= GameRegistry.gvm)
                             {
-                                canvas.fpp(TerrainBuilder.ur, 0, 0, TileSize, TileSize, 0, x - TileSize / 2, top - TileSize / 2, 0);
+                                canvas.DrawRegion(TerrainBuilder.ur, 0, 0, TileSize, TileSize, 0, x - TileSize / 2, top - TileSize / 2, 0);
                             }
                             if (index == GameRegistry.gvm + 1)
                             {
-                                canvas.fpp(TerrainBuilder.vg, x, top, 3);
+                                canvas.DrawImage(TerrainBuilder.vg, x, top, 3);
                             }
                         }
                     }

@@ -13,9 +13,9 @@ namespace App.Rendering
         uik();
         return;
       }
-      canvas.fpp(Cells[0], centerX - spread, top, 3);
-      canvas.fpp(Cells[0], 0, 0, 129, 40, 2, centerX + spread, top, 3);
-      canvas.fpp(Cells[4], centerX, top - 12, 3);
+      canvas.DrawImage(Cells[0], centerX - spread, top, 3);
+      canvas.DrawRegion(Cells[0], 0, 0, 129, 40, 2, centerX + spread, top, 3);
+      canvas.DrawImage(Cells[4], centerX, top - 12, 3);
       Renderer.ari(canvas, Hasher.fmc, centerX + 1, top - 17, 2);
       if (left != null)
       {
@@ -54,13 +54,13 @@ namespace App.Rendering
         {
           // Marker i sits 9 + 8*i pixels from centre, so i=1 is at 17 and i=3 at 33. Source row 0
           // is drawn until i is reached, then row 14 (arg) or 7 (arh).
-          canvas.fpp(Cells[3], 0, Renderer.arg < i ? 0 : 14, 7, 7, 0, centerX - 9 - i * 8, top, 3);
-          canvas.fpp(Cells[3], 0, Renderer.arh < i ? 0 : 7, 7, 7, 0, centerX + 9 + i * 8, top, 3);
+          canvas.DrawRegion(Cells[3], 0, Renderer.arg < i ? 0 : 14, 7, 7, 0, centerX - 9 - i * 8, top, 3);
+          canvas.DrawRegion(Cells[3], 0, Renderer.arh < i ? 0 : 7, 7, 7, 0, centerX + 9 + i * 8, top, 3);
         }
         else
         {
-          canvas.fpp(Cells[3], 0, Renderer.arg < i ? 0 : 14, 7, 7, 0, centerX + 9 + i * 8, top, 3);
-          canvas.fpp(Cells[3], 0, Renderer.arh < i ? 0 : 7, 7, 7, 0, centerX - 9 - i * 8, top, 3);
+          canvas.DrawRegion(Cells[3], 0, Renderer.arg < i ? 0 : 14, 7, 7, 0, centerX + 9 + i * 8, top, 3);
+          canvas.DrawRegion(Cells[3], 0, Renderer.arh < i ? 0 : 7, 7, 7, 0, centerX - 9 - i * 8, top, 3);
         }
       }
     }

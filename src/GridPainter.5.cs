@@ -76,8 +76,8 @@ namespace App.Rendering
 				backColor = 2928878;
 				// Drawn one pixel larger on every side, so the background drawn next leaves a
 				// one-pixel border.
-				canvas.uwh(21978);
-				canvas.uvy(left - 1, top - 1, width + 2, height + 2);
+				canvas.SetColor(21978);
+				canvas.FillRect(left - 1, top - 1, width + 2, height + 2);
 			}
 			else if (framed)
 			{
@@ -87,8 +87,8 @@ namespace App.Rendering
 			// Framed kinds 96 to 98 draw no background rectangle, only Cells images.
 			if (!framed)
 			{
-				canvas.uwh(backColor);
-				canvas.uvy(left, top, width, height);
+				canvas.SetColor(backColor);
+				canvas.FillRect(left, top, width, height);
 			}
 			int fillWidth = 0;
 			if (maximum > 0 && shown > 0)
@@ -139,11 +139,11 @@ namespace App.Rendering
 						{
 							if (!rightToLeft)
 							{
-								canvas.fpp(Cells[1], 0, height + height, secondWidth, height, 0, (float)left, (float)top, 0);
+								canvas.DrawRegion(Cells[1], 0, height + height, secondWidth, height, 0, (float)left, (float)top, 0);
 							}
 							else
 							{
-								canvas.fpp(Cells[1], 0, height + height, secondWidth, height, 2, (float)(left + (width - secondWidth)), (float)top, 0);
+								canvas.DrawRegion(Cells[1], 0, height + height, secondWidth, height, 2, (float)(left + (width - secondWidth)), (float)top, 0);
 							}
 						}
 					}
@@ -151,18 +151,18 @@ namespace App.Rendering
 					{
 						// The secondary amount is drawn before the main fill so the fill paints
 						// over it.
-						canvas.uwh(0);
+						canvas.SetColor(0);
 						if (!rightToLeft)
 						{
-							canvas.uvy(left, top, secondWidth, height);
+							canvas.FillRect(left, top, secondWidth, height);
 						}
 						else
 						{
-							canvas.uvy(left + width - secondWidth, top, secondWidth, height);
+							canvas.FillRect(left + width - secondWidth, top, secondWidth, height);
 						}
 					}
 				}
-				canvas.uwh(fillColor);
+				canvas.SetColor(fillColor);
 				if (framed)
 				{
 					int frameX = 0;
@@ -179,11 +179,11 @@ namespace App.Rendering
 					{
 						if (!rightToLeft)
 						{
-							canvas.fpp(Cells[cellIndex], 0, frameX, fillWidth, height, 0, (float)left, (float)top, 0);
+							canvas.DrawRegion(Cells[cellIndex], 0, frameX, fillWidth, height, 0, (float)left, (float)top, 0);
 						}
 						else
 						{
-							canvas.fpp(Cells[cellIndex], 0, frameX, fillWidth, height, 2, (float)(left + (width - fillWidth)), (float)top, 0);
+							canvas.DrawRegion(Cells[cellIndex], 0, frameX, fillWidth, height, 2, (float)(left + (width - fillWidth)), (float)top, 0);
 						}
 					}
 				}
@@ -191,28 +191,28 @@ namespace App.Rendering
 				{
 					if (kind < 0)
 					{
-						canvas.uvy(left, top, fillWidth, height);
+						canvas.FillRect(left, top, fillWidth, height);
 					}
 					else
 					{
 						if (!rightToLeft)
 						{
-							canvas.uvy(left, top, fillWidth, height);
+							canvas.FillRect(left, top, fillWidth, height);
 						}
 						else
 						{
-							canvas.uvy(left + width - fillWidth, top, fillWidth, height);
+							canvas.FillRect(left + width - fillWidth, top, fillWidth, height);
 						}
 						if (kind == 106)
 						{
-							canvas.uwh(16120660);
+							canvas.SetColor(16120660);
 							if (!rightToLeft)
 							{
-								canvas.uvy(left, top, fillWidth, 1);
+								canvas.FillRect(left, top, fillWidth, 1);
 							}
 							else
 							{
-								canvas.uvy(left + width - fillWidth, top, fillWidth, 1);
+								canvas.FillRect(left + width - fillWidth, top, fillWidth, 1);
 							}
 						}
 					}
@@ -228,13 +228,13 @@ namespace App.Rendering
 							{
 								for (int index = 0; index < dbh.Length; index++)
 								{
-									canvas.uwh(dbh[index]);
+									canvas.SetColor(dbh[index]);
 									int stripeWidth = 2;
 									if (index == dbh.Length - 1)
 									{
 										stripeWidth = 1;
 									}
-									canvas.uvy(left + index * 2 + dbs, top, stripeWidth, height);
+									canvas.FillRect(left + index * 2 + dbs, top, stripeWidth, height);
 								}
 							}
 							dbs += 2;
@@ -249,13 +249,13 @@ namespace App.Rendering
 							{
 								for (int index = 0; index < dbi.Length; index++)
 								{
-									canvas.uwh(dbi[index]);
+									canvas.SetColor(dbi[index]);
 									int stripeWidth = 2;
 									if (index == dbi.Length - 1)
 									{
 										stripeWidth = 1;
 									}
-									canvas.uvy(left + index * 2 + dbt, top, stripeWidth, height);
+									canvas.FillRect(left + index * 2 + dbt, top, stripeWidth, height);
 								}
 							}
 							dbt += 2;
@@ -313,8 +313,8 @@ namespace App.Rendering
 				if (kind == 104)
 				{
 					int textWidth = Hasher.fme.uvo(valueText + TextTable.tce(TextTable.pef) + maxText) + 4;
-					canvas.uwh(0);
-					canvas.uvy(left + width / 2 - 10 - textWidth / 2, textY, textWidth, 11);
+					canvas.SetColor(0);
+					canvas.FillRect(left + width / 2 - 10 - textWidth / 2, textY, textWidth, 11);
 				}
 				TerrainBuilder.tdy(canvas, valueText + TextTable.tce(TextTable.pef) + maxText, left + width / 2 - 10, textY, 2, 0);
 				break;

@@ -14,18 +14,18 @@ namespace App.Rendering
 		{
 			Sea.cbp(canvas);
 			canvas.Save();
-			canvas.fpp(eze - 1, ezf + 1, ezg + 2, ezh - 1 - ezi - 1);
-			canvas.fpp(eze, ezf);
+			canvas.SetClip(eze - 1, ezf + 1, ezg + 2, ezh - 1 - ezi - 1);
+			canvas.Translate(eze, ezf);
 			if (this.ezj == 1)
 			{
-				canvas.fpp(-this.slideOffset, -this.leftScroll.dkm);
+				canvas.Translate(-this.slideOffset, -this.leftScroll.dkm);
 				this.PaintContents(canvas);
 				this.cursorRow = this.eyo;
 				this.PaintCursor(canvas, ezg, ezi, ezg);
 			}
 			else if (this.ezj == 0)
 			{
-				canvas.fpp(-this.slideOffset, -this.rightScroll.dkm);
+				canvas.Translate(-this.slideOffset, -this.rightScroll.dkm);
 				this.PaintRightList(canvas);
 			}
 			Sea.cbp(canvas);
@@ -34,7 +34,7 @@ namespace App.Rendering
 
 		public override void beginFocus()
 		{
-			int num = ItemListPanel.rightItems.gcu() * Sea.byl - ezh;
+			int num = ItemListPanel.rightItems.Count() * Sea.byl - ezh;
 			int num2 = num + ezi * 2;
 			this.rightScroll = new LayoutBounds(eze, ezf, ezg, ezh, 0, 0, num2, true);
 			rightCursor.ibd(eze + ezg + ezi, ezf + ezi / 2, ezh - ezi * 2, 8809550);
@@ -44,7 +44,7 @@ namespace App.Rendering
 			this.rightScroll.dkl = this.rightScrollOffset;
 			this.rowHeight = 48;
 			// rowHeight must be set before this line, since the left list height is built from it.
-			int num3 = ItemListPanel.leftItems.gcu() * this.rowHeight - ezh;
+			int num3 = ItemListPanel.leftItems.Count() * this.rowHeight - ezh;
 			int num4 = num3 + ezi * 2;
 			int num5 = Sea.byl;
 			int num8 = num5 * 3;
@@ -65,9 +65,9 @@ namespace App.Rendering
 			int i = ezg;
 			if (ItemListPanel.isReady)
 			{
-				for (int j = 0; j < ItemListPanel.leftItems.gcu(); j++)
+				for (int j = 0; j < ItemListPanel.leftItems.Count(); j++)
 				{
-					ItemData item = (ItemData)ItemListPanel.leftItems.gcu(j);
+					ItemData item = (ItemData)ItemListPanel.leftItems.ItemAt(j);
 					this.PaintRow(canvas, item, i, num, j, ezg);
 					num += this.rowHeight;
 				}
@@ -87,20 +87,20 @@ namespace App.Rendering
 			if (item != null)
 			{
 				TerrainBuilder.EmitGlyphs(canvas, x, y, width - 1, 40, 0, 4);
-				canvas.uwh(14203529);
-				canvas.uvy(x + 45, y + 2, width - 42 - 10, 14);
+				canvas.SetColor(14203529);
+				canvas.FillRect(x + 45, y + 2, width - 42 - 10, 14);
 				Hasher.flv.fnu(canvas, item.ctz, x + 45 + (width - 52) / 2, y + 3, 2);
 				Hasher.fmc.fnu(canvas, item.ctw, x + 45 + (width - 52) / 2, y + 22, 2);
-				canvas.fpp(TerrainBuilder.wa, x + 4 + 16, y + 4 + 16, 3);
+				canvas.DrawImage(TerrainBuilder.wa, x + 4 + 16, y + 4 + 16, 3);
 				Avatar.eul(canvas, item.cut, item.cuu, item.cuv, x + 2 + 16, y + 54, 0);
 			}
 		}
 
 		public void PaintRightList(Canvas canvas)
 		{
-			for (int i = 0; i < ItemListPanel.rightItems.gcu(); i++)
+			for (int i = 0; i < ItemListPanel.rightItems.Count(); i++)
 			{
-				eq entry = (eq)ItemListPanel.rightItems.gcu(i);
+				eq entry = (eq)ItemListPanel.rightItems.ItemAt(i);
 				string text = entry.ebb;
 				// The count suffix is added only for a nonzero count.
 				if (entry.eba != 0)
@@ -126,21 +126,21 @@ namespace App.Rendering
 
 		public void PaintCursor(Canvas canvas, int x, int y, int width)
 		{
-			canvas.uwh(11936290);
-			canvas.uwa(x - 1, y + this.cursorRow * this.rowHeight, width + 1, 49);
+			canvas.SetColor(11936290);
+			canvas.DrawRect(x - 1, y + this.cursorRow * this.rowHeight, width + 1, 49);
 		}
 
 		public void PaintLeftList(Canvas canvas)
 		{
 			int num = ezi / 2 + Sea.byl * 3 / 2;
 			int num2 = ezg;
-			canvas.uwh(16446420);
+			canvas.SetColor(16446420);
 			// Four 1-pixel lines frame row eyo; the top and bottom ones sit one pixel outside the
 			// row.
-			canvas.uvy(num2 + ezi / 2, num + this.eyo * this.rowHeight, 1, this.rowHeight);
-			canvas.uvy(num2 + ezg - ezi / 2 - 1, num + this.eyo * this.rowHeight, 1, this.rowHeight);
-			canvas.uvy(num2 + ezi / 2 + 1, num + this.eyo * this.rowHeight - 1, ezg - ezi - 1, 1);
-			canvas.uvy(num2 + ezi / 2 + 1, num + this.eyo * this.rowHeight + this.rowHeight, ezg - ezi - 1, 1);
+			canvas.FillRect(num2 + ezi / 2, num + this.eyo * this.rowHeight, 1, this.rowHeight);
+			canvas.FillRect(num2 + ezg - ezi / 2 - 1, num + this.eyo * this.rowHeight, 1, this.rowHeight);
+			canvas.FillRect(num2 + ezi / 2 + 1, num + this.eyo * this.rowHeight - 1, ezg - ezi - 1, 1);
+			canvas.FillRect(num2 + ezi / 2 + 1, num + this.eyo * this.rowHeight + this.rowHeight, ezg - ezi - 1, 1);
 		}
 
 		public override void update()
@@ -249,7 +249,7 @@ namespace App.Rendering
 				{
 					// eyo is moved first and only then passed to TerrainBuilder.abd with the last
 					// index, leftItems count - 1.
-					this.eyo = TerrainBuilder.abd(this.eyo, ItemListPanel.leftItems.gcu() - 1, true);
+					this.eyo = TerrainBuilder.abd(this.eyo, ItemListPanel.leftItems.Count() - 1, true);
 					if (Sea.tyi())
 					{
 						// Scrolls so the row below the selection sits mid-view: eyo 2, rowHeight

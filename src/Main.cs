@@ -124,9 +124,9 @@ public class Main : MonoBehaviour
 		{
 			Hasher.fmc.fnu(Canvas, lines[i], 30, top + 30 + i * Sea.fontHeight, 0);
 		}
-		for (int i = 0; buttons != null && i < buttons.gcu(); i++)
+		for (int i = 0; buttons != null && i < buttons.Count(); i++)
 		{
-			Button button = (Button)buttons.gcu(i);
+			Button button = (Button)buttons.ItemAt(i);
 			button.xPos = 30 + i * 80;
 			button.yPos = top + 50 + lines.Count * Sea.fontHeight;
 			button.Paint(Canvas, button.xPos, button.yPos);

@@ -12,7 +12,7 @@ namespace App.Rendering
       // before the failure keep their new values.
       try
       {          
-        sbyte command = reader.uuz().vac();
+        sbyte command = reader.Stream().ReadSByte();
         // Every command except 7 creates the panel when it is missing, so cases 2, 3, 5, 6 and 14
         // can use hzn without a null check. Command 7 always builds a new one anyway.
         if (command != 7 && InventoryPanel.hzn == null)
@@ -23,16 +23,16 @@ namespace App.Rendering
         {
           case 0:
             {
-              string message = reader.uuz().van();
+              string message = reader.Stream().ReadUTF();
               Sea.tys(message);
               break;
             }
           case 1:
             {
-              string title = reader.uuz().van();
-              int firstPrice = reader.uuz().vah();
-              short secondPrice = reader.uuz().vaf();
-              PacketHandler.LastReadValue = reader.uuz().vaf();
+              string title = reader.Stream().ReadUTF();
+              int firstPrice = reader.Stream().ReadInt();
+              short secondPrice = reader.Stream().ReadShort();
+              PacketHandler.LastReadValue = reader.Stream().ReadShort();
               EffectList buttons = new EffectList();
               // A price button is added only when its price is positive. The close button is
               // always added.
@@ -40,36 +40,36 @@ namespace App.Rendering
               {
                 Button firstButton = new Button(string.Concat(firstPrice), 12, 1, this);
                 firstButton.cri(TerrainBuilder.xs, 1, 0, 0);
-                buttons.gcu(firstButton);
+                buttons.Add(firstButton);
               }
               if (secondPrice > 0)
               {
                 Button secondButton = new Button(string.Concat(secondPrice), 12, 2, this);
                 secondButton.cri(TerrainBuilder.xs, 1, 1, 0);
-                buttons.gcu(secondButton);
+                buttons.Add(secondButton);
               }
               Button closeButton = new Button(StringTable.Text005, 1, 0, this);
-              buttons.gcu(closeButton);
+              buttons.Add(closeButton);
               Sea.cbp(title, buttons, false);
               break;
             }
           case 2:
             {
-              string statusText = reader.uuz().van();
+              string statusText = reader.Stream().ReadUTF();
               InventoryPanel.hzn.hzc = statusText;
               InventoryPanel.hzn.hzd = 1;
               break;
             }
           case 3:
             {
-              string statusText = reader.uuz().van();
+              string statusText = reader.Stream().ReadUTF();
               InventoryPanel.hzn.hzc = statusText;
               InventoryPanel.hzn.hzd = 2;
               break;
             }
           case 4:
             {
-              short itemIndex = reader.uuz().vaf();
+              short itemIndex = reader.Stream().ReadShort();
               ItemData2 sourceItem = ItemData2.eed(3, itemIndex, GameRegistry.guc);
               // Slot 0 keeps its previous item when the index is not found in the inventory.
               if (sourceItem != null)
@@ -77,8 +77,8 @@ namespace App.Rendering
                 ItemData2 slotItem = new ItemData2(3, sourceItem.ebi, sourceItem.ebj, 1, sourceItem.ecx, sourceItem.ebw);
                 InventoryPanel.hyy[0] = slotItem;
               }
-              short firstTemplateId = reader.uuz().vaf();
-              short firstAmount = reader.uuz().vaf();
+              short firstTemplateId = reader.Stream().ReadShort();
+              short firstAmount = reader.Stream().ReadShort();
               // The template is looked up by the id's decimal text; for example, id 42 is looked
               // up as "42".
               ItemTemplate firstTemplate = (ItemTemplate)ItemData2.edc.gdb(string.Concat("", firstTemplateId));
@@ -88,8 +88,8 @@ namespace App.Rendering
                 firstMaterial.ebm = firstAmount;
                 InventoryPanel.hyy[4] = firstMaterial;
               }
-              short secondTemplateId = reader.uuz().vaf();
-              short secondAmount = reader.uuz().vaf();
+              short secondTemplateId = reader.Stream().ReadShort();
+              short secondAmount = reader.Stream().ReadShort();
               ItemTemplate secondTemplate = (ItemTemplate)ItemData2.edc.gdb(string.Concat("", secondTemplateId));
               if (secondTemplate != null)
               {
@@ -101,10 +101,10 @@ namespace App.Rendering
             }
           case 5:
             {
-              sbyte flag = reader.uuz().vac();
+              sbyte flag = reader.Stream().ReadSByte();
               // The index is read even when flag is 0, so the fields of each command are always
               // consumed in the same order.
-              short itemIndex = reader.uuz().vaf();
+              short itemIndex = reader.Stream().ReadShort();
               // Flag 0 empties slot 1 and resets hzw to 1. Otherwise hzw becomes 10 for ebv 4 and
               // 20 for ebv 2, and it stays unchanged for any other ebv.
               if (flag == 0)
@@ -134,11 +134,11 @@ namespace App.Rendering
             }
           case 6:
             {
-              sbyte flag = reader.uuz().vac();
-              short itemIndex = reader.uuz().vaf();
+              sbyte flag = reader.Stream().ReadSByte();
+              short itemIndex = reader.Stream().ReadShort();
               // The amount is read whatever the flag, and it is used only when a slot item is
               // built.
-              sbyte amount = reader.uuz().vac();
+              sbyte amount = reader.Stream().ReadSByte();
               if (flag == 0)
               {
                 InventoryPanel.hyy[2] = null;
@@ -158,8 +158,8 @@ namespace App.Rendering
             }
           case 14:
             {
-              sbyte flag = reader.uuz().vac();
-              short itemIndex = reader.uuz().vaf();
+              sbyte flag = reader.Stream().ReadSByte();
+              short itemIndex = reader.Stream().ReadShort();
               if (flag == 0)
               {
                 InventoryPanel.hyy[3] = null;

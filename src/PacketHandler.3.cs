@@ -69,7 +69,7 @@ namespace App.Rendering
 		{
 			try
 			{
-				sbyte action = reader.uuz().vac();
+				sbyte action = reader.Stream().ReadSByte();
 				Logger.uzm(TextTable.tce(TextTable.qms) + action);
 				if (action != 7 && InventoryPanel.hzn == null)
 				{
@@ -77,7 +77,7 @@ namespace App.Rendering
 				}
 				if (action == 0)
 				{
-					string message = reader.uuz().van();
+					string message = reader.Stream().ReadUTF();
 					Sea.tys(message);
 				}
 				else if (action == 7)
@@ -87,17 +87,17 @@ namespace App.Rendering
 				}
 				else if (action == 4)
 				{
-					short itemId = reader.uuz().vaf();
+					short itemId = reader.Stream().ReadShort();
 					ItemData2 baseItem = ItemData2.eed(3, itemId, GameRegistry.guc);
 					if (baseItem != null)
 					{
 						InventoryPanel.hyy[0] = new ItemData2(3, baseItem.ebi, baseItem.ebj, 1, baseItem.ecx, baseItem.ebw);
 					}
-					sbyte count = reader.uuz().vac();
+					sbyte count = reader.Stream().ReadSByte();
 					for (int i = 1; i <= count; i += 1)
 					{
-						short templateId = reader.uuz().vaf();
-						short quantity = reader.uuz().vaf();
+						short templateId = reader.Stream().ReadShort();
+						short quantity = reader.Stream().ReadShort();
 						ItemTemplate template = (ItemTemplate)ItemData2.edc.gdb(string.Empty + templateId);
 						if (template != null)
 						{
@@ -106,10 +106,10 @@ namespace App.Rendering
 							InventoryPanel.hyy[InventoryPanel.hyy.Length - i] = item;
 						}
 					}
-					int first = reader.uuz().vah();
-					int second = reader.uuz().vah();
-					int third = reader.uuz().vah();
-					sbyte mode = reader.uuz().vac();
+					int first = reader.Stream().ReadInt();
+					int second = reader.Stream().ReadInt();
+					int third = reader.Stream().ReadInt();
+					sbyte mode = reader.Stream().ReadSByte();
 					InventoryPanel.hzn.iaj = (int)mode;
 					InventoryPanel.hzn.hzy = 0;
 					InventoryPanel.hzn.hzz = 0;
@@ -118,32 +118,32 @@ namespace App.Rendering
 				}
 				else if (action == 1)
 				{
-					string text = reader.uuz().van();
-					LastReadValue = reader.uuz().vaf();
+					string text = reader.Stream().ReadUTF();
+					LastReadValue = reader.Stream().ReadShort();
 					EffectList list = new EffectList();
 					Button value = new Button(StringTable.Text066, 18, 0, this);
-					list.gcu(value);
+					list.Add(value);
 					Button value2 = new Button(StringTable.Text005, 1, 0, this);
-					list.gcu(value2);
+					list.Add(value2);
 					Sea.cbp(text, list, false);
 				}
 				else if (action == 2)
 				{
-					string text = reader.uuz().van();
+					string text = reader.Stream().ReadUTF();
 					InventoryPanel.hzn.hzc = text;
 					InventoryPanel.hzn.hzd = 1;
 				}
 				else if (action == 3)
 				{
-					string text = reader.uuz().van();
+					string text = reader.Stream().ReadUTF();
 					InventoryPanel.hzn.hzc = text;
 					InventoryPanel.hzn.hzd = 2;
 				}
 				else if (action == 5)
 				{
-					sbyte hasItem = reader.uuz().vac();
-					short itemId = reader.uuz().vaf();
-					sbyte amount = reader.uuz().vac();
+					sbyte hasItem = reader.Stream().ReadSByte();
+					short itemId = reader.Stream().ReadShort();
+					sbyte amount = reader.Stream().ReadSByte();
 					if (hasItem == 0)
 					{
 						InventoryPanel.hyy[1] = null;
@@ -159,14 +159,14 @@ namespace App.Rendering
 							InventoryPanel.hyy[1] = item;
 						}
 					}
-					InventoryPanel.hzn.hzz = reader.uuz().vac();
+					InventoryPanel.hzn.hzz = reader.Stream().ReadSByte();
 					InventoryPanel.hzn.getMenuActionItem();
 				}
 				else if (action == 6)
 				{
-					sbyte hasItem = reader.uuz().vac();
-					short itemId = reader.uuz().vaf();
-					sbyte amount = reader.uuz().vac();
+					sbyte hasItem = reader.Stream().ReadSByte();
+					short itemId = reader.Stream().ReadShort();
+					sbyte amount = reader.Stream().ReadSByte();
 					if (hasItem == 0)
 					{
 						InventoryPanel.hyy[2] = null;
@@ -183,7 +183,7 @@ namespace App.Rendering
 							InventoryPanel.hyy[2] = value3;
 						}
 					}
-					InventoryPanel.hzn.hzy = reader.uuz().vac();
+					InventoryPanel.hzn.hzy = reader.Stream().ReadSByte();
 					InventoryPanel.hzn.getMenuActionItem();
 					Logger.uzm(TextTable.tce(TextTable.qmt) + InventoryPanel.hzn.hzy);
 				}
@@ -193,8 +193,8 @@ namespace App.Rendering
 					{
 						return;
 					}
-					sbyte hasItem = reader.uuz().vac();
-					short itemId = reader.uuz().vaf();
+					sbyte hasItem = reader.Stream().ReadSByte();
+					short itemId = reader.Stream().ReadShort();
 					if (hasItem == 0)
 					{
 						InventoryPanel.hyy[3] = null;
@@ -220,7 +220,7 @@ namespace App.Rendering
 		{
 			try
 			{
-				sbyte action = reader.uuz().vac();
+				sbyte action = reader.Stream().ReadSByte();
 				if (action == 0)
 				{
 					vhw(reader);
@@ -241,18 +241,18 @@ namespace App.Rendering
 		{
 			try
 			{
-				sbyte action = reader.uuz().vac();
+				sbyte action = reader.Stream().ReadSByte();
 				if (action == 0)
 				{
-					string title = reader.uuz().van();
-					sbyte count = reader.uuz().vac();
+					string title = reader.Stream().ReadUTF();
+					sbyte count = reader.Stream().ReadSByte();
 					ItemData2[] array = new ItemData2[(int)count];
 					for (int i = 0; i < count; i++)
 					{
 						array[i] = new ItemData2();
-						short templateId = reader.uuz().vaf();
-						sbyte itemType = reader.uuz().vac();
-						short quantity = reader.uuz().vaf();
+						short templateId = reader.Stream().ReadShort();
+						sbyte itemType = reader.Stream().ReadSByte();
+						short quantity = reader.Stream().ReadShort();
 						ItemTemplate value = null;
 						if (itemType == 7)
 						{
@@ -280,14 +280,14 @@ namespace App.Rendering
 				{
 					Sea.tya();
 					sbyte mode = 0;
-					string title = reader.uuz().van();
-					short templateId = reader.uuz().vaf();
-					sbyte itemType = reader.uuz().vac();
+					string title = reader.Stream().ReadUTF();
+					short templateId = reader.Stream().ReadShort();
+					sbyte itemType = reader.Stream().ReadSByte();
 					if (itemType == 7 && templateId == 8)
 					{
 						mode = 1;
 					}
-					short quantity = reader.uuz().vaf();
+					short quantity = reader.Stream().ReadShort();
 					ItemTemplate template = null;
 					ItemData2 item = null;
 					if (itemType == 7)
@@ -315,7 +315,7 @@ namespace App.Rendering
 				}
 				else if (action == 2)
 				{
-					string message = reader.uuz().van();
+					string message = reader.Stream().ReadUTF();
 					Sea.tys(message);
 				}
 			}
@@ -328,12 +328,12 @@ namespace App.Rendering
 		{
 			try
 			{
-				sbyte action = reader.uuz().vac();
-				string message = reader.uuz().van();
+				sbyte action = reader.Stream().ReadSByte();
+				string message = reader.Stream().ReadUTF();
 				if (action == 0)
 				{
 					Sea.tys(message);
-					short itemId = reader.uuz().vaf();
+					short itemId = reader.Stream().ReadShort();
 					ShopScreen.fao = new ItemData2(4, -1, itemId);
 					if (Sea.byy == Sea.bzs)
 					{
@@ -367,16 +367,16 @@ namespace App.Rendering
 		{
 			try
 			{
-				short avatarId = reader.uuz().vaf();
+				short avatarId = reader.Stream().ReadShort();
 				Avatar avatar = Avatar.eul((int)avatarId, (sbyte)2);
 				if (avatar != null && !avatar.Hidden)
 				{
-					string text = reader.uuz().van();
+					string text = reader.Stream().ReadUTF();
 					Avatar.egx = Hasher.uvs(text, TextTable.tce(TextTable.qnd));
 					Avatar.egy = 0;
 					EffectList list = new EffectList();
 					Button value = new Button(StringTable.Text011, 3, (int)avatarId, this);
-					list.gcu(value);
+					list.Add(value);
 					Sea.bzp.fko(list, Avatar.egx[0], (int)avatarId, 2, true, 2, false);
 				}
 			}
@@ -389,8 +389,8 @@ namespace App.Rendering
 		{
 			try
 			{
-				payloadBuffer = new sbyte[reader.uuz().vap()];
-				reader.uuz().gdl(ref payloadBuffer);
+				payloadBuffer = new sbyte[reader.Stream().Available()];
+				reader.Stream().ReadFully(ref payloadBuffer);
 			}
 			catch (System.Exception)
 			{
@@ -401,13 +401,13 @@ namespace App.Rendering
 		{
 			try
 			{
-				short dialogId = reader.uuz().vaf();
-				string title = reader.uuz().van();
-				sbyte count = reader.uuz().vac();
+				short dialogId = reader.Stream().ReadShort();
+				string title = reader.Stream().ReadUTF();
+				sbyte count = reader.Stream().ReadSByte();
 				string[] array = new string[(int)count];
 				for (int i = 0; i < array.Length; i++)
 				{
-					array[i] = reader.uuz().van();
+					array[i] = reader.Stream().ReadUTF();
 				}
 				Sea.bza = Sea.cbp(array, title, dialogId);
 			}
@@ -420,13 +420,13 @@ namespace App.Rendering
 		{
 			try
 			{
-				short itemId = reader.uuz().vaf();
-				sbyte state = reader.uuz().vac();
+				short itemId = reader.Stream().ReadShort();
+				sbyte state = reader.Stream().ReadSByte();
 				if (Sea.byy == Sea.bzs)
 				{
-					for (int i = 0; i < Sea.bzs.jmt.gcu(); i++)
+					for (int i = 0; i < Sea.bzs.jmt.Count(); i++)
 					{
-						ShopView view = (ShopView)Sea.bzs.jmt.gcu(i);
+						ShopView view = (ShopView)Sea.bzs.jmt.ItemAt(i);
 						view.updateBuyItem(itemId, state);
 					}
 				}
@@ -440,8 +440,8 @@ namespace App.Rendering
 		{
 			try
 			{
-				sbyte counterType = reader.uuz().vac();
-				int amount = reader.uuz().vah();
+				sbyte counterType = reader.Stream().ReadSByte();
+				int amount = reader.Stream().ReadInt();
 				if (counterType == 0)
 				{
 					ShopView.ezw.ari(amount);

@@ -17,8 +17,8 @@ namespace App.Rendering
             try
             {
                 Logger.uzm(TextTable.tce(TextTable.qmh));
-                short num = reader.uuz().vaf();
-                short maxSignList = reader.uuz().vaf();
+                short num = reader.Stream().ReadShort();
+                short maxSignList = reader.Stream().ReadShort();
                 // When Sea.bxk is set, the first two values are consumed without being compared,
                 // and only StateFlags.dod is raised.
                 if (!Sea.bxk)
@@ -45,7 +45,7 @@ namespace App.Rendering
                     StateFlags.dod = true;
                 }
 
-                short snowBeginDateIndex = reader.uuz().vaf();
+                short snowBeginDateIndex = reader.Stream().ReadShort();
                 if (snowBeginDateIndex != PacketWriter.ckp)
                 {
                     PacketWriter.cny().cny(2);
@@ -55,8 +55,8 @@ namespace App.Rendering
                     ItemData2.eed(Lookup.vnv(TextTable.tce(TextTable.qla)), false);
                 }
                 // Read only to keep the stream aligned; its value is not used.
-                short snowEndDateIndex = reader.uuz().vaf();
-                short year = reader.uuz().vaf();
+                short snowEndDateIndex = reader.Stream().ReadShort();
+                short year = reader.Stream().ReadShort();
                 if (year != PacketWriter.ckq)
                 {
                     PacketWriter.cny().cny(6);
@@ -66,7 +66,7 @@ namespace App.Rendering
                     Globals.dob(Lookup.vnv(TextTable.tce(TextTable.qky)), false);
                 }
 
-                short month = reader.uuz().vaf();
+                short month = reader.Stream().ReadShort();
                 if (month != PacketWriter.cks)
                 {
                     PacketWriter.cny().cny(7);
@@ -76,8 +76,8 @@ namespace App.Rendering
                     Sprite.ewg(Lookup.vnv(TextTable.tce(TextTable.qkx)), false);
                 }
                 // Read only to keep the stream aligned; its value is not used.
-                short iconId = reader.uuz().vaf();
-                short selfIconId = reader.uuz().vaf();
+                short iconId = reader.Stream().ReadShort();
+                short selfIconId = reader.Stream().ReadShort();
                 // -1 in cku means no previous value. Cleaner.tzt runs only when a real previous
                 // value is being replaced, so b3 must be captured before cku is overwritten.
                 if (selfIconId != PacketWriter.cku)
@@ -90,7 +90,7 @@ namespace App.Rendering
                     PacketWriter.cku = selfIconId;
                     Lookup.htu(PacketWriter.cku, TextTable.tce(TextTable.qmi));
                 }
-                short reShowTimeIndex = reader.uuz().vaf();
+                short reShowTimeIndex = reader.Stream().ReadShort();
                 if (reShowTimeIndex != PacketWriter.ckv)
                 {
                     PacketWriter.cny().cny(12);
@@ -99,7 +99,7 @@ namespace App.Rendering
                 {
                     ei.dvo(Lookup.vnv(TextTable.tce(TextTable.qkw)), false);
                 }
-                short tavernLevel = reader.uuz().vaf();
+                short tavernLevel = reader.Stream().ReadShort();
                 if (tavernLevel != PacketWriter.ckw)
                 {
                     PacketWriter.cny().cny(29);
@@ -137,21 +137,21 @@ namespace App.Rendering
         {
             try
             {
-                sbyte num = reader.uuz().vac();
+                sbyte num = reader.Stream().ReadSByte();
                 // Only a leading value of 0 is handled; anything else ends the message.
                 if (num != 0)
                 {
                     return;
                 }
-                short length = reader.uuz().vaf();
-                string playerName = reader.uuz().van();
-                short power = reader.uuz().vaf();
+                short length = reader.Stream().ReadShort();
+                string playerName = reader.Stream().ReadUTF();
+                short power = reader.Stream().ReadShort();
                 sbyte isInCityType = 0;
                 // The last field is optional. It is read only when vap reports more than zero;
                 // otherwise 0 is passed.
-                if (reader.uuz().vap() > 0)
+                if (reader.Stream().Available() > 0)
                 {
-                    isInCityType = reader.uuz().vac();
+                    isInCityType = reader.Stream().ReadSByte();
                 }
                 ItemData.cvk(length, 3, playerName, StringTable.Text128, power, isInCityType);
             }
@@ -165,15 +165,15 @@ namespace App.Rendering
         {
             try
             {
-                short num = reader.uuz().vaf();
-                sbyte num2 = reader.uuz().vac();
+                short num = reader.Stream().ReadShort();
+                sbyte num2 = reader.Stream().ReadSByte();
                 Avatar playerMessage = Avatar.eul((int)num, 0);
                 // The count is a signed byte, so 0 to 127 entries. A negative count makes the
                 // allocation throw, the catch swallows it, and eoe keeps its old array.
                 playerMessage.eoe = new short[num2];
                 for (int i = 0; i < num2; i += 1)
                 {
-                    playerMessage.eoe[i] = reader.uuz().vaf();
+                    playerMessage.eoe[i] = reader.Stream().ReadShort();
                 }
             }
             catch (Exception) { }
@@ -186,13 +186,13 @@ namespace App.Rendering
         {
             try
             {
-                sbyte num = reader.uuz().vac();
+                sbyte num = reader.Stream().ReadSByte();
                 // Same signed-byte count, so at most 127 bytes. A negative count throws and
                 // nothing reaches Sea.tyu.
                 sbyte[] array = new sbyte[num];
                 for (int i = 0; i < num; i += 1)
                 {
-                    array[i] = reader.uuz().vac();
+                    array[i] = reader.Stream().ReadSByte();
                 }
                 ByteBuffer buffer = new ByteBuffer();
                 buffer.fsn(array, 0);
@@ -207,20 +207,20 @@ namespace App.Rendering
         {
             try
             {
-                int length = reader.uuz().vaf();
-                for (int i = 0; i < Entities.diz.gcu(); i += 1)
+                int length = reader.Stream().ReadShort();
+                for (int i = 0; i < Entities.diz.Count(); i += 1)
                 {
-                    Avatar playerMessage = (Avatar)Entities.diz.gcu(i);
+                    Avatar playerMessage = (Avatar)Entities.diz.ItemAt(i);
                     // Every matching avatar consumes its own fields from the reader, so two
                     // matches read two records.
                     if (playerMessage.Facing == length)
                     {
-                        playerMessage.emn = reader.uuz().vac();
+                        playerMessage.emn = reader.Stream().ReadSByte();
                         // The extra value is present only when emn is nonzero. Otherwise Elapsed
                         // is reset to 0 with no read.
                         if (playerMessage.emn != 0)
                         {
-                            playerMessage.Elapsed = reader.uuz().vah();
+                            playerMessage.Elapsed = reader.Stream().ReadInt();
                         }
                         else
                         {
@@ -239,7 +239,7 @@ namespace App.Rendering
         {
             try
             {
-                short length = reader.uuz().vaf();
+                short length = reader.Stream().ReadShort();
                 Avatar playerMessage = Avatar.eul((int)length, 1);
                 bool flag;
                 if (playerMessage != null)
@@ -269,10 +269,10 @@ namespace App.Rendering
         {
             try
             {
-                short introductionType = reader.uuz().vaf();
-                sbyte difficultyLevel = reader.uuz().vac();
-                short posX = reader.uuz().vaf();
-                short posY = reader.uuz().vaf();
+                short introductionType = reader.Stream().ReadShort();
+                sbyte difficultyLevel = reader.Stream().ReadSByte();
+                short posX = reader.Stream().ReadShort();
+                short posY = reader.Stream().ReadShort();
                 Hasher mapType = Hasher.fmc;
                 // fmd when posX >= posY, else fmc. For example, 10,10 gives fmd.
                 if (posX >= posY)
@@ -325,10 +325,10 @@ namespace App.Rendering
         {
             try
             {
-                short length = reader.uuz().vaf();
-                sbyte difficultyLevel = reader.uuz().vac();
-                short posX = reader.uuz().vaf();
-                short posY = reader.uuz().vaf();
+                short length = reader.Stream().ReadShort();
+                sbyte difficultyLevel = reader.Stream().ReadSByte();
+                short posX = reader.Stream().ReadShort();
+                short posY = reader.Stream().ReadShort();
                 Avatar playerMessage = Avatar.eul((int)length, difficultyLevel);
                 bool flag;
                 if (playerMessage != null)
@@ -343,7 +343,7 @@ namespace App.Rendering
                 // Requires a found avatar whose movement is not blocked.
                 if (flag)
                 {
-                    Canvas.cjd(56, 0, posX, posY, length, difficultyLevel, (sbyte)playerMessage.Direction, playerMessage);
+                    Canvas.AddEffect(56, 0, posX, posY, length, difficultyLevel, (sbyte)playerMessage.Direction, playerMessage);
                 }
             }
             catch (Exception) { }
@@ -355,10 +355,10 @@ namespace App.Rendering
             {
                 // Counted before reading, so a failed read still increments it.
                 Client.jxz++;
-                string s = reader.uuz().van();
-                sbyte[] left = new sbyte[reader.uuz().vap()];
-                reader.uuz().gdl(ref left);
-                Outbox.htf.gcu(new FileData(s, left));
+                string s = reader.Stream().ReadUTF();
+                sbyte[] left = new sbyte[reader.Stream().Available()];
+                reader.Stream().ReadFully(ref left);
+                Outbox.htf.Add(new FileData(s, left));
             }
             catch (Exception) { }
         }
@@ -367,7 +367,7 @@ namespace App.Rendering
         {
             try
             {
-                string s = reader.uuz().van();
+                string s = reader.Stream().ReadUTF();
                 int num;
                 // A match at index i is replaced by the entry at i + 1; the last entry has none
                 // and is not matched. With no match, the received text is used unchanged.
@@ -386,7 +386,7 @@ namespace App.Rendering
                     s
                 }));
                 // A second value follows the text and is read only after the first call.
-                Client.jyx(0, (int)reader.uuz().vaf());
+                Client.jyx(0, (int)reader.Stream().ReadShort());
             }
             catch (Exception)
             {
@@ -397,7 +397,7 @@ namespace App.Rendering
         {
             try
             {
-                sbyte b = reader.uuz().vac();
+                sbyte b = reader.Stream().ReadSByte();
                 // Zero or negative counts turn redraw off and clear the selection instead of
                 // allocating.
                 if (b <= 0)
@@ -412,7 +412,7 @@ namespace App.Rendering
                 GameRegistry.guo = new short[(int)b];
                 for (int i = 0; i < (int)b; i++)
                 {
-                    GameRegistry.guo[i] = reader.uuz().vaf();
+                    GameRegistry.guo[i] = reader.Stream().ReadShort();
                 }
                 // Resets the row countdown to 30 for each new list.
                 GridPainter.PendingRows = 30;
@@ -427,10 +427,10 @@ namespace App.Rendering
         {
             try
             {
-                // Allocates vap bytes, then gdl fills the whole array, and it is passed to
+                // Allocates Available() bytes, then ReadFully fills the whole array, and it is passed to
                 // Receiver.avk unchanged.
-                sbyte[] array = new sbyte[reader.uuz().vap()];
-                reader.uuz().gdl(ref array);
+                sbyte[] array = new sbyte[reader.Stream().Available()];
+                reader.Stream().ReadFully(ref array);
                 Receiver.avk(array, true);
             }
             catch (Exception)

@@ -13,23 +13,18 @@ public class PacketReader
 
 	public PacketReader(sbyte command, byte[] data) { Command = command; Data = data; }
 	public PacketReader Stream() => this;
-	public PacketReader uuz() => Stream();
 	public int Available() => Data.Length - Position;
-	public int vap() => Available();
 	private byte Next()
 	{
 		if (Position >= Data.Length) throw new System.IO.EndOfStreamException();
 		return Data[Position++];
 	}
 	public sbyte ReadSByte() => (sbyte)Next();
-	public sbyte vac() => ReadSByte();
 	public int ReadUnsignedByte() => Next();
 	public bool ReadBoolean() => Next() != 0;
 	public short ReadShort() => (short)(Next() << 8 | Next());
-	public short vaf() => ReadShort();
 	public int ReadUnsignedShort() => Next() << 8 | Next();
 	public int ReadInt() => Next() << 24 | Next() << 16 | Next() << 8 | Next();
-	public int vah() => ReadInt();
 	public long ReadLong() => (long)ReadInt() << 32 | (uint)ReadInt();
 	public string ReadUTF()
 	{
@@ -39,14 +34,8 @@ public class PacketReader
 		Position += length;
 		return text;
 	}
-	public string van() => ReadUTF();
 	public void ReadFully(ref sbyte[] buffer)
 	{
 		for (int i = 0; i < buffer.Length; i++) buffer[i] = ReadSByte();
 	}
-	public void gdl(ref sbyte[] buffer) => ReadFully(ref buffer);
-	public PacketReader qsl() => Stream();
-	public sbyte qxi() => ReadSByte();
-	public int qxn() => ReadInt();
-	public string qxt() => ReadUTF();
 }

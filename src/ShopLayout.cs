@@ -43,9 +43,9 @@ namespace App.Rendering
 		public  void  LayoutItems(Canvas a)
 		{
 			Sea.cbp(a);
-			a.fpp(eze + 2, ezf + 1, ezg - 4, ezh - 1 - ezi - 1);
-			a.fpp(eze, ezf);
-			a.fpp(0, - bounds.dkm);
+			a.SetClip(eze + 2, ezf + 1, ezg - 4, ezh - 1 - ezi - 1);
+			a.Translate(eze, ezf);
+			a.Translate(0, - bounds.dkm);
 		}
 		
 		public  void  DrawBorders(Canvas a)
@@ -60,13 +60,13 @@ namespace App.Rendering
 			if (eyo >= RowLimit)
 				y += ezd;
 
-			a.uwh(16446420);
+			a.SetColor(16446420);
 			// These are one-pixel lines for the left and right edges. Then come the top edge, one
 			// pixel above the row, and the bottom edge, at the row's end.
-			a.uvy(ezi / 2, y + eyo * ezd, 1, ezd);
-			a.uvy(ezg - ezi / 2 - 1, y + eyo * ezd, 1, ezd);
-			a.uvy(ezi / 2 + 1, y + eyo * ezd - 1, ezg - ezi - 1, 1);
-			a.uvy(ezi / 2 + 1, y + eyo * ezd + ezd, ezg - ezi - 1, 1);
+			a.FillRect(ezi / 2, y + eyo * ezd, 1, ezd);
+			a.FillRect(ezg - ezi / 2 - 1, y + eyo * ezd, 1, ezd);
+			a.FillRect(ezi / 2 + 1, y + eyo * ezd - 1, ezg - ezi - 1, 1);
+			a.FillRect(ezi / 2 + 1, y + eyo * ezd + ezd, ezg - ezi - 1, 1);
 		}
 	}
 }

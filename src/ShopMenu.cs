@@ -6,10 +6,10 @@ namespace App.Rendering
 		{
 			EffectList Vector = new EffectList();
 			
-			Vector.gcu(new Button(StringTable.Text297, 17, 9, this));
-			Vector.gcu(new Button(StringTable.Text301, 17, 12, this));
-			Vector.gcu(new Button(StringTable.Text298, 17, 10, this));
-			Vector.gcu(new Button(StringTable.Text300, 17, 13, this));
+			Vector.Add(new Button(StringTable.Text297, 17, 9, this));
+			Vector.Add(new Button(StringTable.Text301, 17, 12, this));
+			Vector.Add(new Button(StringTable.Text298, 17, 10, this));
+			Vector.Add(new Button(StringTable.Text300, 17, 13, this));
 			
 			Sea.bzo.fko(Vector, 2, StringTable.Text022);
 		}
@@ -40,7 +40,7 @@ namespace App.Rendering
 			// fao draws nothing.
 			if (fao != null && Item.ecy == fao.ecy && Item.ebi == fao.ebi && faq == 101)
 			{
-				g.fpp(TerrainBuilder.vb, x, y, Canvas.fny | Canvas.foa);
+				g.DrawImage(TerrainBuilder.vb, x, y, Canvas.Right | Canvas.Bottom);
 			}
 		}
 		

@@ -36,13 +36,13 @@ namespace App.Rendering
                 // overrun by up to 9 px.
                 while (headerX < width - 38)
                 {
-                    canvas.fpp(ws[1], 0, 0, 10, 14, 0, left - 2 + 19 + headerX, top + 9, Canvas.fnx | Canvas.foa);
+                    canvas.DrawRegion(ws[1], 0, 0, 10, 14, 0, left - 2 + 19 + headerX, top + 9, Canvas.Left | Canvas.Bottom);
                     headerX += 10;
                 }
-                canvas.fpp(ws[2], 0, 0, 19, 14, 0, left - 1, top + 9, Canvas.fnx | Canvas.foa);
-                canvas.fpp(ws[2], 0, 0, 19, 14, 2, left - 2 + width - 19, top + 9, Canvas.fnx | Canvas.foa);
-                canvas.uwh(16312512);
-                canvas.uvy(left + 5, top, width - 10, height);
+                canvas.DrawRegion(ws[2], 0, 0, 19, 14, 0, left - 1, top + 9, Canvas.Left | Canvas.Bottom);
+                canvas.DrawRegion(ws[2], 0, 0, 19, 14, 2, left - 2 + width - 19, top + 9, Canvas.Left | Canvas.Bottom);
+                canvas.SetColor(16312512);
+                canvas.FillRect(left + 5, top, width - 10, height);
                 lastRowEnd = 15;
                 // Column pieces are 30 px tall, centred on the middle, and step outward by 30. The
                 // clamp keeps the centre piece even when height is under 30.
@@ -54,12 +54,12 @@ namespace App.Rendering
                 rowOffset = 0;
                 while (rowOffset <= rowLimit)
                 {
-                    canvas.fpp(ws[6], 0, 0, 8, 30, 0, left + 3, top + height / 2 + rowOffset - 15, 0);
-                    canvas.fpp(ws[6], 0, 0, 8, 30, 2, left + width - 1 - 8, top + height / 2 + rowOffset - 15, 0);
+                    canvas.DrawRegion(ws[6], 0, 0, 8, 30, 0, left + 3, top + height / 2 + rowOffset - 15, 0);
+                    canvas.DrawRegion(ws[6], 0, 0, 8, 30, 2, left + width - 1 - 8, top + height / 2 + rowOffset - 15, 0);
                     if(rowOffset > 0)
                     {
-                        canvas.fpp(ws[6], 0, 0, 8, 30, 0, left + 3, top + height / 2 - rowOffset - 15, 0);
-                        canvas.fpp(ws[6], 0, 0, 8, 30, 2, left + width - 1 - 8, top + height / 2 - rowOffset - 15, 0);
+                        canvas.DrawRegion(ws[6], 0, 0, 8, 30, 0, left + 3, top + height / 2 - rowOffset - 15, 0);
+                        canvas.DrawRegion(ws[6], 0, 0, 8, 30, 2, left + width - 1 - 8, top + height / 2 - rowOffset - 15, 0);
                     }
                     lastRowEnd = rowOffset + 15;
                     rowOffset += 30;
@@ -70,10 +70,10 @@ namespace App.Rendering
                 remainder = (height / 2 - 15) % 30;
                 if(remainder > 0)
                 {
-                    canvas.fpp(ws[6], 0, 0, 8, remainder, 0, left + 3, top + height / 2 + lastRowEnd, 0);
-                    canvas.fpp(ws[6], 0, 0, 8, remainder, 2, left + width - 1 - 8, top + height / 2 + lastRowEnd, 0);
-                    canvas.fpp(ws[6], 0, 0, 8, remainder, 0, left + 3, top + height / 2 - lastRowEnd - remainder, 0);
-                    canvas.fpp(ws[6], 0, 0, 8, remainder, 2, left + width - 1 - 8, top + height / 2 - lastRowEnd - remainder, 0);
+                    canvas.DrawRegion(ws[6], 0, 0, 8, remainder, 0, left + 3, top + height / 2 + lastRowEnd, 0);
+                    canvas.DrawRegion(ws[6], 0, 0, 8, remainder, 2, left + width - 1 - 8, top + height / 2 + lastRowEnd, 0);
+                    canvas.DrawRegion(ws[6], 0, 0, 8, remainder, 0, left + 3, top + height / 2 - lastRowEnd - remainder, 0);
+                    canvas.DrawRegion(ws[6], 0, 0, 8, remainder, 2, left + width - 1 - 8, top + height / 2 - lastRowEnd - remainder, 0);
                 }
                 // Both rails are drawn only when height is at least 20, but the base strip is
                 // always drawn.
@@ -82,31 +82,31 @@ namespace App.Rendering
                     topRailX = 0;
                     while (topRailX < width - 38)
                     {
-                        canvas.fpp(ws[7], 0, 0, 10, 8, 0, left + 19 + topRailX, top, 0);
+                        canvas.DrawRegion(ws[7], 0, 0, 10, 8, 0, left + 19 + topRailX, top, 0);
                         topRailX += 10;
                     }
-                    canvas.fpp(ws[4], 0, 0, 17, 8, 0, left + 3, top, 0);
-                    canvas.fpp(ws[4], 0, 0, 17, 8, 2, left + width - 2 - 16, top, 0);
+                    canvas.DrawRegion(ws[4], 0, 0, 17, 8, 0, left + 3, top, 0);
+                    canvas.DrawRegion(ws[4], 0, 0, 17, 8, 2, left + width - 2 - 16, top, 0);
                 }
                 if(height >= 20)
                 {
                     bottomRailX = 0;
                     while (bottomRailX < width - 38)
                     {
-                        canvas.fpp(ws[7], 0, 0, 10, 8, 1, left + 19 + bottomRailX, top + height, Canvas.fnx | Canvas.foa);
+                        canvas.DrawRegion(ws[7], 0, 0, 10, 8, 1, left + 19 + bottomRailX, top + height, Canvas.Left | Canvas.Bottom);
                         bottomRailX += 10;
                     }
-                    canvas.fpp(ws[4], 0, 0, 17, 8, 1, left + 3, top + height, Canvas.fnx | Canvas.foa);
-                    canvas.fpp(ws[4], 0, 0, 17, 8, 3, left + width - 2 - 16, top + height, Canvas.fnx | Canvas.foa);
+                    canvas.DrawRegion(ws[4], 0, 0, 17, 8, 1, left + 3, top + height, Canvas.Left | Canvas.Bottom);
+                    canvas.DrawRegion(ws[4], 0, 0, 17, 8, 3, left + width - 2 - 16, top + height, Canvas.Left | Canvas.Bottom);
                 }
                 baseX = 0;
                 while (baseX < width - 38)
                 {
-                    canvas.fpp(ws[1], 0, 0, 10, 14, 1, left + 2 + 19 + baseX, top + height, 0);
+                    canvas.DrawRegion(ws[1], 0, 0, 10, 14, 1, left + 2 + 19 + baseX, top + height, 0);
                     baseX += 10;
                 }
-                canvas.fpp(ws[2], 0, 0, 19, 14, 1, left + 2, top + height, 0);
-                canvas.fpp(ws[2], 0, 0, 19, 14, 3, left + 2 + width - 19, top + height, 0);
+                canvas.DrawRegion(ws[2], 0, 0, 19, 14, 1, left + 2, top + height, 0);
+                canvas.DrawRegion(ws[2], 0, 0, 19, 14, 3, left + 2 + width - 19, top + height, 0);
             }
         }
     }

@@ -128,7 +128,7 @@ namespace App.Rendering
 
         public void DrawGrid(Canvas canvas, int offsetX, int offsetY, int width, int height)
         {
-            canvas.fpp(offsetX, offsetY);
+            canvas.Translate(offsetX, offsetY);
             int left = 0;
             int top = 0;
             int right = width - 25;
@@ -137,30 +137,30 @@ namespace App.Rendering
             // With width 200, edge tiles start at 25, 50 … 150 and the right corner sits at 175.
             while (col < right)
             {
-                canvas.fpp(Cells[6], col, bottom, 0);
-                canvas.fpp(Cells[1], col, top, 0);
+                canvas.DrawImage(Cells[6], col, bottom, 0);
+                canvas.DrawImage(Cells[1], col, top, 0);
                 col = col + 25;
             }
             int row = top + 25;
             while (row < bottom)
             {
-                canvas.fpp(Cells[3], left, row, 0);
-                canvas.fpp(Cells[4], right, row, 0);
+                canvas.DrawImage(Cells[3], left, row, 0);
+                canvas.DrawImage(Cells[4], right, row, 0);
                 row = row + 25;
             }
             // Corners are drawn after the edge runs so they cover any edge tile next to them.
-            canvas.fpp(Cells[7], right, bottom, 0);
-            canvas.fpp(Cells[5], left, bottom, 0);
-            canvas.fpp(Cells[2], right, top, 0);
-            canvas.fpp(Cells[0], left, top, 0);
+            canvas.DrawImage(Cells[7], right, bottom, 0);
+            canvas.DrawImage(Cells[5], left, bottom, 0);
+            canvas.DrawImage(Cells[2], right, top, 0);
+            canvas.DrawImage(Cells[0], left, top, 0);
 
             left = 20;
             top = 20;
             right = width - 20;
             bottom = height - 20;
-            canvas.fpp(left, top, right - left, bottom - top);
-            canvas.uvw();
-            canvas.uwb(left, top, right - left, bottom - top);
+            canvas.SetClip(left, top, right - left, bottom - top);
+            canvas.Save();
+            canvas.SetClip(left, top, right - left, bottom - top);
             int tileY = top;
             while (tileY < bottom)
             {
@@ -169,15 +169,15 @@ namespace App.Rendering
                 // can pass the inset edge.
                 while (tileX < right)
                 {
-                    canvas.fpp(Cells[8], tileX, tileY, 0);
+                    canvas.DrawImage(Cells[8], tileX, tileY, 0);
                     tileX = tileX + 36;
                 }
                 tileY = tileY + 36;
             }
-            canvas.uvx();
+            canvas.Restore();
             Clock.cbp(canvas);
 
-            canvas.fpp(offsetX, offsetY);
+            canvas.Translate(offsetX, offsetY);
             left = 25;
             top = 25;
             // The inner border uses 40-pixel tiles inset 25, so its far corners sit at width-65
@@ -187,22 +187,22 @@ namespace App.Rendering
             int edgeX = left + 40;
             while (edgeX < right)
             {
-                canvas.fpp(Cells[15], edgeX, bottom, 0);
-                canvas.fpp(Cells[10], edgeX, top, 0);
+                canvas.DrawImage(Cells[15], edgeX, bottom, 0);
+                canvas.DrawImage(Cells[10], edgeX, top, 0);
                 edgeX = edgeX + 40;
             }
             int edgeY = top + 40;
             while (edgeY < bottom)
             {
-                canvas.fpp(Cells[12], left, edgeY, 0);
-                canvas.fpp(Cells[13], right, edgeY, 0);
+                canvas.DrawImage(Cells[12], left, edgeY, 0);
+                canvas.DrawImage(Cells[13], right, edgeY, 0);
                 edgeY = edgeY + 40;
             }
-            canvas.fpp(Cells[16], right, bottom, 0);
-            canvas.fpp(Cells[14], left, bottom, 0);
-            canvas.fpp(Cells[11], right, top, 0);
-            canvas.fpp(Cells[9], left, top, 0);
-            canvas.fpp(-offsetX, -offsetY);
+            canvas.DrawImage(Cells[16], right, bottom, 0);
+            canvas.DrawImage(Cells[14], left, bottom, 0);
+            canvas.DrawImage(Cells[11], right, top, 0);
+            canvas.DrawImage(Cells[9], left, top, 0);
+            canvas.Translate(-offsetX, -offsetY);
         }
     }
 }

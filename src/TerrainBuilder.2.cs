@@ -6,15 +6,15 @@ namespace App.Rendering
 
         public static void EmitBox(Canvas canvas, int x, int y, int width, int height)
         {
-            canvas.uwh(16446420);
-            canvas.uvy(x + 1, y - 1, width - 2, 1);
-            canvas.uvy(x + 1, y + height, width - 2, 1);
-            canvas.uvy(x - 1, y + 1, 1, height - 2);
-            canvas.uvy(x + width, y + 1, 1, height - 2);
-            canvas.uvy(x, y, 1, 1);
-            canvas.uvy(x + width - 1, y, 1, 1);
-            canvas.uvy(x, y + height - 1, 1, 1);
-            canvas.uvy(x + width - 1, y + height - 1, 1, 1);
+            canvas.SetColor(16446420);
+            canvas.FillRect(x + 1, y - 1, width - 2, 1);
+            canvas.FillRect(x + 1, y + height, width - 2, 1);
+            canvas.FillRect(x - 1, y + 1, 1, height - 2);
+            canvas.FillRect(x + width, y + 1, 1, height - 2);
+            canvas.FillRect(x, y, 1, 1);
+            canvas.FillRect(x + width - 1, y, 1, 1);
+            canvas.FillRect(x, y + height - 1, 1, 1);
+            canvas.FillRect(x + width - 1, y + height - 1, 1, 1);
         }
 
         public static void EmitTileRow(Canvas canvas, int x, int y, int width, int height, int style)
@@ -27,31 +27,31 @@ namespace App.Rendering
                     style = (sbyte)(TileRows.Length - 1);
                 }
 
-                canvas.uwh(TileIndexMap[style][4]);
-                canvas.uvy(x, y, width, height);
+                canvas.SetColor(TileIndexMap[style][4]);
+                canvas.FillRect(x, y, width, height);
                 // Outer ring lies one pixel outside the box and skips its corners.
-                canvas.uvy(x - 1, y + 1, 1, height - 2);
-                canvas.uvy(x + 1, y - 1, width - 2, 1);
-                canvas.uvy(x + width, y + 1, 1, height - 2);
-                canvas.uvy(x + 1, y + height, width - 2, 1);
+                canvas.FillRect(x - 1, y + 1, 1, height - 2);
+                canvas.FillRect(x + 1, y - 1, width - 2, 1);
+                canvas.FillRect(x + width, y + 1, 1, height - 2);
+                canvas.FillRect(x + 1, y + height, width - 2, 1);
 
-                canvas.uwh(TileIndexMap[style][2]);
+                canvas.SetColor(TileIndexMap[style][2]);
                 // Fill splits at height / 2. For height 9 the upper band covers rows y+1..y+3 and
                 // the lower band rows y+4..y+7, so an odd extra row goes to the lower band.
-                canvas.uvy(x + 1, y + 1, width - 2, height / 2 - 1);
+                canvas.FillRect(x + 1, y + 1, width - 2, height / 2 - 1);
 
-                canvas.uwh(TileIndexMap[style][3]);
-                canvas.uvy(x + 1, y + height / 2, width - 2, height - height / 2 - 1);
+                canvas.SetColor(TileIndexMap[style][3]);
+                canvas.FillRect(x + 1, y + height / 2, width - 2, height - height / 2 - 1);
 
                 // Edges are drawn after both bands so they sit on top. The corner pixels keep
                 // entry 4.
-                canvas.uwh(TileIndexMap[style][0]);
-                canvas.uvy(x, y + 1, 1, height - 2);
-                canvas.uvy(x + 1, y, width - 2, 1);
+                canvas.SetColor(TileIndexMap[style][0]);
+                canvas.FillRect(x, y + 1, 1, height - 2);
+                canvas.FillRect(x + 1, y, width - 2, 1);
 
-                canvas.uwh(TileIndexMap[style][1]);
-                canvas.uvy(x + width - 1, y + 1, 1, height - 2);
-                canvas.uvy(x + 1, y + height - 1, width - 2, 1);
+                canvas.SetColor(TileIndexMap[style][1]);
+                canvas.FillRect(x + width - 1, y + 1, 1, height - 2);
+                canvas.FillRect(x + 1, y + height - 1, width - 2, 1);
             }
             else
             {

@@ -43,8 +43,8 @@ namespace App.Rendering {
 			frameHeight = height;
 			frameWidth = width;
 			
-			writer.fpp (TileSprites [baseIndex + offset], posX, posY, 0);
-			writer.fpp (TileSprites [2 + baseIndex + offset], posX + frameWidth - 36, posY, 0);
+			writer.DrawImage (TileSprites [baseIndex + offset], posX, posY, 0);
+			writer.DrawImage (TileSprites [2 + baseIndex + offset], posX + frameWidth - 36, posY, 0);
 			
 			// The top edge draws count tiles. The last one is pinned at width - lastInset
 			// rather than on the grid, so it meets the right corner. For width 200 and step 36,
@@ -52,9 +52,9 @@ namespace App.Rendering {
 			count = (frameWidth - 73) / step + 1;
 			for (index = 0; index < count; index++) {
 				if (index == count - 1) {
-					writer.fpp (TileSprites [1 + baseIndex + offset], posX + frameWidth - lastInset, posY, 0);
+					writer.DrawImage (TileSprites [1 + baseIndex + offset], posX + frameWidth - lastInset, posY, 0);
 				} else {
-					writer.fpp (TileSprites [1 + baseIndex + offset], posX + step + index * step, posY, 0);
+					writer.DrawImage (TileSprites [1 + baseIndex + offset], posX + step + index * step, posY, 0);
 				}
 			}
 			
@@ -62,9 +62,9 @@ namespace App.Rendering {
 			
 			for (index = 0; index < count; index++) {
 				if (index == count - 1) {
-					writer.fpp (TileSprites [7 + baseIndex], posX + frameWidth - 72, posY + frameHeight - 38, 0);
+					writer.DrawImage (TileSprites [7 + baseIndex], posX + frameWidth - 72, posY + frameHeight - 38, 0);
 				} else {
-					writer.fpp (TileSprites [7 + baseIndex], posX + 36 + index * 36, posY + frameHeight - 38, 0);
+					writer.DrawImage (TileSprites [7 + baseIndex], posX + 36 + index * 36, posY + frameHeight - 38, 0);
 				}
 			}
 			
@@ -74,16 +74,16 @@ namespace App.Rendering {
 			
 			for (index = 0; index < count; index++) {
 				if (index == count - 1) {
-					writer.fpp (TileSprites [3 + baseIndex], posX + 4, posY + frameHeight - 76, 0);
-					writer.fpp (TileSprites [5 + baseIndex], posX + frameWidth - 4 - 36, posY + frameHeight - 76, 0);
+					writer.DrawImage (TileSprites [3 + baseIndex], posX + 4, posY + frameHeight - 76, 0);
+					writer.DrawImage (TileSprites [5 + baseIndex], posX + frameWidth - 4 - 36, posY + frameHeight - 76, 0);
 				} else {
-					writer.fpp (TileSprites [3 + baseIndex], posX + 4, posY + 36 + index * 38, 0);
-					writer.fpp (TileSprites [5 + baseIndex], posX + frameWidth - 4 - 36, posY + 36 + index * 38, 0);
+					writer.DrawImage (TileSprites [3 + baseIndex], posX + 4, posY + 36 + index * 38, 0);
+					writer.DrawImage (TileSprites [5 + baseIndex], posX + frameWidth - 4 - 36, posY + 36 + index * 38, 0);
 				}
 			}
 			
-			writer.fpp (TileSprites [4 + baseIndex], posX + 4, posY + frameHeight - 38, 0);
-			writer.fpp (TileSprites [6 + baseIndex], posX + frameWidth - 36 - 4, posY + frameHeight - 38, 0);
+			writer.DrawImage (TileSprites [4 + baseIndex], posX + 4, posY + frameHeight - 38, 0);
+			writer.DrawImage (TileSprites [6 + baseIndex], posX + frameWidth - 36 - 4, posY + frameHeight - 38, 0);
 			
 			baseIndex = 8;
 			posX = left + 12;
@@ -98,18 +98,18 @@ namespace App.Rendering {
 			frameHeight = height - 30;
 			frameWidth = width - 24;
 			
-			writer.fpp (TileSprites [baseIndex], posX, posY, 0);
-			writer.fpp (TileSprites [2 + baseIndex], posX + frameWidth - 36, posY, 0);
+			writer.DrawImage (TileSprites [baseIndex], posX, posY, 0);
+			writer.DrawImage (TileSprites [2 + baseIndex], posX + frameWidth - 36, posY, 0);
 			
 			count = (frameWidth - 73) / 36 + 1;
 			
 			for (index = 0; index < count; index++) {
 				if (index == count - 1) {
-					writer.fpp (TileSprites [1 + baseIndex], posX + frameWidth - 72, posY, 0);
-					writer.fpp (TileSprites [7 + baseIndex], posX + frameWidth - 72, posY + frameHeight - 36, 0);
+					writer.DrawImage (TileSprites [1 + baseIndex], posX + frameWidth - 72, posY, 0);
+					writer.DrawImage (TileSprites [7 + baseIndex], posX + frameWidth - 72, posY + frameHeight - 36, 0);
 				} else {
-					writer.fpp (TileSprites [1 + baseIndex], posX + 36 + index * 36, posY, 0);
-					writer.fpp (TileSprites [7 + baseIndex], posX + 36 + index * 36, posY + frameHeight - 36, 0);
+					writer.DrawImage (TileSprites [1 + baseIndex], posX + 36 + index * 36, posY, 0);
+					writer.DrawImage (TileSprites [7 + baseIndex], posX + 36 + index * 36, posY + frameHeight - 36, 0);
 				}
 			}
 			
@@ -117,28 +117,28 @@ namespace App.Rendering {
 			
 			for (index = 0; index < count; index++) {
 				if (index == count - 1) {
-					writer.fpp (TileSprites [3 + baseIndex], posX, posY + frameHeight - 72, 0);
-					writer.fpp (TileSprites [5 + baseIndex], posX + frameWidth - 36, posY + frameHeight - 72, 0);
+					writer.DrawImage (TileSprites [3 + baseIndex], posX, posY + frameHeight - 72, 0);
+					writer.DrawImage (TileSprites [5 + baseIndex], posX + frameWidth - 36, posY + frameHeight - 72, 0);
 				} else {
-					writer.fpp (TileSprites [3 + baseIndex], posX, posY + 36 + index * 36, 0);
-					writer.fpp (TileSprites [5 + baseIndex], posX + frameWidth - 36, posY + 36 + index * 36, 0);
+					writer.DrawImage (TileSprites [3 + baseIndex], posX, posY + 36 + index * 36, 0);
+					writer.DrawImage (TileSprites [5 + baseIndex], posX + frameWidth - 36, posY + 36 + index * 36, 0);
 				}
 			}
 			
-			writer.fpp (TileSprites [4 + baseIndex], posX, posY + frameHeight - 36, 0);
-			writer.fpp (TileSprites [6 + baseIndex], posX + frameWidth - 36, posY + frameHeight - 36, 0);
+			writer.DrawImage (TileSprites [4 + baseIndex], posX, posY + frameHeight - 36, 0);
+			writer.DrawImage (TileSprites [6 + baseIndex], posX + frameWidth - 36, posY + frameHeight - 36, 0);
 			
-			writer.uwh (16246726);
-			writer.uvy (posX + 35, posY + 35, frameWidth - 70, frameHeight - 70);
+			writer.SetColor (16246726);
+			writer.FillRect (posX + 35, posY + 35, frameWidth - 70, frameHeight - 70);
 			
 			if (style == 0) {
 				// The header is 168 px wide, centred and raised 24 px: one cap, five 24-px
 				// middles, then the other cap.
-				writer.fpp (TileSprites [16], left + width / 2 - 84, top - 24, 0);
-				writer.fpp (TileSprites [18], left + width / 2 + 84 - 24, top - 24, 0);
+				writer.DrawImage (TileSprites [16], left + width / 2 - 84, top - 24, 0);
+				writer.DrawImage (TileSprites [18], left + width / 2 + 84 - 24, top - 24, 0);
 				
 				for (index = 0; index < 5; index++) {
-					writer.fpp (TileSprites [17], left + width / 2 - 84 + 24 + index * 24, top - 24, 0);
+					writer.DrawImage (TileSprites [17], left + width / 2 - 84 + 24 + index * 24, top - 24, 0);
 				}
 			}
 		}

@@ -24,8 +24,8 @@ namespace App.Rendering
 			int frameHeight = height;
 			int frameWidth = width;
 
-			writer.fpp(Tiles3[offset], left, top, 0);
-			writer.fpp(Tiles3[2 + offset], left + frameWidth - 36, top, 0);
+			writer.DrawImage(Tiles3[offset], left, top, 0);
+			writer.DrawImage(Tiles3[2 + offset], left + frameWidth - 36, top, 0);
 
 			// Tiles are 36 px. The last edge tile is pinned 72 px from the right, so the run
 			// always meets the corner and overlaps when the width isn't a multiple of 36. Width
@@ -36,13 +36,13 @@ namespace App.Rendering
 			{
 				if (column == columns - 1)
 				{
-					writer.fpp(Tiles3[1 + offset], left + frameWidth - 72, top, 0);
-					writer.fpp(Tiles3[7 + offset], left + frameWidth - 72, top + frameHeight - 36, 0);
+					writer.DrawImage(Tiles3[1 + offset], left + frameWidth - 72, top, 0);
+					writer.DrawImage(Tiles3[7 + offset], left + frameWidth - 72, top + frameHeight - 36, 0);
 				}
 				else
 				{
-					writer.fpp(Tiles3[1 + offset], left + 36 + column * 36, top, 0);
-					writer.fpp(Tiles3[7 + offset], left + 36 + column * 36, top + frameHeight - 36, 0);
+					writer.DrawImage(Tiles3[1 + offset], left + 36 + column * 36, top, 0);
+					writer.DrawImage(Tiles3[7 + offset], left + 36 + column * 36, top + frameHeight - 36, 0);
 				}
 				column = column + 1;
 			}
@@ -53,22 +53,22 @@ namespace App.Rendering
 			{
 				if (row == rows - 1)
 				{
-					writer.fpp(Tiles3[3 + offset], left, top + frameHeight - 72, 0);
-					writer.fpp(Tiles3[5 + offset], left + frameWidth - 36, top + frameHeight - 72, 0);
+					writer.DrawImage(Tiles3[3 + offset], left, top + frameHeight - 72, 0);
+					writer.DrawImage(Tiles3[5 + offset], left + frameWidth - 36, top + frameHeight - 72, 0);
 				}
 				else
 				{
-					writer.fpp(Tiles3[3 + offset], left, top + 36 + row * 36, 0);
-					writer.fpp(Tiles3[5 + offset], left + frameWidth - 36, top + 36 + row * 36, 0);
+					writer.DrawImage(Tiles3[3 + offset], left, top + 36 + row * 36, 0);
+					writer.DrawImage(Tiles3[5 + offset], left + frameWidth - 36, top + 36 + row * 36, 0);
 				}
 				row = row + 1;
 			}
 
-			writer.fpp(Tiles3[4 + offset], left, top + frameHeight - 36, 0);
-			writer.fpp(Tiles3[6 + offset], left + frameWidth - 36, top + frameHeight - 36, 0);
-			writer.uwh(15392973);
+			writer.DrawImage(Tiles3[4 + offset], left, top + frameHeight - 36, 0);
+			writer.DrawImage(Tiles3[6 + offset], left + frameWidth - 36, top + frameHeight - 36, 0);
+			writer.SetColor(15392973);
 			// The 35 px inset overlaps the border tiles by one pixel, so no gap shows.
-			writer.uvy(left + 35, top + 35, frameWidth - 70, frameHeight - 70);
+			writer.FillRect(left + 35, top + 35, frameWidth - 70, frameHeight - 70);
 		}
 	}
 }

@@ -27,10 +27,10 @@ namespace App.Rendering
 			i = 19;
 			o = 32;
 			p = 68;
-			a.uwh(14850638);
-			a.uvy (b + 36, c + 36, f - 72, g - 72);
-			a.fpp (TileSprites [h + i], b, c, 0);
-			a.fpp (TileSprites [2 + h + i], b + f - 36, c, 0);
+			a.SetColor(14850638);
+			a.FillRect (b + 36, c + 36, f - 72, g - 72);
+			a.DrawImage (TileSprites [h + i], b, c, 0);
+			a.DrawImage (TileSprites [2 + h + i], b + f - 36, c, 0);
 			// Top edge uses 32-wide pieces. The last piece is pinned to end 68 before the right
 			// edge so it meets that corner. For f = 200, r = 4 and four pieces are drawn, the last
 			// at b + 132.
@@ -39,19 +39,19 @@ namespace App.Rendering
 			{
 				if (w == r - 1)
 				{
-					a.fpp (TileSprites [1 + h + i], b + f - p, c, 0);
+					a.DrawImage (TileSprites [1 + h + i], b + f - p, c, 0);
 				}
 				else
 				{
-					a.fpp (TileSprites [1 + h + i], b + o + (w * o), c, 0);
+					a.DrawImage (TileSprites [1 + h + i], b + o + (w * o), c, 0);
 				}
 			}
 			r = (f - 73) / 36 + 1;
 			for (w = 0; w < r; w = w + 1) {
 				if (w == r - 1) {
-					a.fpp (TileSprites [7 + h], b + f - 72, (c + g - 38), 0);
+					a.DrawImage (TileSprites [7 + h], b + f - 72, (c + g - 38), 0);
 				} else {
-					a.fpp (TileSprites [7 + h], b + 36 + (w * 36), (c + g - 38), 0);
+					a.DrawImage (TileSprites [7 + h], b + 36 + (w * 36), (c + g - 38), 0);
 				}
 			}
 			// Side rows step 38 down. The last row is pinned just above the bottom corners (c + g
@@ -59,19 +59,19 @@ namespace App.Rendering
 			s = (g - 36 - 39) / 38 + 1;
 			for (w = 0; w < s; w = w + 1) {
 				if (w == s - 1) {
-					a.fpp (TileSprites [3 + h], b + 4, (c + g - 76), 0);
-					a.fpp (TileSprites [5 + h], b + f - 4 - 36, (c + g - 76), 0);
-					a.fpp (TileSprites [25 + h], b + f - 72 - 4 - 36, (c + g - 76), 0);
-					a.fpp (TileSprites [25 + h], b + f - 36 - 4 - 36, (c + g - 76), 0);
+					a.DrawImage (TileSprites [3 + h], b + 4, (c + g - 76), 0);
+					a.DrawImage (TileSprites [5 + h], b + f - 4 - 36, (c + g - 76), 0);
+					a.DrawImage (TileSprites [25 + h], b + f - 72 - 4 - 36, (c + g - 76), 0);
+					a.DrawImage (TileSprites [25 + h], b + f - 36 - 4 - 36, (c + g - 76), 0);
 				} else {
-					a.fpp (TileSprites [3 + h], b + 4, c + 36 + (w * 38), 0);
-					a.fpp (TileSprites [5 + h], b + f - 4 - 36, c + 36 + (w * 38), 0);
-					a.fpp (TileSprites [25 + h], b + f - 72 - 4 - 36, c + 36 + (w * 38), 0);
-					a.fpp (TileSprites [25 + h], b + f - 36 - 4 - 36, c + 36 + (w * 38), 0);
+					a.DrawImage (TileSprites [3 + h], b + 4, c + 36 + (w * 38), 0);
+					a.DrawImage (TileSprites [5 + h], b + f - 4 - 36, c + 36 + (w * 38), 0);
+					a.DrawImage (TileSprites [25 + h], b + f - 72 - 4 - 36, c + 36 + (w * 38), 0);
+					a.DrawImage (TileSprites [25 + h], b + f - 36 - 4 - 36, c + 36 + (w * 38), 0);
 				}
 			}
-			a.fpp (TileSprites [4 + h], b + 4, (c + g - 38), 0);
-			a.fpp (TileSprites [6 + h], b + f - 36 - 4, (c + g - 38), 0);
+			a.DrawImage (TileSprites [4 + h], b + 4, (c + g - 38), 0);
+			a.DrawImage (TileSprites [6 + h], b + f - 36 - 4, (c + g - 38), 0);
 		}
 
 		public static void DrawTileFrame (BatchWriter a, int b, int c, int f, int g, int h)
@@ -92,7 +92,7 @@ namespace App.Rendering
 		{
 			if (HighlightSprite != null)
 			{
-				a.fpp (HighlightSprite, b, c, 0);
+				a.DrawImage (HighlightSprite, b, c, 0);
 			}
 		}
 
@@ -102,7 +102,7 @@ namespace App.Rendering
 			{
 				if (Cleaner.cbt > 0)
 				{
-					a.fpp (FadeSprite, b, c, 0);
+					a.DrawImage (FadeSprite, b, c, 0);
 				}
 				else
 				{

@@ -24,18 +24,18 @@ namespace App.Rendering
                 int lastTileWidth = 53;
                 if (style == 0)
                 {
-                    g.fpp(Tiles2[0], left, y, 0);
-                    g.fpp(Tiles2[4], left, y + height - 15, 0);
-                    g.fpp(Tiles2[2], left + width - 15, y, 0);
+                    g.DrawImage(Tiles2[0], left, y, 0);
+                    g.DrawImage(Tiles2[4], left, y + height - 15, 0);
+                    g.DrawImage(Tiles2[2], left + width - 15, y, 0);
                 }
                 else
                 {
                     // This style is laid out leftward from x. Tiles are placed at negative offsets
                     // from left, which mirrors the style 0 layout.
                     left = x - 15;
-                    g.fpp(Tiles2[2], left, y, 0);
-                    g.fpp(Tiles2[6], left, y + height - 15, 0);
-                    g.fpp(Tiles2[4], left - width + 15, y + height - 15, 0);
+                    g.DrawImage(Tiles2[2], left, y, 0);
+                    g.DrawImage(Tiles2[6], left, y + height - 15, 0);
+                    g.DrawImage(Tiles2[4], left - width + 15, y + height - 15, 0);
                 }
                 // Whole 38-pixel tiles that fit between the two 15-pixel corners; the loop runs
                 // one extra time for a closing tile. Width 200 gives 170 / 38 = 4, so 5 tiles in
@@ -50,20 +50,20 @@ namespace App.Rendering
                             // 53 is 38 + 15, so the closing tile ends exactly where the right
                             // corner begins. It may overlap the previous tile instead of leaving a
                             // gap.
-                            g.fpp(Tiles2[1], left + width - lastTileWidth, y, 0);
+                            g.DrawImage(Tiles2[1], left + width - lastTileWidth, y, 0);
                         }
                         else
                         {
-                            g.fpp(Tiles2[1], left + 15 + col * tileWidth, y, 0);
+                            g.DrawImage(Tiles2[1], left + 15 + col * tileWidth, y, 0);
                         }
                     }
                     else if (col == columns)
                     {
-                        g.fpp(Tiles2[7], left - width + 30, y + height - 15, 0);
+                        g.DrawImage(Tiles2[7], left - width + 30, y + height - 15, 0);
                     }
                     else
                     {
-                        g.fpp(Tiles2[7], left - 38 - col * tileWidth, y + height - 15, 0);
+                        g.DrawImage(Tiles2[7], left - 38 - col * tileWidth, y + height - 15, 0);
                     }
                 }
                 // Edge tiles are 40 pixels tall. With height 154, 124 / 40 = 3, so rows 0 to 2 sit
@@ -75,11 +75,11 @@ namespace App.Rendering
                     int tile = style == 0 ? 3 : 5;
                     if (row == rows)
                     {
-                        g.fpp(Tiles2[tile], left, y + height - 55, 0);
+                        g.DrawImage(Tiles2[tile], left, y + height - 55, 0);
                     }
                     else
                     {
-                        g.fpp(Tiles2[tile], left, y + 15 + row * 40, 0);
+                        g.DrawImage(Tiles2[tile], left, y + 15 + row * 40, 0);
                     }
                 }
             }
@@ -87,18 +87,18 @@ namespace App.Rendering
 
         public void DrawFrame(BatchWriter g, int x, int y, int w, int h, sbyte maxLine)
         {
-            g.uwh(4521779);
-            g.uvy(x, y, w, h);
+            g.SetColor(4521779);
+            g.FillRect(x, y, w, h);
         }
 
         public static void DrawFrameOutline(BatchWriter g, int x, int y, int w, int h, int idStatus)
         {
-            g.uwh(16446420);
-            g.uvy(x, y, w, h);
+            g.SetColor(16446420);
+            g.FillRect(x, y, w, h);
             // RowOffsets must hold an entry at idStatus. The second rectangle is inset one pixel
             // on each side, so only a one-pixel ring of the first stays visible.
-            g.uwh(RowOffsets[idStatus]);
-            g.uvy(x + 1, y + 1, w - 2, h - 2);
+            g.SetColor(RowOffsets[idStatus]);
+            g.FillRect(x + 1, y + 1, w - 2, h - 2);
         }
 
         public static void DrawLabel(BatchWriter g, string text, int x, int y, int align)
@@ -129,8 +129,8 @@ namespace App.Rendering
 
         public virtual void paintSelect(BatchWriter g, int x, int y, int w, int h)
         {
-            g.uwh(16774758);
-            g.uvy(x, y, w, h);
+            g.SetColor(16774758);
+            g.FillRect(x, y, w, h);
         }
 
         /// <summary>

@@ -3,8 +3,8 @@ namespace App.Rendering
 public class TransportVehicle : MapObject{
 public override void paintOnlyShadown(Canvas g)
 {
-g.fpp(Avatar.ell, PosX, PosY, 3);
-g.fpp(TerrainBuilder.wg, PosX, PosY, 33);
+g.DrawImage(Avatar.ell, PosX, PosY, 3);
+g.DrawImage(TerrainBuilder.wg, PosX, PosY, 33);
 }
 public override void update()
 {
@@ -45,12 +45,12 @@ ClampVelocity();
 }
 }
 // Adopt the first queued route only when none is active, then drop it from the queue.
-if (elr == null && eof.gcu() > 0)
+if (elr == null && eof.Count() > 0)
 {
-elr = (TrainRoute)eof.gcu(0);
+elr = (TrainRoute)eof.ItemAt(0);
 SyncOrigin();
 LoadPlacement();
-eof.uzu(0);
+eof.RemoveAt(0);
 }
 if (elr != null)
 {

@@ -34,8 +34,8 @@ namespace App.Rendering {
 		public override void updatePointer() {
 			if (this.dqp != null) {
 				// Each button in dqp gets ugi before the base handler runs.
-				for (int i = 0; i < this.dqp.gcu(); i++) {
-					Button button = (Button)this.dqp.gcu(i);
+				for (int i = 0; i < this.dqp.Count(); i++) {
+					Button button = (Button)this.dqp.ItemAt(i);
 					button.ugi();
 				}
 			}
@@ -160,7 +160,7 @@ namespace App.Rendering {
 			int f2 = f;
 			int num2 = g;
 			int num3 = h;
-			this.dqq.gcu(new MoveMessage(num, b2, c2, f2, num2, num3, 0, null));
+			this.dqq.Add(new MoveMessage(num, b2, c2, f2, num2, num3, 0, null));
 		}
 
 		public string Tag;

@@ -77,13 +77,13 @@ public class AvatarTests
 			avatar.beginDie(attacker);
 			Assert.Equal(4, avatar.ActionState);
 			Assert.Equal(-12, avatar.Delay);
-			Assert.Equal(1, Canvas.Effects.gcu());
+			Assert.Equal(1, Canvas.Effects.Count());
 			for (int i = 0; i < 25; i++) avatar.update();
 			Assert.True(avatar.env);
 			Assert.True(avatar.SpawnX < 100 - 12 * 20);
 			Assert.Equal(100, avatar.PosX);
 			avatar.beginDie(null);
-			Assert.Equal(1, Canvas.Effects.gcu());
+			Assert.Equal(1, Canvas.Effects.Count());
 			Assert.Equal(4, avatar.ActionState);
 		}
 		finally { Reset(); }
@@ -127,17 +127,17 @@ public class AvatarTests
 		try
 		{
 			var vehicle = Vehicle(100, 100);
-			Canvas.Placements.gcu(new Placement { Id = 7, Type = 0, gij = 300, gik = 200 });
+			Canvas.Placements.Add(new Placement { Id = 7, Type = 0, gij = 300, gik = 200 });
 			var route = new TrainRoute();
-			vehicle.eof.gcu(route);
+			vehicle.eof.Add(route);
 			vehicle.update();
 			Assert.Equal((300, 200), (vehicle.PosX, vehicle.PosY));
 			Assert.Equal(-1, vehicle.TargetX);
-			Assert.Equal(1, Canvas.Effects.gcu());
+			Assert.Equal(1, Canvas.Effects.Count());
 			Assert.True(route.iiy);
 			vehicle.update();
 			Assert.Null(vehicle.elr);
-			Assert.Equal(0, vehicle.eof.gcu());
+			Assert.Equal(0, vehicle.eof.Count());
 		}
 		finally { Reset(); }
 	}
@@ -152,7 +152,7 @@ public class AvatarTests
 			Assert.Equal((0, 50), (avatar.PosX, avatar.HomeX));
 			avatar.ApplyMoveState(1);
 			Assert.True(avatar.IsDead);
-			Assert.Equal(1, Canvas.Effects.gcu());
+			Assert.Equal(1, Canvas.Effects.Count());
 		}
 		finally { Reset(); }
 	}
@@ -188,8 +188,8 @@ public class AvatarTests
 		{
 			var vehicle = Vehicle(10, 10);
 			var boat = new Avatar(9, 10, "b", 0, 0) { TypeCode = 33 };
-			Canvas.cds.gcu(vehicle);
-			Canvas.cds.gcu(boat);
+			Canvas.cds.Add(vehicle);
+			Canvas.cds.Add(boat);
 			Assert.Same(vehicle, Avatar.Find(7, 0));
 			Assert.Same(vehicle, Avatar.eul(7, (sbyte)0));
 			Assert.Null(Avatar.Find(7, 1));
@@ -272,9 +272,9 @@ public class AvatarTests
 		avatar.SendStatus();
 		avatar.Phase4 = -1;
 		for (int i = 0; i < MoveMessage.Duration - 1; i++) avatar.urw();
-		Assert.Equal(1, avatar.Effects2.gcu());
+		Assert.Equal(1, avatar.Effects2.Count());
 		avatar.urw();
-		Assert.Equal(0, avatar.Effects2.gcu());
+		Assert.Equal(0, avatar.Effects2.Count());
 	}
 
 	[Fact]
@@ -284,14 +284,14 @@ public class AvatarTests
 		avatar.SetPet(5, 2);
 		avatar.SetPet(5, 3);
 		avatar.SetPet(6, 0);
-		Assert.Equal(2, avatar.Handlers.gcu());
+		Assert.Equal(2, avatar.Handlers.Count());
 		avatar.UpdatePets();
 		avatar.UpdatePets();
-		Assert.Equal(2, avatar.Handlers.gcu());
+		Assert.Equal(2, avatar.Handlers.Count());
 		avatar.UpdatePets();
-		Assert.Equal(1, avatar.Handlers.gcu());
+		Assert.Equal(1, avatar.Handlers.Count());
 		avatar.RemovePet(6);
-		Assert.Equal(0, avatar.Handlers.gcu());
+		Assert.Equal(0, avatar.Handlers.Count());
 	}
 
 	[Fact]
@@ -358,7 +358,7 @@ public class AvatarTests
 		{
 			var board = new Unit2();
 			var button = new Button { xPos = 0, yPos = 0 };
-			board.dqp.gcu(button);
+			board.dqp.Add(button);
 			Sea.PointerX = 10;
 			Sea.PointerY = 10;
 			board.updatePointer();

@@ -20,8 +20,8 @@ public class ChatControllerTests : IDisposable
 	{
 		ChatController.ResetInstance();
 		ChatController.Offsets = null;
-		ChatController.Entities.qyc();
-		ChatController.CommandBuffer.qyc();
+		ChatController.Entities.Clear();
+		ChatController.CommandBuffer.Clear();
 		ChatController.Hud.Texts.Clear();
 		ChatController.ScrollX = ChatController.ScrollY = 0;
 		ChatController.IsTransitioning = ChatController.HasOffset = false;
@@ -37,7 +37,7 @@ public class ChatControllerTests : IDisposable
 		Config.Notice = null;
 		Config.byb.Items = null;
 		Config.byb.Visible = false;
-		bo.Low.qyc(); bo.Middle.qyc(); bo.High.qyc();
+		bo.Low.Clear(); bo.Middle.Clear(); bo.High.Clear();
 		PacketWriter.Instance().Transport = null;
 	}
 
@@ -232,7 +232,7 @@ public class ChatControllerTests : IDisposable
 			Assert.Same(skill, ((object[])entry.Payload)[0]);
 			Assert.Equal("9", ((object[])entry.Payload)[1]);
 		}
-		finally { Game.Instance().ahx.qyc(); }
+		finally { Game.Instance().ahx.Clear(); }
 	}
 
 	[Fact]
@@ -461,12 +461,12 @@ public class ChatControllerTests : IDisposable
 			// The hidden pet's bar would stand at x 285.
 			Assert.DoesNotContain(canvas.Lines, line => line.Contains(" 285 "));
 			for (int i = 1; i < MoveMessage.Duration; i++) screen.update();
-			Assert.Equal(0, Canvas.Effects.gcu());
+			Assert.Equal(0, Canvas.Effects.Count());
 		}
 		finally
 		{
-			Canvas.cds.qyc();
-			Canvas.Effects.qyc();
+			Canvas.cds.Clear();
+			Canvas.Effects.Clear();
 		}
 	}
 }

@@ -125,9 +125,9 @@ public class NetworkTests
 		Sea.tya();
 		Sea.bza = null;
 		Sea.bzp = new DialogService();
-		Sea.Layers.qyc();
+		Sea.Layers.Clear();
 		Sea.byy = null;
-		Canvas.cds.qyc();
+		Canvas.cds.Clear();
 	}
 
 	// Server messages in wire format, as the server stand-in writes them.

@@ -63,7 +63,7 @@ public class PacketHandlerTests
 		int count = Client.jxz;
 		new PacketHandler().HandleFileTransfer(Msg("map.dat", new sbyte[] { 1, 2, 3 }));
 		var file = (FileData)Outbox.htf.ElementAt(Outbox.htf.Count() - 1);
-		Outbox.htf.qyc();
+		Outbox.htf.Clear();
 		Assert.Equal(count + 1, Client.jxz);
 		Assert.Equal("map.dat", file.Name);
 		Assert.Equal(new sbyte[] { 1, 2, 3 }, file.Data);
@@ -88,8 +88,8 @@ public class PacketHandlerTests
 		}
 		finally
 		{
-			Canvas.cds.qyc();
-			Canvas.Effects.qyc();
+			Canvas.cds.Clear();
+			Canvas.Effects.Clear();
 		}
 	}
 
@@ -174,7 +174,7 @@ public class PacketHandlerTests
 		}
 		finally
 		{
-			GameRegistry.guc.qyc();
+			GameRegistry.guc.Clear();
 			ItemData2.edc.Clear();
 			InventoryPanel.hyy = new ItemData2[6];
 			InventoryPanel.hzn = null;
@@ -220,7 +220,7 @@ public class PacketHandlerTests
 		finally
 		{
 			Sea.TimeOffset = 0;
-			log.Lines.qyc();
+			log.Lines.Clear();
 		}
 	}
 
@@ -256,7 +256,7 @@ public class PacketHandlerTests
 		}
 		finally
 		{
-			Canvas.cds.qyc();
+			Canvas.cds.Clear();
 		}
 	}
 
@@ -268,6 +268,6 @@ public class PacketHandlerTests
 		Assert.Equal(before + 1, Sea.Layers.Count());
 		var message = (Message)Sea.Layers.ElementAt(before);
 		Assert.Equal(2, message.Quests.Count());
-		Sea.Layers.uzu(before);
+		Sea.Layers.RemoveAt(before);
 	}
 }

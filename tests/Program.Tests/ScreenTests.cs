@@ -242,7 +242,7 @@ public class ScreenTests : IDisposable
 			var menu = new ShopMenu { faq = mode };
 			var g = new Canvas();
 			menu.paintItemCur(g, new ItemData2 { ecy = (sbyte)type, ebi = (short)id }, 10, 20);
-			Assert.Equal(marked ? new[] { "Image vb 10 20 anchor=" + (Canvas.fny | Canvas.foa) } : new string[0], g.Lines);
+			Assert.Equal(marked ? new[] { "Image vb 10 20 anchor=" + (Canvas.Right | Canvas.Bottom) } : new string[0], g.Lines);
 		}
 		finally
 		{

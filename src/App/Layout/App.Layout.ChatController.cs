@@ -131,12 +131,12 @@ namespace App.Layout
 				{
 					if (Widths2[b] == 1)
 					{
-						canvas.dwz(Cells[Groups[b]], Slots[b], Owners[b], 3);
+						canvas.DrawImage(Cells[Groups[b]], Slots[b], Owners[b], 3);
 					}
 					else
 					{
 						Cell cell = Cells[Groups[b]];
-						canvas.dwz(cell, 0, 0, Canvas.dwz(Cells[Groups[b]]), Canvas.quf(Cells[Groups[b]]), 2, Slots[b], Owners[b], 3);
+						canvas.DrawRegion(cell, 0, 0, Canvas.GetWidth(Cells[Groups[b]]), Canvas.GetHeight(Cells[Groups[b]]), 2, Slots[b], Owners[b], 3);
 					}
 				}
 			}

@@ -43,88 +43,88 @@ namespace App.Layout
                     // Only amy is checked here, so amx must not be zero.
                     r = (Game.pye().amw * (App.Layout.ChatController.PanelY2)) / Game.pye().amx;
 
-                    a.dwz(FrameSprite, 58, 29, 0);
+                    a.DrawImage(FrameSprite, 58, 29, 0);
 
-                    a.dwz(83, 31, r, 10);
+                    a.SetClip(83, 31, r, 10);
 
-                    a.dwz(IconSprite, 83, 31, 0);
+                    a.DrawImage(IconSprite, 83, 31, 0);
 
                     // Each bar first sets a rectangle of its own size at the sprite's origin, and
                     // this full-size call resets it before the next bar.
-                    a.dwz(0, 0, Config.bxo, Config.bxp);
+                    a.SetClip(0, 0, Config.bxo, Config.bxp);
                     FontRenderer.dtw.dve(a, string.Concat(Game.pye().amv, Localizer.prw(Localizer.mlg), Game.pye().amw.ToString(), Localizer.prw(Localizer.lsu),
                                  Game.pye().amx.ToString()), 115, 29, 2);
                 }
 
                 if (c.aer != Game.pye().aer)
                 {
-                    a.dwz(Canvas.dwz(CounterSprite) - 95, 0, 95, 100);
+                    a.SetClip(Canvas.GetWidth(CounterSprite) - 95, 0, 95, 100);
                 }
-                a.dwz(CounterSprite, 0, 0, 0);
+                a.DrawImage(CounterSprite, 0, 0, 0);
 
                 if (b)
                 {
-                    a.dwz(83, 5, g, 10);
+                    a.SetClip(83, 5, g, 10);
                 }
                 else
                 {
                     // Mirrored bars keep their right end fixed and grow leftward, e.g. BaseWidth
                     // 100 and g 30 start at 83 + 70 = 153 and end at 183.
-                    a.dwz(83 + (App.Layout.ChatController.BaseWidth) - g, 5, g, 10);
+                    a.SetClip(83 + (App.Layout.ChatController.BaseWidth) - g, 5, g, 10);
                 }
 
-                a.dwz(BorderSprite, 83, 5, 0);
+                a.DrawImage(BorderSprite, 83, 5, 0);
 
-                a.dwz(0, 0, Config.bxo, Config.bxp);
+                a.SetClip(0, 0, Config.bxo, Config.bxp);
 
                 if (b)
                 {
-                    a.dwz(83, 5, i, 10);
+                    a.SetClip(83, 5, i, 10);
                 }
                 else
                 {
-                    a.dwz(83 + (App.Layout.ChatController.BaseWidth) - i, 5, i, 10);
+                    a.SetClip(83 + (App.Layout.ChatController.BaseWidth) - i, 5, i, 10);
                 }
 
-                a.dwz(Body, 83, 5, 0);
+                a.DrawImage(Body, 83, 5, 0);
 
-                a.dwz(0, 0, Config.bxo, Config.bxp);
+                a.SetClip(0, 0, Config.bxo, Config.bxp);
 
                 if (b)
                 {
-                    a.dwz(83, 20, h, 6);
+                    a.SetClip(83, 20, h, 6);
                 }
                 else
                 {
-                    a.dwz(83 + (App.Layout.ChatController.BaseHeight) - h, 20, h, 6);
+                    a.SetClip(83 + (App.Layout.ChatController.BaseHeight) - h, 20, h, 6);
                 }
 
-                a.dwz(MarkerSprite, 83, 20, 0);
+                a.DrawImage(MarkerSprite, 83, 20, 0);
 
-                a.dwz(0, 0, Config.bxo, Config.bxp);
+                a.SetClip(0, 0, Config.bxo, Config.bxp);
 
                 if (b)
                 {
-                    a.dwz(83, 20, n, 6);
+                    a.SetClip(83, 20, n, 6);
                 }
                 else
                 {
-                    a.dwz(83 + (App.Layout.ChatController.BaseHeight) - n, 20, n, 6);
+                    a.SetClip(83 + (App.Layout.ChatController.BaseHeight) - n, 20, n, 6);
                 }
 
-                a.dwz(Footer, 83, 20, 0);
+                a.DrawImage(Footer, 83, 20, 0);
 
-                a.dwz(0, 0, Config.bxo, Config.bxp);
+                a.SetClip(0, 0, Config.bxo, Config.bxp);
 
                 // Blinks only while afc is zero: the remainder of bxi by ten shows the marker for
                 // 6 to 9, so four of every ten values when bxi is non-negative.
                 if (Game.pye().afc == 0 && (Config.bxi % 10) > 5)
                 {
-                    a.dwz(83, 20, 2, 6);
+                    a.SetClip(83, 20, 2, 6);
 
-                    a.dwz(MarkerSprite, 83, 20, 0);
+                    a.DrawImage(MarkerSprite, 83, 20, 0);
 
-                    a.dwz(0, 0, Config.bxo, Config.bxp);
+                    a.SetClip(0, 0, Config.bxo, Config.bxp);
                 }
             }
         }
@@ -145,9 +145,9 @@ namespace App.Layout
             int a = 0;
             Game b;
 
-            for (a = 0; a < App.Layout.ChatController.Entities.eyq(); )
+            for (a = 0; a < App.Layout.ChatController.Entities.Count(); )
             {
-                b = (Game)App.Layout.ChatController.Entities.eyq(a);
+                b = (Game)App.Layout.ChatController.Entities.ItemAt(a);
 
                 if (b.air != 0)
                 {
@@ -165,9 +165,9 @@ namespace App.Layout
             int a = 0;
             Game b;
 
-            for (a = 0; a < App.Layout.ChatController.Entities.eyq(); )
+            for (a = 0; a < App.Layout.ChatController.Entities.Count(); )
             {
-                b = (Game)App.Layout.ChatController.Entities.eyq(a);
+                b = (Game)App.Layout.ChatController.Entities.ItemAt(a);
 
                 // Returns the second active entry, compared by reference, or null when fewer than
                 // two are active.
@@ -203,15 +203,15 @@ namespace App.Layout
         {
             if (isVisible)
             {
-                a.dwz(-a.dwz(), -a.qtg());
+                a.Translate(-a.TranslateX, -a.TranslateY);
 
-                a.qtp(0, 0, Config.bxo, this.originX);
+                a.FillRect(0, 0, Config.bxo, this.originX);
 
-                a.qtt(10275899);
+                a.SetColor(10275899);
 
-                a.qtp(0, this.originX - 1, Config.bxo, 1);
+                a.FillRect(0, this.originX - 1, Config.bxo, 1);
 
-                a.qtp(0, this.originY + 1, Config.bxo, 1);
+                a.FillRect(0, this.originY + 1, Config.bxo, 1);
             }
         }
     }

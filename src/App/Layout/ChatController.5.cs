@@ -7,7 +7,7 @@ namespace App.Layout {
             try {
                 // The first value read is the record count, and every parallel array is sized from
                 // it, so all eight always have the same length.
-                this.Ids = new int[a.qsl().qxi()];
+                this.Ids = new int[a.Stream().ReadSByte()];
                 this.Lefts = new int[this.Ids.Length];
                 this.Tops = new int[this.Ids.Length];
                 this.Widths = new int[this.Ids.Length];
@@ -16,19 +16,19 @@ namespace App.Layout {
                 this.Flags = new int[this.Ids.Length];
                 this.Titles = new string[this.Ids.Length];
                 for(int num = 0; num < this.Ids.Length; num++) {
-                    this.Ids[num] = a.qsl().qxi();
-                    this.Lefts[num] = a.qsl().qxi();
-                    this.Tops[num] = a.qsl().qxi();
-                    this.Widths[num] = a.qsl().qxi();
+                    this.Ids[num] = a.Stream().ReadSByte();
+                    this.Lefts[num] = a.Stream().ReadSByte();
+                    this.Tops[num] = a.Stream().ReadSByte();
+                    this.Widths[num] = a.Stream().ReadSByte();
                     // Each record has four integers and then a marker. Only a marker of 1 is
                     // followed by name, kind, title and flags. Otherwise those slots keep null or
                     // 0, and the read order must match the message exactly.
-                    sbyte b = a.qsl().qxi();
+                    sbyte b = a.Stream().ReadSByte();
                     if(b == 1) {
-                        this.Names[num] = a.qsl().qxt();
-                        this.Kinds[num] = a.qsl().qxn();
-                        this.Titles[num] = a.qsl().qxt();
-                        this.Flags[num] = a.qsl().qxn();
+                        this.Names[num] = a.Stream().ReadUTF();
+                        this.Kinds[num] = a.Stream().ReadInt();
+                        this.Titles[num] = a.Stream().ReadUTF();
+                        this.Flags[num] = a.Stream().ReadInt();
                     }
                 }
             } catch(Exception ex) {
@@ -46,9 +46,9 @@ namespace App.Layout {
 
         private void QueueStartupMessages() {
             EntityList v = new EntityList();
-            v.eyq(new ResourceEntry(Strings.ejq[1], 110381));
-            v.eyq(new ResourceEntry(Strings.ejq[2], 110382));
-            v.eyq(new ResourceEntry(Strings.ejq[3], 110383));
+            v.Add(new ResourceEntry(Strings.ejq[1], 110381));
+            v.Add(new ResourceEntry(Strings.ejq[2], 110382));
+            v.Add(new ResourceEntry(Strings.ejq[3], 110383));
             App.Layout.Config.byb.qsk(v, 3);
         }
 
@@ -125,11 +125,11 @@ namespace App.Layout {
                 a = a.Substring(1);
                 this.IsPaused2 = true;
             }
-            ChatController.CommandBuffer.eyq(a);
+            ChatController.CommandBuffer.Add(a);
         }
 
         public void Reset2() {
-            ChatController.CommandBuffer.qyc();
+            ChatController.CommandBuffer.Clear();
             this.remainingTime = App.Layout.Config.bxo;
             this.isActive = false;
         }
@@ -142,12 +142,12 @@ namespace App.Layout {
                 // measured.
                 if(this.remainingTime < -this.currentPath) {
                     this.remainingTime = App.Layout.Config.bxo;
-                    ChatController.CommandBuffer.qyf(0);
-                    if(ChatController.CommandBuffer.eyq() == 0) {
+                    ChatController.CommandBuffer.RemoveAt(0);
+                    if(ChatController.CommandBuffer.Count() == 0) {
                         this.IsPaused2 = false;
                         this.isActive = false;
                     } else {
-                        this.currentPath = FontRenderer.dtf.qtc((string)ChatController.CommandBuffer.eyq(0));
+                        this.currentPath = FontRenderer.dtf.qtc((string)ChatController.CommandBuffer.ItemAt(0));
                     }
                 }
             }
@@ -171,7 +171,7 @@ namespace App.Layout {
         }
 
         public static void DrawFrame(Canvas a, int b, int c, Game f) {
-            a.dwz(ChatController.FallbackStyle, b, c, 0);
+            a.DrawImage(ChatController.FallbackStyle, b, c, 0);
             int num = b + 3;
             int num2 = c + 19;
             int num3 = 0;
@@ -188,7 +188,7 @@ namespace App.Layout {
             }
             // The first bar takes the lower half of the sprite. The second bar below takes the
             // upper half and is drawn 6 pixels lower.
-            a.dwz(ChatController.DefaultStyle, 0, num6, num3, num6, 0, num, num2, 0);
+            a.DrawRegion(ChatController.DefaultStyle, 0, num6, num3, num6, 0, num, num2, 0);
 
             num4 = f.afc * num5 / f.afo;
             if(num4 <= 0) {
@@ -196,7 +196,7 @@ namespace App.Layout {
             } else if(num4 > num5) {
                 num4 = num5;
             }
-            a.dwz(ChatController.DefaultStyle, 0, 0, num4, num6, 0, num, num2 + 6, 0);
+            a.DrawRegion(ChatController.DefaultStyle, 0, 0, num4, num6, 0, num, num2 + 6, 0);
 
             int num7 = b + ChatController.FallbackStyle.qot() / 2 + 1;
             int num8 = num2 + 13;
@@ -251,20 +251,20 @@ namespace App.Layout {
         }
 
         private void DrawLayout(Canvas a) {
-            a.qtt(8421504);
-            a.qtp(0, App.Layout.Config.bxp - 2, App.Layout.Config.bxo, 2);
+            a.SetColor(8421504);
+            a.FillRect(0, App.Layout.Config.bxp - 2, App.Layout.Config.bxo, 2);
             // afr is read as a fraction of 10000. For example, 2500 on a 320-wide screen fills 80
             // pixels.
             int num = (int)(Game.pye().afr * App.Layout.Config.bxo / 10000);
-            a.qtt(16777215);
-            a.qtp(0, App.Layout.Config.bxp - 2, num, 2);
-            a.qtt(0);
+            a.SetColor(16777215);
+            a.FillRect(0, App.Layout.Config.bxp - 2, num, 2);
+            a.SetColor(0);
             int num2 = App.Layout.Config.bxo / 10;
             int num3 = 1;
             // Nine one-pixel marks split the bar into tenths. At width 320 they fall at 32, 64 and
             // so on up to 288.
             while(num3 < 10) {
-                a.qtp(num3 * num2, App.Layout.Config.bxp - 2, 1, 2);
+                a.FillRect(num3 * num2, App.Layout.Config.bxp - 2, 1, 2);
                 num3++;
             }
         }

@@ -182,9 +182,9 @@ namespace App.Layout
 
 		private Game qmv(int id)
 		{
-			for (int n = 0; n < Entities.eyq(); n++)
+			for (int n = 0; n < Entities.Count(); n++)
 			{
-				Game character = (Game)Entities.eyq(n);
+				Game character = (Game)Entities.ItemAt(n);
 				if (character.aer == id)
 				{
 					return character;
@@ -218,19 +218,19 @@ namespace App.Layout
 			ApplyLayout();
 			ClampScroll();
 			Advance();
-			for (int n = 0; n < Canvas.cds.gcu(); n++)
+			for (int n = 0; n < Canvas.cds.Count(); n++)
 			{
-				App.Rendering.Avatar character = (App.Rendering.Avatar)Canvas.cds.gcu(n);
+				App.Rendering.Avatar character = (App.Rendering.Avatar)Canvas.cds.ItemAt(n);
 				character.update();
 				character.urw();
 			}
-			for (int n = Canvas.Effects.gcu() - 1; n >= 0; n--)
+			for (int n = Canvas.Effects.Count() - 1; n >= 0; n--)
 			{
-				ActorBase effect = (ActorBase)Canvas.Effects.gcu(n);
+				ActorBase effect = (ActorBase)Canvas.Effects.ItemAt(n);
 				effect.update();
 				if (effect.dxc)
 				{
-					Canvas.Effects.uzu(n);
+					Canvas.Effects.RemoveAt(n);
 				}
 			}
 		}
@@ -239,9 +239,9 @@ namespace App.Layout
 		{
 			DrawFrame(g);
 			PaintLayer(g, bo.Low);
-			for (int n = 0; n < Canvas.cds.gcu(); n++)
+			for (int n = 0; n < Canvas.cds.Count(); n++)
 			{
-				App.Rendering.Avatar character = (App.Rendering.Avatar)Canvas.cds.gcu(n);
+				App.Rendering.Avatar character = (App.Rendering.Avatar)Canvas.cds.ItemAt(n);
 				if (character.Hidden)
 				{
 					continue;
@@ -254,9 +254,9 @@ namespace App.Layout
 				character.Bubble?.Paint(g);
 			}
 			PaintLayer(g, bo.Middle);
-			for (int n = 0; n < Canvas.Effects.gcu(); n++)
+			for (int n = 0; n < Canvas.Effects.Count(); n++)
 			{
-				((ActorBase)Canvas.Effects.gcu(n)).paint(g);
+				((ActorBase)Canvas.Effects.ItemAt(n)).paint(g);
 			}
 			PaintLayer(g, bo.High);
 			for (int n = 0; n < 5; n++)
@@ -266,9 +266,9 @@ namespace App.Layout
 					Hasher.fmc.fnu(g, Names2[n], XPositions[n], YPositions[n], 2);
 				}
 			}
-			if (CommandBuffer.eyq() > 0)
+			if (CommandBuffer.Count() > 0)
 			{
-				FontRenderer.dth.fnu(g, (string)CommandBuffer.eyq(0), remainingTime, 0, 0);
+				FontRenderer.dth.fnu(g, (string)CommandBuffer.ItemAt(0), remainingTime, 0, 0);
 			}
 			if (CharCodes != null)
 			{
@@ -284,9 +284,9 @@ namespace App.Layout
 			}
 			if (Config.byb.Visible)
 			{
-				for (int n = 0; n < Config.byb.Items.gcu(); n++)
+				for (int n = 0; n < Config.byb.Items.Count(); n++)
 				{
-					Hasher.fmc.fnu(g, ((ResourceEntry)Config.byb.Items.gcu(n)).Caption, Config.bxo / 2, Config.bxp / 3 + n * Sea.byl, 2);
+					Hasher.fmc.fnu(g, ((ResourceEntry)Config.byb.Items.ItemAt(n)).Caption, Config.bxo / 2, Config.bxp / 3 + n * Sea.byl, 2);
 				}
 			}
 		}
@@ -294,9 +294,9 @@ namespace App.Layout
 		// An effect layer that Submit fills: each effect's image at its point.
 		private static void PaintLayer(Canvas g, EffectList layer)
 		{
-			for (int n = 0; n < layer.gcu(); n++)
+			for (int n = 0; n < layer.Count(); n++)
 			{
-				bs effect = (bs)layer.gcu(n);
+				bs effect = (bs)layer.ItemAt(n);
 				g.DrawImage(Codec.ghv(effect.Id, Codec.ghs, 23000), effect.X, effect.Y, 3);
 			}
 		}

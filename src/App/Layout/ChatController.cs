@@ -5,7 +5,7 @@ namespace App.Layout
     {
         public override void switchToMe()
         {
-            CommandBuffer.qyc();
+            CommandBuffer.Clear();
             isActive = false;
             GraphicsConfig.fzm = false;
             if (PlatformInfo.pwf())
@@ -52,9 +52,9 @@ namespace App.Layout
             Diagnostics.bjz(Localizer.prw(Localizer.mrm));
             // The loop stops at whichever is shorter, Tiles or the source count. Extra source
             // items are ignored, and any Tiles slots beyond the count keep their old values.
-            for (int index = 0; index < Tiles.Length && index < Game.pye().ahx.eyq(); index++)
+            for (int index = 0; index < Tiles.Length && index < Game.pye().ahx.Count(); index++)
             {
-                Sprite sprite = (Sprite) Game.pye().ahx.eyq(index);
+                Sprite sprite = (Sprite) Game.pye().ahx.ItemAt(index);
                 Tiles[index] = sprite;
             }
             qju();
@@ -63,9 +63,9 @@ namespace App.Layout
         {
             Diagnostics.bjz(Localizer.prw(Localizer.mrn));
             // Same double bound as the tile loop, applied to Sprites.
-            for (int index = 0; index < Sprites.Length && index < Game.pye().ahx.eyq(); index++)
+            for (int index = 0; index < Sprites.Length && index < Game.pye().ahx.Count(); index++)
             {
-                Sprite sprite = (Sprite) Game.pye().ahx.eyq(index);
+                Sprite sprite = (Sprite) Game.pye().ahx.ItemAt(index);
                 Sprites[index] = sprite;
             }
             qjv();
@@ -78,7 +78,7 @@ namespace App.Layout
             // as a string.
             for (int index = 0; index < 6 + 4; index++)
             {
-                entries.eyq((object) new ResourceEntry(Strings.eob + (index + 1), 11120, (object) new object[]{
+                entries.Add((object) new ResourceEntry(Strings.eob + (index + 1), 11120, (object) new object[]{
                     sprite,
                     index + string.Empty
                 }));
@@ -94,7 +94,7 @@ namespace App.Layout
             EntityList entries = new EntityList();
             for (int index = 0; index < 6 + 4; index++)
             {
-                entries.eyq((object) new ResourceEntry(names[index], 11121, (object) new object[]{
+                entries.Add((object) new ResourceEntry(names[index], 11121, (object) new object[]{
                     sprite,
                     index + string.Empty
                 }));
@@ -121,7 +121,7 @@ namespace App.Layout
             EntityList entries = new EntityList();
             for (int index = 0; index < names.Length; index++)
             {
-                entries.eyq((object) new ResourceEntry(names[index], 11057, (object) context));
+                entries.Add((object) new ResourceEntry(names[index], 11057, (object) context));
             }
             Config.byb.qsk(entries, 2);
         }
@@ -160,19 +160,19 @@ namespace App.Layout
             HintEntry = new ResourceEntry(Strings.ejc[3], 1100014);
             TagEntry = new ResourceEntry(Strings.ejc[4], 1100015);
             EntityList entries = new EntityList();
-            entries.eyq((object) NameEntry);
-            entries.eyq((object) LabelEntry);
-            entries.eyq((object) IconEntry);
-            entries.eyq((object) HintEntry);
-            entries.eyq((object) TagEntry);
+            entries.Add((object) NameEntry);
+            entries.Add((object) LabelEntry);
+            entries.Add((object) IconEntry);
+            entries.Add((object) HintEntry);
+            entries.Add((object) TagEntry);
             Config.byb.qsk(entries, 3);
         }
         public void BuildHeaderEntries()
         {
             EntityList entries = new EntityList();
-            entries.eyq((object) new ResourceEntry(Strings.ejr[0], 110002));
-            entries.eyq((object) new ResourceEntry(Strings.ejr[1], 1100032));
-            entries.eyq((object) new ResourceEntry(Strings.ejr[2], 1100033));
+            entries.Add((object) new ResourceEntry(Strings.ejr[0], 110002));
+            entries.Add((object) new ResourceEntry(Strings.ejr[1], 1100032));
+            entries.Add((object) new ResourceEntry(Strings.ejr[2], 1100033));
             Config.byb.qsk(entries, 3);
         }
     }
