@@ -35,7 +35,7 @@ namespace App.Rendering {
             {
                 if (IsActive)
                 {
-                    Audio.gcf(6, Audio.gbz);
+                    Audio.PlaySound(6, Audio.gbz);
                 }
                 if (!bup(3))
                 {
@@ -45,7 +45,7 @@ namespace App.Rendering {
                     // target's HeightOffset above its PosY.
                     int offsetY = Target.PosY - Target.HeightOffset / 2 - (dwc - dxm.Facing2);
                     spawned = dya(offsetX, offsetY, spawned, dwb, dwc - dxm.Facing2, Target.PosX, Target.PosY - Target.HeightOffset / 2);
-                    spawned.hag = MathUtil.tgh(4);
+                    spawned.hag = MathUtil.Next(4);
                     spawned.had = dww;
                     Cooldown.Count(spawned);
                 }
@@ -111,13 +111,13 @@ namespace App.Rendering {
             {
                 if (IsActive && dwf == 6)
                 {
-                    Audio.gcf(2, Audio.gbz);
+                    Audio.PlaySound(2, Audio.gbz);
                 }
                 if (!bup(2))
                 {
                     // Integer division comes first, so a HeightOffset of 50 gives 12 * 3 = 36.
-                    Canvas.AddEffect((short)1, 0, Target.PosX + MathUtil.tgi(15), Target.PosY - MathUtil.tgn(0, Target.HeightOffset / 4 * 3), dww, dxn);
-                    Canvas.AddEffect((short)93, 2, Target.PosX + MathUtil.tgi(15), Target.PosY - MathUtil.tgn(0, Target.HeightOffset / 4 * 3), dww, dxn);
+                    Canvas.AddEffect((short)1, 0, Target.PosX + MathUtil.tgi(15), Target.PosY - MathUtil.Next(0, Target.HeightOffset / 4 * 3), dww, dxn);
+                    Canvas.AddEffect((short)93, 2, Target.PosX + MathUtil.tgi(15), Target.PosY - MathUtil.Next(0, Target.HeightOffset / 4 * 3), dww, dxn);
                 }
             }
             if (dwf >= dwa)

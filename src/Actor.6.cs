@@ -55,7 +55,7 @@ namespace App.Rendering
 			{
 				if (IsActive && (dwf == 11 || dwf == 25))
 				{
-					Audio.gcf(14, Audio.gbz);
+					Audio.PlaySound(14, Audio.gbz);
 				}
 				if (!bup(3))
 				{
@@ -76,7 +76,7 @@ namespace App.Rendering
 					}
 					int x4 = Target.PosX + MathUtil.tgi(15);
 					// The division runs first, so HeightOffset 10 gives 10/4*3 = 6.
-					int y = Target.PosY - MathUtil.tgn(0, Target.HeightOffset / 4 * 3) - 10;
+					int y = Target.PosY - MathUtil.Next(0, Target.HeightOffset / 4 * 3) - 10;
 					Canvas.AddEffect(4, 0, x4, y, dww, dxn);
 					bup(5, 5, 10, true);
 				}

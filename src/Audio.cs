@@ -11,5 +11,4 @@ public class Audio
 		Lines.Add("Sound " + id);
 	}
 
-	public static void gcf(int id, int volume) => PlaySound(id, volume);
 }

@@ -28,7 +28,7 @@ namespace App.Rendering
                     x.thp();
                     if (x.auo)
                     {
-                        // After uzu at i, i is stepped back so the same index is checked again on
+                        // After RemoveAt at i, i is stepped back so the same index is checked again on
                         // the next pass.
                         Handlers.RemoveAt(i);
                         i -= 1;
@@ -144,7 +144,7 @@ namespace App.Rendering
             effectHandle = null;
             if (id >= 0)
             {
-                Logger.uzm(TextTable.tce(TextTable.qai) + id.ToString());
+                Logger.Log(TextTable.tce(TextTable.qai) + id.ToString());
                 effectHandle = Codec.ghv(id, Codec.ghs, 23000);
             }
         }

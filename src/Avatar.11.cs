@@ -119,9 +119,7 @@ namespace App.Rendering
 			UpdateScroll();
 		}
 
-		public void uqg() => AdvanceFrame();
 
-		private void uqk() => Resolve();
 
 		public static Avatar Find(int id, sbyte type)
 		{
@@ -136,7 +134,6 @@ namespace App.Rendering
 			return null;
 		}
 
-		public static Avatar eul(int id, sbyte type) => Find(id, type);
 
 		// One body frame: feet, body and headgear at the frame, mirrored facing +X, then the head.
 		public void eul(Canvas g, int x, int y, int frame, int dir, bool animate)

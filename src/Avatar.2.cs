@@ -7,10 +7,10 @@ namespace App.Rendering
 			int frame;
 			if (this.Phase3 == 0)
 			{
-				// Sea.byo / 6 % 10 gives 0 to 9, and anything above 3 becomes frame 0. Frames 0 to
-				// 3 play, then frame 0 holds for the other six steps. For example, byo 30 gives 5,
+				// Sea.Tick / 6 % 10 gives 0 to 9, and anything above 3 becomes frame 0. Frames 0 to
+				// 3 play, then frame 0 holds for the other six steps. For example, Tick 30 gives 5,
 				// which becomes 0.
-				frame = Sea.byo / 6 % 10;
+				frame = Sea.Tick / 6 % 10;
 				if (frame > 3)
 				{
 					frame = 0;
@@ -21,7 +21,7 @@ namespace App.Rendering
 			{
 				// Same 10-step cycle, but only offsets 0 to 2 are used (frames 4 to 6), and the
 				// rest fall back to frame 4.
-				frame = Sea.byo / 6 % 10;
+				frame = Sea.Tick / 6 % 10;
 				if (frame > 2)
 				{
 					frame = 0;
@@ -50,9 +50,9 @@ namespace App.Rendering
 			int frame = this.FrameData[0];
 			if (animate)
 			{
-				frame = this.FrameData[Sea.byo % this.FrameData.Length];
+				frame = this.FrameData[Sea.Tick % this.FrameData.Length];
 			}
-			uqk();
+			Resolve();
 			this.eul(canvas, x, y, frame, 0, animate);
 			ura(canvas, x + 1, y + 1, 0);
 			this.PaintHandlers(canvas, x, y, 0);
@@ -60,7 +60,7 @@ namespace App.Rendering
 
 		public void PaintCell(global::Canvas canvas, int x, int y, int layer, int cell)
 		{
-			uqk();
+			Resolve();
 			this.eul(canvas, x, y, cell, layer, true);
 		}
 
@@ -87,14 +87,14 @@ namespace App.Rendering
 				this.Delay2 = this.Delay2 - 1;
 				if (this.Delay2 < 0)
 				{
-					this.Delay2 = 10 + MathUtil.tgh(25);
+					this.Delay2 = 10 + MathUtil.Next(25);
 					int variant = this.Kind != 0 ? 0 : 1;
 					this.Effects2.Add((object)Canvas.CreateEffect((short)161, variant, this.PosX, this.PosY, this.Facing, this.Level2, (sbyte)this.Direction, this));
 				}
 			}
 			else
 			{
-				bool spawn = this.ActionState == 1 && Sea.byo % 2 == 0;
+				bool spawn = this.ActionState == 1 && Sea.Tick % 2 == 0;
 				if (spawn)
 				{
 					int variant = this.Kind != 0 ? 0 : 1;
@@ -164,13 +164,13 @@ namespace App.Rendering
 			}
 			if (this.Controller != null)
 			{
-				if (this.ActionState == 0 && MathUtil.tgh(20) == 0)
+				if (this.ActionState == 0 && MathUtil.Next(20) == 0)
 				{
-					int offset = MathUtil.tgn(40, 120);
+					int offset = MathUtil.Next(40, 120);
 					// The target lies opposite the sign of FallSpeed, the same direction that
 					// later hides the character past the edge.
 					this.HomeX = this.PosX + (this.FallSpeed >= 0 ? -offset : offset);
-					this.HomeY = this.PosY + MathUtil.tgm(24, 48);
+					this.HomeY = this.PosY + MathUtil.Next(24, 48);
 					// With a controller, HomeY is clamped to frq - 170 through frq - 100.
 					if (this.HomeY < GridMetrics.frq - 170)
 					{
@@ -183,9 +183,9 @@ namespace App.Rendering
 					this.ActionState = 1;
 				}
 			}
-			else if (this.ActionState == 0 && MathUtil.tgh(40) == 0)
+			else if (this.ActionState == 0 && MathUtil.Next(40) == 0)
 			{
-				if (MathUtil.tgh(2) == 0)
+				if (MathUtil.Next(2) == 0)
 				{
 					Buff skill = new Buff((short)0, this.BaseY);
 					this.Launcher = new Emitter(skill, this, (EffectList)null, true);
@@ -194,9 +194,9 @@ namespace App.Rendering
 				}
 				else
 				{
-					int offset = MathUtil.tgn(40, 120);
+					int offset = MathUtil.Next(40, 120);
 					this.HomeX = this.PosX + (this.FallSpeed >= 0 ? -offset : offset);
-					this.HomeY = this.PosY + MathUtil.tgm(24, 48);
+					this.HomeY = this.PosY + MathUtil.Next(24, 48);
 					// Without a controller, the band is frq - 70 through frq.
 					if (this.HomeY < GridMetrics.frq - 70)
 					{

@@ -6,9 +6,9 @@ namespace App.Rendering
 	{
 		public virtual void updateDySea()
 		{
-			if (MathUtil.tgh(40) == 0)
+			if (MathUtil.Next(40) == 0)
 			{
-				if (MathUtil.tgh(2) == 0)
+				if (MathUtil.Next(2) == 0)
 				{
 					this.TargetOffset = 4;
 				}
@@ -39,22 +39,22 @@ namespace App.Rendering
 			this.MoveProgress += this.TargetOffset;
 			if (this.ActionState == 1)
 			{
-				if (Sea.byo % 8 == 0)
+				if (Sea.Tick % 8 == 0)
 				{
 					this.Controller.adp(this.PosX, this.PosY, -1, (sbyte)this.Direction2, 0);
 				}
-				if (MathUtil.tgh(8) == 0)
+				if (MathUtil.Next(8) == 0)
 				{
 					this.Controller.adp(this.PosX, this.PosY, 0, (sbyte)(((this.Direction2) == (0)) ? 2 : 0), 0);
 				}
-				if (Sea.byo % 6 == 0)
+				if (Sea.Tick % 6 == 0)
 				{
 					this.Controller.adp(this.PosX, this.PosY, 2, (sbyte)this.Direction2, 0);
 				}
 			}
 			else
 			{
-				if (MathUtil.tgh(20) == 0)
+				if (MathUtil.Next(20) == 0)
 				{
 					this.Controller.adp(this.PosX, this.PosY, 1, 0, 0);
 				}
@@ -132,11 +132,11 @@ namespace App.Rendering
 
 		public void MoveForward()
 		{
-			if (!this.IsMovementBlocked() && this.StepSize != 0 && this.PosX + this.StepSize > 0 && this.PosX + this.StepSize < Sea.bzg.dmw)
+			if (!this.IsMovementBlocked() && this.StepSize != 0 && this.PosX + this.StepSize > 0 && this.PosX + this.StepSize < Sea.Instance.Width)
 			{
 				this.PosX += this.StepSize;
 				// Integer halving gives steps of 8, 4, 2, 1, 0, or -8 through 0 because division
-				// truncates toward zero. A step that would leave the range 0 to Sea.bzg.dmw is
+				// truncates toward zero. A step that would leave the range 0 to Sea.Instance.Width is
 				// skipped and StepSize is not halved.
 				this.StepSize /= 2;
 				if (this.StepSize == 0)
@@ -222,7 +222,7 @@ namespace App.Rendering
 		public static int Magnitude(int dx, int dy)
 		{
 			// The squared sum must stay within int.MaxValue.
-			return MathUtil.tgj(dx * dx + dy * dy);
+			return MathUtil.Sqrt(dx * dx + dy * dy);
 		}
 
 		public void ShowMessage(string text, bool mode)
@@ -264,11 +264,11 @@ namespace App.Rendering
 		{
 			// Only the x axis is corrected until it is within ArriveRadius. Each leg is capped at
 			// ArriveRadius, or at FastSpeed upward when CanAct() is true.
-			if (MathUtil.tgg(this.PosX - this.HomeX) > this.ArriveRadius)
+			if (MathUtil.Abs(this.PosX - this.HomeX) > this.ArriveRadius)
 			{
 				this.PathCount = 0;
 				this.ActionState = 1;
-				if (MathUtil.tgg(this.PosX - this.HomeX) > this.ArriveRadius)
+				if (MathUtil.Abs(this.PosX - this.HomeX) > this.ArriveRadius)
 				{
 					if (this.PosX > this.HomeX)
 					{
@@ -288,11 +288,11 @@ namespace App.Rendering
 			}
 			else
 			{
-				if (MathUtil.tgg(this.PosY - this.HomeY) > this.ArriveRadius)
+				if (MathUtil.Abs(this.PosY - this.HomeY) > this.ArriveRadius)
 				{
 					this.PathLength = 0;
 					this.ActionState = 1;
-					if (MathUtil.tgg(this.PosY - this.HomeY) > this.ArriveRadius)
+					if (MathUtil.Abs(this.PosY - this.HomeY) > this.ArriveRadius)
 					{
 						if (this.PosY > this.HomeY)
 						{
@@ -308,7 +308,7 @@ namespace App.Rendering
 						}
 						else
 						{
-							if (Globals.dno != 4 && this.Lock == 0 && (object)Sea.byy == (object)Sea.bzi)
+							if (Globals.dno != 4 && this.Lock == 0 && (object)Sea.ActiveDialog == (object)Sea.bzi)
 							{
 								this.PathCount = this.FastSpeed;
 							}

@@ -92,17 +92,17 @@ namespace App.Rendering {
 			if (this.IsFlagged == true) {
 				// Only one axis moves per call. When flagged, X closes before Y, otherwise Y
 				// before X. Within ArriveRadius on both axes, the path is cleared.
-				if (MathUtil.tgg(this.PosX - this.HomeX) >= this.ArriveRadius) {
+				if (MathUtil.Abs(this.PosX - this.HomeX) >= this.ArriveRadius) {
 					this.UpdateHorizontal();
-				} else if (MathUtil.tgg(this.PosY - this.HomeY) >= this.ArriveRadius) {
+				} else if (MathUtil.Abs(this.PosY - this.HomeY) >= this.ArriveRadius) {
 					this.UpdateVertical();
 				} else {
 					this.PathLength = 0;
 					this.PathCount = 0;
 				}
-			} else if (MathUtil.tgg(this.PosY - this.HomeY) >= this.ArriveRadius) {
+			} else if (MathUtil.Abs(this.PosY - this.HomeY) >= this.ArriveRadius) {
 				this.UpdateVertical();
-			} else if (MathUtil.tgg(this.PosX - this.HomeX) >= this.ArriveRadius) {
+			} else if (MathUtil.Abs(this.PosX - this.HomeX) >= this.ArriveRadius) {
 				this.UpdateHorizontal();
 			} else {
 				this.PathLength = 0;
@@ -113,7 +113,7 @@ namespace App.Rendering {
 		public void UpdateHorizontal() {
 			this.PathCount = 0;
 			this.ActionState = 1;
-			if (MathUtil.tgg(this.PosX - this.HomeX) >= this.ArriveRadius) {
+			if (MathUtil.Abs(this.PosX - this.HomeX) >= this.ArriveRadius) {
 				if (this.PosX >= this.HomeX) {
 					// Example: PosX 100, HomeX 60, ArriveRadius 8 gives a step of -8 and Direction
 					// 0.
@@ -131,7 +131,7 @@ namespace App.Rendering {
 		public void UpdateVertical() {
 			this.PathLength = 0;
 			this.ActionState = 1;
-			if (MathUtil.tgg(this.PosY - this.HomeY) >= this.ArriveRadius) {
+			if (MathUtil.Abs(this.PosY - this.HomeY) >= this.ArriveRadius) {
 				if (this.PosY > this.HomeY) {
 					if (this.CanAct()) {
 						this.PathCount = -this.FastSpeed;
@@ -244,14 +244,14 @@ namespace App.Rendering {
 		}
 
 		private bool TryAdvanceTable(int value) {
-			// The column advances on every fourth Sea.byo value. After the last column it wraps
+			// The column advances on every fourth Sea.Tick value. After the last column it wraps
 			// and picks a new row.
-			if (Sea.byo % 4 == 0) {
+			if (Sea.Tick % 4 == 0) {
 				this.ColIndex++;
 			}
 			if (this.ColIndex >= this.frameTable[this.RowIndex].Length) {
 				this.ColIndex = 0;
-				this.RowIndex = MathUtil.tgh(this.frameTable.Length);
+				this.RowIndex = MathUtil.Next(this.frameTable.Length);
 			}
 			return value == 0 || value == 1;
 		}

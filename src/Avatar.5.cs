@@ -6,18 +6,18 @@ public partial class Avatar : TerrainBuilder
 {
     private bool AdvanceSlot(int a)
     {
-        // Index steps only when Sea.byo is a multiple of 4, so the frame changes on one call in
+        // Index steps only when Sea.Tick is a multiple of 4, so the frame changes on one call in
         // four.
-        if (Sea.byo % 4 == 0)
+        if (Sea.Tick % 4 == 0)
         {
             Index++;
         }
-        // At the end of the current group, Index wraps to 0 and MathUtil.tgh picks the next Group
+        // At the end of the current group, Index wraps to 0 and MathUtil.Next picks the next Group
         // from frameTable.Length.
         if (Index >= frameTable[Group].Length)
         {
             Index = 0;
-            Group = MathUtil.tgh(frameTable.Length);
+            Group = MathUtil.Next(frameTable.Length);
         }
         // The result depends only on a and not on the frame state.
         return a == 0 || a == 1;
@@ -39,7 +39,7 @@ public partial class Avatar : TerrainBuilder
                 tickCount = -47;
                 Seed = 4;
                 cachedKind = DefaultKind;
-                if (Sea.byo % 5 == 0 && MathUtil.tgh(2) != 0)
+                if (Sea.Tick % 5 == 0 && MathUtil.Next(2) != 0)
                 {
                     // cooldown cycles from 0 to 3.
                     cooldown++;
@@ -152,7 +152,7 @@ public partial class Avatar : TerrainBuilder
                 CursorX++;
                 if (Marker == 0)
                 {
-                    if (CursorX > 400 && MathUtil.tgh(60) == 0)
+                    if (CursorX > 400 && MathUtil.Next(60) == 0)
                     {
                         Marker = 1;
                         CursorX = 0;
@@ -168,7 +168,7 @@ public partial class Avatar : TerrainBuilder
                 }
                 else if (Marker == 2)
                 {
-                    if (CursorX > 120 && MathUtil.tgh(30) == 0)
+                    if (CursorX > 120 && MathUtil.Next(30) == 0)
                     {
                         Marker = 0;
                         CursorX = 0;
@@ -198,13 +198,13 @@ public partial class Avatar : TerrainBuilder
         return true;
     }
 
-    public static fw CreateItem(int a)
+    public static Item CreateItem(int a)
     {
-        fw result = null;
+        Item result = null;
         // A negative id returns null without a lookup.
         if (a > -1)
         {
-            result = ah.aez((short)a);
+            result = ItemCatalog.Get((short)a);
         }
         return result;
     }
@@ -287,7 +287,7 @@ public partial class Avatar : TerrainBuilder
         sfull[11] = FaceId.ToString();
         sfull[12] = TextTable.tce(TextTable.qae);
         sfull[13] = HairId.ToString();
-        Logger.uzm((string.Concat(sfull)));
+        Logger.Log((string.Concat(sfull)));
         ActivateFirstReadyItem();
         ResolveDirection();
         BuildReport();

@@ -75,7 +75,7 @@ public partial class Avatar: TerrainBuilder
 				Token = Codec.ghv(num4, Codec.ghs, 23000);
 			}
 		}
-		Logger.uzm(string.Concat(new string[6]
+		Logger.Log(string.Concat(new string[6]
 		{
 			TextTable.tce(TextTable.qaf),
 			EquipHead.ToString(),

@@ -116,7 +116,7 @@ public partial class Avatar : TerrainBuilder
       return;
     // Beyond ArriveRadius on either axis the unit keeps moving; inside it, home snaps to the
     // current position and the path is cleared, except in action states 2, 3 and 4.
-    if (MathUtil.tgg(this.PosX - this.HomeX) > this.ArriveRadius || MathUtil.tgg(this.PosY - this.HomeY) > this.ArriveRadius)
+    if (MathUtil.Abs(this.PosX - this.HomeX) > this.ArriveRadius || MathUtil.Abs(this.PosY - this.HomeY) > this.ArriveRadius)
     {
       this.UpdateMovement();
     }
@@ -183,7 +183,7 @@ public partial class Avatar : TerrainBuilder
 
   public void InitStats()
   {
-    this.Attack = Hasher.flt.uvo(this.DisplayName) + 8;
+    this.Attack = Hasher.flt.StringWidth(this.DisplayName) + 8;
     // This rounds an odd value up to even, so 13 becomes 14, and Hp then has a floor of 74.
     this.Attack = this.Attack + this.Attack % 2;
     this.Hp = this.Attack + 6;
@@ -194,7 +194,7 @@ public partial class Avatar : TerrainBuilder
 
   public bool CanAct()
   {
-    return Globals.dno == (sbyte) 0 || this.Lock != (sbyte) 0 || Sea.byy == Sea.bzi || !Globals.dnt && (Globals.dno == (sbyte) 5 || Globals.dno == (sbyte) 8 || Globals.dno == (sbyte) 12);
+    return Globals.dno == (sbyte) 0 || this.Lock != (sbyte) 0 || Sea.ActiveDialog == Sea.bzi || !Globals.dnt && (Globals.dno == (sbyte) 5 || Globals.dno == (sbyte) 8 || Globals.dno == (sbyte) 12);
   }
 
   public virtual void addEffBuff(sbyte typeBuff, short effBuff, short time)

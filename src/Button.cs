@@ -28,7 +28,7 @@ public class Button
 	{
 		g.SetColor(isFocused ? 16446420 : 8809550);
 		g.DrawRect(x, y, width, height);
-		Hasher.instance.DrawText(g, caption, x + width / 2, y + (height - Sea.fontHeight) / 2, 2);
+		Hasher.instance.DrawText(g, caption, x + width / 2, y + (height - Sea.FontHeight) / 2, 2);
 	}
 
 	// A pointer on the button focuses it.
@@ -37,7 +37,6 @@ public class Button
 		isFocused = Sea.PointerX >= xPos && Sea.PointerX < xPos + width && Sea.PointerY >= yPos && Sea.PointerY < yPos + height;
 		focusState = isFocused ? 1 : 0;
 	}
-	public void ugi() => UpdatePointer();
 	public Renderer icon;
 	public int iconFrame;
 	public void cri(Renderer icon, int kind, int frame, int transform) { this.icon = icon; iconFrame = frame; }

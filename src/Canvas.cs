@@ -44,8 +44,8 @@ public class Canvas
 		if (image != null) Add("Region " + image.Path + " " + srcX + " " + srcY + " " + width + " " + height + " " + ((int)x + TranslateX) + " " + ((int)y + TranslateY) + " transform=" + transform + " anchor=" + anchor);
 	}
 	public void Draw(Glyph image, int srcX, int srcY, int width, int height, int transform, float x, float y, int anchor) => DrawRegion(image, srcX, srcY, width, height, transform, x, y, anchor);
-	public static void ResetTranslate(Canvas g) => Sea.cbp(g);
-	public static void ResetClip(Canvas g) => Sea.cbp(g);
+	public static void ResetTranslate(Canvas g) => Sea.ResetClip(g);
+	public static void ResetClip(Canvas g) => Sea.ResetClip(g);
 	public void DrawRegion(Glyph image, int x, int y, int anchor) => DrawImage(image, x, y, anchor);
 	public static EffectList cds = new EffectList();
 	public static EffectList Behaviors = new EffectList();

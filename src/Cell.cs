@@ -8,6 +8,4 @@ public class Cell : Glyph
 	public Cell(string path, int width, int height) : base(path, width, height) { }
 	public int GetShapeKey() => ShapeKey;
 	public void Draw(Canvas canvas, int x, int y, int size) { canvas.DrawRegion(this, 0, 0, size, size, 0, x, y, 3); }
-	public int qot() => Width;
-	public int qou() => Height;
 }

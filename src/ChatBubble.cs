@@ -1,4 +1,4 @@
-// A speech bubble over an avatar: its text (or text id), its point, and the frame (Sea.byo) it was shown.
+// A speech bubble over an avatar: its text (or text id), its point, and the frame (Sea.Tick) it was shown.
 public class ChatBubble
 {
 	public const int Life = 60;
@@ -13,13 +13,13 @@ public class ChatBubble
 	{
 		Text = text;
 		Long = mode;
-		Frame = Sea.byo;
+		Frame = Sea.Tick;
 	}
 
 	public void hbj(short id)
 	{
 		TextId = id;
-		Frame = Sea.byo;
+		Frame = Sea.Tick;
 	}
 
 	public void hbj(short id, sbyte kind, short param)
@@ -27,7 +27,7 @@ public class ChatBubble
 		TextId = id;
 		Kind = kind;
 		Param = param;
-		Frame = Sea.byo;
+		Frame = Sea.Tick;
 	}
 
 	public void hbj(int x, int y)
@@ -36,14 +36,14 @@ public class ChatBubble
 		Y = y;
 	}
 
-	// True once the bubble has lived its time; asked more than once a frame, it counts frames by Sea.byo.
+	// True once the bubble has lived its time; asked more than once a frame, it counts frames by Sea.Tick.
 	public bool hbj()
 	{
-		return Sea.byo - Frame > Life;
+		return Sea.Tick - Frame > Life;
 	}
 
 	public void Paint(Canvas g)
 	{
-		Hasher.fmc.fnu(g, Text, X, Y, 2);
+		Hasher.fmc.DrawText(g, Text, X, Y, 2);
 	}
 }

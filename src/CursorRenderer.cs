@@ -20,7 +20,6 @@ public class CursorRenderer
 		thumbHeight = limit > 0 ? height * height / (height + limit) : height;
 		thumbY = limit > 0 ? y + (height - thumbHeight) * scroll / limit : y;
 	}
-	public void ibd(int scroll, int limit) => Update(scroll, limit);
 
 	public void ibd(Canvas g)
 	{

@@ -38,7 +38,7 @@ namespace App.Rendering
 					return;
 				}
 				DrawTileFrame(a, b, c, f, g, 5);
-				DrawSegments(a, StringTable.Text419, b + f / 2, c + Sea.byk / 4, 2, 0, 7);
+				DrawSegments(a, StringTable.Text419, b + f / 2, c + Sea.HeaderHeight / 4, 2, 0, 7);
 				a.SetColor(9530962);
 				a.FillRect(b + 16, c + 24, f - 32, 62);
 				a.FillRect(b + 16, c + 98, f - 32, 20);

@@ -11,7 +11,6 @@ public class DialogService
 		this.style = style;
 		this.title = title;
 	}
-	public void fko(EffectList items, int style, string title) => ShowMenu(items, style, title);
 	public int OwnerId;
 	public void fko(EffectList items, string title, int ownerId, int style, bool flag, int mode, bool flag2) { ShowMenu(items, style, title); OwnerId = ownerId; }
 }

@@ -1,4 +1,4 @@
-// The game state: the current screen and the local character's values (Instance/pye); other
+// The game state: the current screen and the local character's values (Instance); other
 // characters on the map are Game objects too (ChatController.Entities). Maxima start at 1 until the server sends them.
 public class Game
 {
@@ -38,7 +38,6 @@ public class Game
 		if (instance == null) instance = new Game();
 		return instance;
 	}
-	public static Game pye() => Instance();
 	public int Value => afd;
 	public int MaxValue => afn;
 

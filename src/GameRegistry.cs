@@ -5,8 +5,8 @@ public class GameRegistry
 	public static int gvm = -1;
 	public static Cell[][] Cells;
 	public static sbyte Frame;
-	public static Item2[] items = new Item2[0];
-	public static Item2[] gun { get => items; set => items = value; }
+	public static ItemEntry[] items = new ItemEntry[0];
+	public static ItemEntry[] gun { get => items; set => items = value; }
 	public static int pendingCount;
 	public static EffectList guq = new EffectList();
 	public static EffectList guc = new EffectList();

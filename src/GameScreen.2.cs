@@ -12,8 +12,8 @@ namespace App.Rendering {
         // Sizes both scroll areas from what the pages hold now: the info page's two lines and the
         // list's rows below its top margin. The scroll bars sit right of the content.
         public override void RefreshContent() {
-            infoBounds.scrollLimit = Sea.fontHeight * 2 + contentPadding * 2 - contentHeight;
-            listBounds.scrollLimit = contentPadding / 2 + Sea.fontHeight * 3 / 2 + GameRegistry.items.Length * rowHeight + contentPadding - contentHeight;
+            infoBounds.scrollLimit = Sea.FontHeight * 2 + contentPadding * 2 - contentHeight;
+            listBounds.scrollLimit = contentPadding / 2 + Sea.FontHeight * 3 / 2 + GameRegistry.items.Length * rowHeight + contentPadding - contentHeight;
             infoCursor.ibd(contentX + contentWidth + contentPadding, contentY + contentPadding / 2, contentHeight - contentPadding * 2, 8809550);
             listCursor.ibd(contentX + contentWidth + contentPadding, contentY + contentPadding / 2, contentHeight - contentPadding * 2, 8809550);
         }
@@ -24,7 +24,7 @@ namespace App.Rendering {
             if (!isInitialized) {
                 return;
             }
-            int y = contentPadding / 2 + Sea.fontHeight * 3 / 2 + (rowHeight - Sea.fontHeight) / 2;
+            int y = contentPadding / 2 + Sea.FontHeight * 3 / 2 + (rowHeight - Sea.FontHeight) / 2;
             for (int i = 0; i < GameRegistry.items.Length; i++) {
                 Hasher.instance.DrawText(g, GameRegistry.items[i].name, contentWidth + contentPadding, y + i * rowHeight, 0);
             }
@@ -38,9 +38,9 @@ namespace App.Rendering {
             if (!isInitialized || selectedIndex < 0 || selectedIndex >= GameRegistry.items.Length) {
                 return;
             }
-            Item2 item = GameRegistry.items[selectedIndex];
+            ItemEntry item = GameRegistry.items[selectedIndex];
             TerrainBuilder.DrawLabel(g, item.name, contentPadding, contentPadding, 0, 6, 5);
-            Hasher.instance.DrawText(g, item.info, contentPadding, contentPadding + Sea.fontHeight, 0);
+            Hasher.instance.DrawText(g, item.info, contentPadding, contentPadding + Sea.FontHeight, 0);
             if (Sea.input.HasFlag(1) && infoBounds.scrollLimit > 0) {
                 infoCursor.ibd(g);
             }

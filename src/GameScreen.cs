@@ -77,7 +77,7 @@ namespace App.Rendering {
         public void DrawRowHighlight(Canvas a){
             // Rows start below a top margin of half the padding plus one and a half font heights.
             // For example, padding 8 and font height 12 give 4 + 18 = 22.
-            int b = contentPadding / 2 + Sea.fontHeight * 3 / 2;
+            int b = contentPadding / 2 + Sea.FontHeight * 3 / 2;
             int c = contentWidth;
             a.SetColor(16446420);
             // The outline is offset by one content width because the list is drawn to the right of
@@ -215,7 +215,7 @@ namespace App.Rendering {
         ///////////////////////////////////////////////////////////////////////////
         //methods
         ///////////////////////////////////////////////////////////////////////////
-        public static void LoadItems(Item2[] a)
+        public static void LoadItems(ItemEntry[] a)
         {
             // The flag reads false while the item array is being replaced.
             isInitialized = false;

@@ -12,7 +12,7 @@ public class Geometry
 	public static int ViewTop;
 	public static int ViewBottom;
 
-	public static int dqb(int value) => MathUtil.tgg(value);
+	public static int Abs(int value) => MathUtil.Abs(value);
 	public static bool rvc() => false;
 	public static bool rvd() => false;
 	public static void rvk() { ViewLeft = ViewRight = ViewTop = ViewBottom = 0; }

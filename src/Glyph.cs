@@ -9,7 +9,6 @@ public class Glyph
 
 	public Glyph(string path, int width, int height) { Path = path; Width = width; Height = height; }
 	public static Glyph Load(string path) => new Glyph(path, 1, 1);
-	public static Glyph uwy(string path) => Load(path);
 	public static Glyph[] LoadAll(string prefix, int count)
 	{
 		Glyph[] images = new Glyph[count];

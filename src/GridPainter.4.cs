@@ -25,9 +25,9 @@ namespace App.Rendering
             0, 9, 50, 4, false, 0, true, 0);
         left.paintHead(canvas, centerX - 130, top - 4, 2);
         if (left.Limit < 100)
-          TerrainBuilder.tdy(canvas, left.Limit + string.Empty, centerX - 116, top + 6, 2, (sbyte)0);
+          TerrainBuilder.DrawLabelVariant(canvas, left.Limit + string.Empty, centerX - 116, top + 6, 2, (sbyte)0);
         else
-          TerrainBuilder.tdy(canvas, left.ekj + string.Empty, centerX - 115, top + 6, 2, (sbyte)5);
+          TerrainBuilder.DrawLabelVariant(canvas, left.ekj + string.Empty, centerX - 115, top + 6, 2, (sbyte)5);
       }
       if (right != null)
       {
@@ -37,9 +37,9 @@ namespace App.Rendering
             0, 9, 50, 4, true, 0, true, 0);
         right.paintHead(canvas, centerX + 130, top - 4, 0);
         if (right.Limit < 100)
-          TerrainBuilder.tdy(canvas, right.Limit + string.Empty, centerX + 116, top + 6, 2, (sbyte)0);
+          TerrainBuilder.DrawLabelVariant(canvas, right.Limit + string.Empty, centerX + 116, top + 6, 2, (sbyte)0);
         else
-          TerrainBuilder.tdy(canvas, right.ekj + string.Empty, centerX + 117, top + 6, 2, (sbyte)5);
+          TerrainBuilder.DrawLabelVariant(canvas, right.ekj + string.Empty, centerX + 117, top + 6, 2, (sbyte)5);
       }
       // Level markers need both avatars and a positive MaxDepth.
       if (MaxDepth <= 0 || left == null || right == null)

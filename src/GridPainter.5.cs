@@ -19,7 +19,7 @@ namespace App.Rendering
 			bool framed = kind == 98 || kind == 97 || kind == 96;
 			if (kind < 0)
 			{
-				if (MathUtil.tgg((int)kind) == 2)
+				if (MathUtil.Abs((int)kind) == 2)
 				{
 					fillColor = 2264788;
 					backColor = 4806486;
@@ -59,8 +59,8 @@ namespace App.Rendering
 					paletteIndex = 0;
 				}
 				// Below a tenth of maximum, the fill uses palette entry 2 for two of every five
-				// values of Sea.byo, so a low bar alternates colour.
-				if (current < maximum / 10 && Sea.byo % 5 < 2)
+				// values of Sea.Tick, so a low bar alternates colour.
+				if (current < maximum / 10 && Sea.Tick % 5 < 2)
 				{
 					fillColor = dbr[paletteIndex][2];
 				}
@@ -303,30 +303,30 @@ namespace App.Rendering
 			switch (textMode)
 			{
 			case 0:
-				Hasher.fmc.fnu(canvas, valueText + TextTable.tce(TextTable.pef) + maxText, left + width / 2, textY, 2);
+				Hasher.fmc.DrawText(canvas, valueText + TextTable.tce(TextTable.pef) + maxText, left + width / 2, textY, 2);
 				break;
 			case 1:
-				Hasher.fmc.fnu(canvas, ItemData2.eed(current, 1), left + width / 2, textY, 2);
+				Hasher.fmc.DrawText(canvas, ItemData2.eed(current, 1), left + width / 2, textY, 2);
 				break;
 			case 2:
 			{
 				if (kind == 104)
 				{
-					int textWidth = Hasher.fme.uvo(valueText + TextTable.tce(TextTable.pef) + maxText) + 4;
+					int textWidth = Hasher.fme.StringWidth(valueText + TextTable.tce(TextTable.pef) + maxText) + 4;
 					canvas.SetColor(0);
 					canvas.FillRect(left + width / 2 - 10 - textWidth / 2, textY, textWidth, 11);
 				}
-				TerrainBuilder.tdy(canvas, valueText + TextTable.tce(TextTable.pef) + maxText, left + width / 2 - 10, textY, 2, 0);
+				TerrainBuilder.DrawLabelVariant(canvas, valueText + TextTable.tce(TextTable.pef) + maxText, left + width / 2 - 10, textY, 2, 0);
 				break;
 			}
 			case 3:
 			{
-				TerrainBuilder.tdy(canvas, valueText + TextTable.tce(TextTable.pef) + maxText, left + width / 2, textY, 2, 0);
+				TerrainBuilder.DrawLabelVariant(canvas, valueText + TextTable.tce(TextTable.pef) + maxText, left + width / 2, textY, 2, 0);
 				break;
 			}
 			case 4:
 			{
-				Hasher.fmc.fnu(canvas, valueText + string.Empty, left + width / 2, textY, 2);
+				Hasher.fmc.DrawText(canvas, valueText + string.Empty, left + width / 2, textY, 2);
 				break;
 			}
 			}

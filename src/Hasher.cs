@@ -11,11 +11,9 @@ public class Hasher
 	public string Name;
 
 	public Hasher(string name) { Name = name; }
-	public int uvo(string text) => text == null ? 0 : text.Length * CharWidth;
+	public int StringWidth(string text) => text == null ? 0 : text.Length * CharWidth;
 	public void DrawText(Canvas canvas, string text, int x, int y, int anchor) { canvas.DrawText(text, x, y, anchor, Name); }
-	public void dve(Canvas canvas, string text, int x, int y, int anchor) => DrawText(canvas, text, x, y, anchor);
-	public int qtc(string text) => uvo(text);
-	public string[] qtb(string text, int width)
+	public string[] SplitLines(string text, int width)
 	{
 		// Splits at spaces into lines no wider than width; a word wider than width stands alone.
 		var lines = new System.Collections.Generic.List<string>();
@@ -23,14 +21,12 @@ public class Hasher
 		foreach (string word in text.Split(' '))
 		{
 			string next = line.Length == 0 ? word : line + " " + word;
-			if (line.Length > 0 && uvo(next) > width) { lines.Add(line); line = word; }
+			if (line.Length > 0 && StringWidth(next) > width) { lines.Add(line); line = word; }
 			else line = next;
 		}
 		lines.Add(line);
 		return lines.ToArray();
 	}
-	public void fnu(Canvas canvas, string text, int x, int y, int anchor) => DrawText(canvas, text, x, y, anchor);
-	public static string[] uvs(string text, string separator) => text.Split(separator);
+	public static string[] Split(string text, string separator) => text.Split(separator);
 	public static Hasher instance = new Hasher("instance"), emptyFont = new Hasher("emptyFont"), titleFont = new Hasher("titleFont"), pageFont = new Hasher("pageFont");
-	public void DrawString(Canvas canvas, string text, int x, int y, int anchor) => DrawText(canvas, text, x, y, anchor);
 }

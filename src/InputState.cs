@@ -7,9 +7,9 @@ public class InputState
 	public int TargetX, TargetY;
 	public (int X, int Y) Position => (adu, adv);
 	public (int X, int Y) TargetPosition { get => (TargetX, TargetY); set { TargetX = value.X; TargetY = value.Y; } }
-	// Makes this the active one (Sea.byy).
-	public void Show() { Sea.byy = this; }
-	public void Show(InputState previous) { Sea.byy = this; }
+	// Makes this the active one (Sea.ActiveDialog).
+	public void Show() { Sea.ActiveDialog = this; }
+	public void Show(InputState previous) { Sea.ActiveDialog = this; }
 	// The login-phase screens' refresh once the data sets are in: bzi is put back at the kept point, bzj marked for a redraw.
 	public void dqf(bool flag, int mode, int x, int y) { adu = x; adv = y; }
 	public bool NeedsRefresh;
@@ -17,7 +17,5 @@ public class InputState
 	public int focus;
 
 	public bool HasFlag(int part) => focus == part;
-	public bool use(int part) => HasFlag(part);
 	public void Dispatch(int part) { focus = part; }
-	public void ewl(int part) => Dispatch(part);
 }

@@ -72,12 +72,12 @@ namespace App.Rendering
 			}
 			Sea.ResetTranslate(g);
 			paintBg(g);
-			g.SetClip(posX, posY + Sea.headerHeight + topPadding, width, viewHeight - topPadding);
+			g.SetClip(posX, posY + Sea.HeaderHeight + topPadding, width, viewHeight - topPadding);
 			g.SaveClip();
-			g.ClipRect(posX, posY + Sea.headerHeight + topPadding, width, viewHeight - topPadding);
+			g.ClipRect(posX, posY + Sea.HeaderHeight + topPadding, width, viewHeight - topPadding);
 			g.Translate(0, -camera.scrollY);
 			var xStart = posX + 30;
-			var yStart = posY + Sea.headerHeight + 10;
+			var yStart = posY + Sea.HeaderHeight + 10;
 			if (isLoading)
 			{
 				// The spinner advances one frame every 6 ticks and wraps at the frame count.
@@ -85,7 +85,7 @@ namespace App.Rendering
 			}
 			else if (vecItem.Size() == 0)
 			{
-				Hasher.emptyFont.DrawString(g, emptyText, posX + width / 2, posY + (height - 20) / 2, 2);
+				Hasher.emptyFont.DrawText(g, emptyText, posX + width / 2, posY + (height - 20) / 2, 2);
 			}
 			else
 			{
@@ -98,7 +98,7 @@ namespace App.Rendering
 				{
 					// Only rows that overlap the visible area, give or take one row height, are
 					// painted.
-					if (yStart - camera.scrollY + itemHeight >= Sea.headerHeight + posY && !(yStart - camera.scrollY - itemHeight > Sea.headerHeight + viewHeight + posY))
+					if (yStart - camera.scrollY + itemHeight >= Sea.HeaderHeight + posY && !(yStart - camera.scrollY - itemHeight > Sea.HeaderHeight + viewHeight + posY))
 					{
 						var item = (ItemData)vecItem.ElementAt(row + page * 10);
 						paintInfo(g, item, xStart, yStart, row, width - 60);
@@ -144,8 +144,8 @@ namespace App.Rendering
 			{
 				TerrainBuilder.BuildTerrainStrip(g, posX - tabWidth / 2, posY - 20, width, height + 20, 1, 100);
 			}
-			Hasher.titleFont.DrawString(g, title, posX + width / 2, posY + Sea.headerHeight / 2 + 3, 2);
-			Hasher.pageFont.DrawString(g, StringTable.Text382 + (page + 1).ToString() + TextTable.GetText(TextTable.PageSeparator) + pageCount.ToString(), posX + width / 2, posY + height - Sea.headerHeight / 2 - 20, 2);
+			Hasher.titleFont.DrawText(g, title, posX + width / 2, posY + Sea.HeaderHeight / 2 + 3, 2);
+			Hasher.pageFont.DrawText(g, StringTable.Text382 + (page + 1).ToString() + TextTable.GetText(TextTable.PageSeparator) + pageCount.ToString(), posX + width / 2, posY + height - Sea.HeaderHeight / 2 - 20, 2);
 		}
 
 		public override void paintSelect(Canvas g, int xbegin, int ybegin, int wFocus)
@@ -181,7 +181,7 @@ namespace App.Rendering
 		public override void setCamera()
 		{
 			var contentHeight = itemsOnPage * itemHeight - viewHeight + topPadding * 2;
-			camera = new LayoutBounds(posX, posY + Sea.headerHeight, width, viewHeight, 0, 0, contentHeight, true);
+			camera = new LayoutBounds(posX, posY + Sea.HeaderHeight, width, viewHeight, 0, 0, contentHeight, true);
 			// Scrolls so the selected row sits about mid-view.
 			camera.SetScroll((selected + 1) * itemHeight - viewHeight / 2);
 		}

@@ -12,70 +12,70 @@ namespace App.Rendering
 		// by the slide and the page's scroll; the list page is framed by the cursor.
 		public override void paint(Canvas canvas)
 		{
-			Sea.cbp(canvas);
+			Sea.ResetClip(canvas);
 			canvas.Save();
-			canvas.SetClip(eze - 1, ezf + 1, ezg + 2, ezh - 1 - ezi - 1);
-			canvas.Translate(eze, ezf);
-			if (this.ezj == 1)
+			canvas.SetClip(contentX - 1, contentY + 1, contentWidth + 2, contentHeight - 1 - contentPadding - 1);
+			canvas.Translate(contentX, contentY);
+			if (this.currentTab == 1)
 			{
-				canvas.Translate(-this.slideOffset, -this.leftScroll.dkm);
+				canvas.Translate(-this.slideOffset, -this.leftScroll.scrollY);
 				this.PaintContents(canvas);
-				this.cursorRow = this.eyo;
-				this.PaintCursor(canvas, ezg, ezi, ezg);
+				this.cursorRow = this.selectedIndex;
+				this.PaintCursor(canvas, contentWidth, contentPadding, contentWidth);
 			}
-			else if (this.ezj == 0)
+			else if (this.currentTab == 0)
 			{
-				canvas.Translate(-this.slideOffset, -this.rightScroll.dkm);
+				canvas.Translate(-this.slideOffset, -this.rightScroll.scrollY);
 				this.PaintRightList(canvas);
 			}
-			Sea.cbp(canvas);
+			Sea.ResetClip(canvas);
 			canvas.Restore();
 		}
 
 		public override void beginFocus()
 		{
-			int num = ItemListPanel.rightItems.Count() * Sea.byl - ezh;
-			int num2 = num + ezi * 2;
-			this.rightScroll = new LayoutBounds(eze, ezf, ezg, ezh, 0, 0, num2, true);
-			rightCursor.ibd(eze + ezg + ezi, ezf + ezi / 2, ezh - ezi * 2, 8809550);
+			int num = ItemListPanel.rightItems.Count() * Sea.FontHeight - contentHeight;
+			int num2 = num + contentPadding * 2;
+			this.rightScroll = new LayoutBounds(contentX, contentY, contentWidth, contentHeight, 0, 0, num2, true);
+			rightCursor.ibd(contentX + contentWidth + contentPadding, contentY + contentPadding / 2, contentHeight - contentPadding * 2, 8809550);
 			// Both fields take the saved offset, so the right list reopens where it was last
 			// scrolled.
-			this.rightScroll.dkm = this.rightScrollOffset;
-			this.rightScroll.dkl = this.rightScrollOffset;
+			this.rightScroll.scrollY = this.rightScrollOffset;
+			this.rightScroll.targetY = this.rightScrollOffset;
 			this.rowHeight = 48;
 			// rowHeight must be set before this line, since the left list height is built from it.
-			int num3 = ItemListPanel.leftItems.Count() * this.rowHeight - ezh;
-			int num4 = num3 + ezi * 2;
-			int num5 = Sea.byl;
+			int num3 = ItemListPanel.leftItems.Count() * this.rowHeight - contentHeight;
+			int num4 = num3 + contentPadding * 2;
+			int num5 = Sea.FontHeight;
 			int num8 = num5 * 3;
-			// Left content height is count * 48 - ezh + 2 * ezi plus one and a half text lines
-			// (byl * 3 / 2).
+			// Left content height is count * 48 - contentHeight + 2 * contentPadding plus one and a half text lines
+			// (FontHeight * 3 / 2).
 			num = num4 + num8 / 2;
-			this.leftScroll = new LayoutBounds(eze, ezf, ezg, ezh, 0, 0, num, true);
-			leftCursor.ibd(eze + ezg + ezi, ezf + ezi / 2, ezh - ezi * 2, 8809550);
+			this.leftScroll = new LayoutBounds(contentX, contentY, contentWidth, contentHeight, 0, 0, num, true);
+			leftCursor.ibd(contentX + contentWidth + contentPadding, contentY + contentPadding / 2, contentHeight - contentPadding * 2, 8809550);
 		}
 
 		public void PaintContents(Canvas canvas)
 		{
-			if (Sea.tyi())
+			if (Sea.IsTouchInput())
 			{
 				this.PaintLeftList(canvas);
 			}
-			int num = ezi;
-			int i = ezg;
+			int num = contentPadding;
+			int i = contentWidth;
 			if (ItemListPanel.isReady)
 			{
 				for (int j = 0; j < ItemListPanel.leftItems.Count(); j++)
 				{
 					ItemData item = (ItemData)ItemListPanel.leftItems.ItemAt(j);
-					this.PaintRow(canvas, item, i, num, j, ezg);
+					this.PaintRow(canvas, item, i, num, j, contentWidth);
 					num += this.rowHeight;
 				}
 			}
-			if (Sea.byy.use(1))
+			if (Sea.ActiveDialog.HasFlag(1))
 			{
 				base.paint(canvas);
-				if (this.leftScroll.dkp > 0)
+				if (this.leftScroll.scrollLimit > 0)
 				{
 					this.leftCursor.ibd(canvas);
 				}
@@ -89,8 +89,8 @@ namespace App.Rendering
 				TerrainBuilder.EmitGlyphs(canvas, x, y, width - 1, 40, 0, 4);
 				canvas.SetColor(14203529);
 				canvas.FillRect(x + 45, y + 2, width - 42 - 10, 14);
-				Hasher.flv.fnu(canvas, item.ctz, x + 45 + (width - 52) / 2, y + 3, 2);
-				Hasher.fmc.fnu(canvas, item.ctw, x + 45 + (width - 52) / 2, y + 22, 2);
+				Hasher.flv.DrawText(canvas, item.ctz, x + 45 + (width - 52) / 2, y + 3, 2);
+				Hasher.fmc.DrawText(canvas, item.ctw, x + 45 + (width - 52) / 2, y + 22, 2);
 				canvas.DrawImage(TerrainBuilder.wa, x + 4 + 16, y + 4 + 16, 3);
 				Avatar.eul(canvas, item.cut, item.cuu, item.cuv, x + 2 + 16, y + 54, 0);
 			}
@@ -100,24 +100,24 @@ namespace App.Rendering
 		{
 			for (int i = 0; i < ItemListPanel.rightItems.Count(); i++)
 			{
-				eq entry = (eq)ItemListPanel.rightItems.ItemAt(i);
-				string text = entry.ebb;
+				CountedLine entry = (CountedLine)ItemListPanel.rightItems.ItemAt(i);
+				string text = entry.Name;
 				// The count suffix is added only for a nonzero count.
-				if (entry.eba != 0)
+				if (entry.Count != 0)
 				{
 					text = string.Concat(new string[]
 					{
 						text,
 						TextTable.tce(TextTable.pdv),
-						entry.eba.ToString()
+						entry.Count.ToString()
 					});
 				}
-				Hasher.fmc.fnu(canvas, text, ezi, ezi + i * Sea.byl, 0);
+				Hasher.fmc.DrawText(canvas, text, contentPadding, contentPadding + i * Sea.FontHeight, 0);
 			}
-			if (Sea.byy.use(1))
+			if (Sea.ActiveDialog.HasFlag(1))
 			{
 				base.paint(canvas);
-				if (this.rightScroll.dkp > 0)
+				if (this.rightScroll.scrollLimit > 0)
 				{
 					this.rightCursor.ibd(canvas);
 				}
@@ -132,35 +132,35 @@ namespace App.Rendering
 
 		public void PaintLeftList(Canvas canvas)
 		{
-			int num = ezi / 2 + Sea.byl * 3 / 2;
-			int num2 = ezg;
+			int num = contentPadding / 2 + Sea.FontHeight * 3 / 2;
+			int num2 = contentWidth;
 			canvas.SetColor(16446420);
-			// Four 1-pixel lines frame row eyo; the top and bottom ones sit one pixel outside the
+			// Four 1-pixel lines frame row selectedIndex; the top and bottom ones sit one pixel outside the
 			// row.
-			canvas.FillRect(num2 + ezi / 2, num + this.eyo * this.rowHeight, 1, this.rowHeight);
-			canvas.FillRect(num2 + ezg - ezi / 2 - 1, num + this.eyo * this.rowHeight, 1, this.rowHeight);
-			canvas.FillRect(num2 + ezi / 2 + 1, num + this.eyo * this.rowHeight - 1, ezg - ezi - 1, 1);
-			canvas.FillRect(num2 + ezi / 2 + 1, num + this.eyo * this.rowHeight + this.rowHeight, ezg - ezi - 1, 1);
+			canvas.FillRect(num2 + contentPadding / 2, num + this.selectedIndex * this.rowHeight, 1, this.rowHeight);
+			canvas.FillRect(num2 + contentWidth - contentPadding / 2 - 1, num + this.selectedIndex * this.rowHeight, 1, this.rowHeight);
+			canvas.FillRect(num2 + contentPadding / 2 + 1, num + this.selectedIndex * this.rowHeight - 1, contentWidth - contentPadding - 1, 1);
+			canvas.FillRect(num2 + contentPadding / 2 + 1, num + this.selectedIndex * this.rowHeight + this.rowHeight, contentWidth - contentPadding - 1, 1);
 		}
 
 		public override void update()
 		{
-			if (this.ezj == 0)
+			if (this.currentTab == 0)
 			{
-				this.rightScroll.uln();
-				this.rightCursor.ibd(this.rightScroll.dkm, this.rightScroll.dkp);
+				this.rightScroll.Update();
+				this.rightCursor.Update(this.rightScroll.scrollY, this.rightScroll.scrollLimit);
 			}
-			else if (this.ezj == 1)
+			else if (this.currentTab == 1)
 			{
-				this.leftScroll.uln();
-				this.leftCursor.ibd(this.leftScroll.dkm, this.leftScroll.dkp);
+				this.leftScroll.Update();
+				this.leftCursor.Update(this.leftScroll.scrollY, this.leftScroll.scrollLimit);
 			}
 			if (this.delayTicks > 0)
 			{
 				this.delayTicks--;
 			}
-			// The offset only moves forward while ezj is 1 and only backward while ezj is 0.
-			if (this.slideOffset < this.slideTarget && this.ezj == 1)
+			// The offset only moves forward while currentTab is 1 and only backward while currentTab is 0.
+			if (this.slideOffset < this.slideTarget && this.currentTab == 1)
 			{
 				this.slideOffset += this.slideSpeed;
 				// Speed grows by 10 every tick, so a slide starting at 20 moves the offset to 20,
@@ -172,7 +172,7 @@ namespace App.Rendering
 					this.slideOffset = this.slideTarget;
 				}
 			}
-			if (this.slideOffset > this.slideTarget && this.ezj == 0)
+			if (this.slideOffset > this.slideTarget && this.currentTab == 0)
 			{
 				this.slideOffset -= this.slideSpeed;
 				this.slideSpeed += 10;
@@ -185,60 +185,60 @@ namespace App.Rendering
 
 		public override void updatekey()
 		{
-			if (this.ezj == 0)
+			if (this.currentTab == 0)
 			{
-				if (Sea.tzb(1))
+				if (Sea.IsKeyPressed(1))
 				{
-					Sea.tzc(1);
-					this.rightScroll.dla(this.rightScroll.dkl - ShopView.eyr);
+					Sea.ReleaseKey(1);
+					this.rightScroll.ScrollTo(this.rightScroll.targetY - ShopView.scrollStep);
 					// Kept so beginFocus can restore this position.
-					this.rightScrollOffset = this.rightScroll.dkl;
+					this.rightScrollOffset = this.rightScroll.targetY;
 				}
-				else if (Sea.tzb(3))
+				else if (Sea.IsKeyPressed(3))
 				{
-					this.rightScroll.dla(this.rightScroll.dkl + ShopView.eyr);
-					this.rightScrollOffset = this.rightScroll.dkl;
-					Sea.tzc(3);
+					this.rightScroll.ScrollTo(this.rightScroll.targetY + ShopView.scrollStep);
+					this.rightScrollOffset = this.rightScroll.targetY;
+					Sea.ReleaseKey(3);
 				}
-				else if (Sea.tzb(0))
+				else if (Sea.IsKeyPressed(0))
 				{
-					Sea.byy.ewl(0);
-					Sea.tzc(0);
+					Sea.ActiveDialog.Dispatch(0);
+					Sea.ReleaseKey(0);
 				}
-				else if (Sea.tzb(2))
+				else if (Sea.IsKeyPressed(2))
 				{
-					Sea.tzc(2);
-					this.ezj = 1;
-					this.slideTarget = ezg;
+					Sea.ReleaseKey(2);
+					this.currentTab = 1;
+					this.slideTarget = contentWidth;
 					this.slideSpeed = 20;
 					this.slideOffset = 0;
-					this.jph();
+					this.RefreshContent();
 				}
 			}
-			else if (this.ezj == 1)
+			else if (this.currentTab == 1)
 			{
 				bool flag;
-				if (Sea.tzb(1))
+				if (Sea.IsKeyPressed(1))
 				{
-					Sea.tzc(1);
-					this.eyo -= 1;
+					Sea.ReleaseKey(1);
+					this.selectedIndex -= 1;
 					flag = true;
 				}
-				else if (Sea.tzb(3))
+				else if (Sea.IsKeyPressed(3))
 				{
-					Sea.tzc(3);
-					this.eyo += 1;
+					Sea.ReleaseKey(3);
+					this.selectedIndex += 1;
 					flag = true;
 				}
-				else if (Sea.tzb(0))
+				else if (Sea.IsKeyPressed(0))
 				{
-					Sea.tzc(0);
+					Sea.ReleaseKey(0);
 					this.slideTarget = 0;
 					this.slideSpeed = 20;
-					// The reverse slide starts at the full width ezg and runs down to 0.
-					this.slideOffset = ezg;
-					this.ezj = 0;
-					this.jph();
+					// The reverse slide starts at the full width contentWidth and runs down to 0.
+					this.slideOffset = contentWidth;
+					this.currentTab = 0;
+					this.RefreshContent();
 					flag = false;
 				}
 				else
@@ -247,14 +247,14 @@ namespace App.Rendering
 				}
 				if (flag)
 				{
-					// eyo is moved first and only then passed to TerrainBuilder.abd with the last
+					// selectedIndex is moved first and only then passed to TerrainBuilder.Wrap with the last
 					// index, leftItems count - 1.
-					this.eyo = TerrainBuilder.abd(this.eyo, ItemListPanel.leftItems.Count() - 1, true);
-					if (Sea.tyi())
+					this.selectedIndex = TerrainBuilder.Wrap(this.selectedIndex, ItemListPanel.leftItems.Count() - 1, true);
+					if (Sea.IsTouchInput())
 					{
-						// Scrolls so the row below the selection sits mid-view: eyo 2, rowHeight
-						// 48 and ezh 200 give 144 - 100 = 44.
-						this.leftScroll.dla((this.eyo + 1) * this.rowHeight - ezh / 2);
+						// Scrolls so the row below the selection sits mid-view: selectedIndex 2, rowHeight
+						// 48 and contentHeight 200 give 144 - 100 = 44.
+						this.leftScroll.ScrollTo((this.selectedIndex + 1) * this.rowHeight - contentHeight / 2);
 					}
 				}
 			}
@@ -262,7 +262,7 @@ namespace App.Rendering
 			this.updatekeyPC();
 		}
 
-		public static void SetData(Item2[] items)
+		public static void SetData(ItemEntry[] items)
 		{
 			// isReady is false while the array is swapped; PaintContents skips the rows while it
 			// is false.
@@ -273,18 +273,18 @@ namespace App.Rendering
 
 		public override void updateChangeTabInfo()
 		{
-			if (this.ezj == 0)
+			if (this.currentTab == 0)
 			{
-				this.ezj = 1;
+				this.currentTab = 1;
 			}
 			else
 			{
-				this.ezj = 0;
+				this.currentTab = 0;
 			}
-			this.slideTarget = ezg;
+			this.slideTarget = contentWidth;
 			this.slideSpeed = 20;
 			this.slideOffset = 0;
-			this.jph();
+			this.RefreshContent();
 		}
 
 		static ItemListPanel()

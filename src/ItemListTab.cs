@@ -29,14 +29,14 @@ public class ItemListTab : ShopView
 	// Its title, then a row an item: the selected one framed, a bought one with its buy state at the right.
 	public override void paint(Canvas g)
 	{
-		Hasher.fmc.fnu(g, Title, contentX + contentWidth / 2, contentY + 4, 2);
+		Hasher.fmc.DrawText(g, Title, contentX + contentWidth / 2, contentY + 4, 2);
 		for (int i = 0; i < Items.Count(); i++)
 		{
 			ItemData2 item = (ItemData2)Items.ElementAt(i);
-			int y = contentY + 24 + i * Sea.fontHeight;
-			if (i == selectedIndex) TerrainBuilder.DrawFrameOutline(g, contentX, y, contentWidth, Sea.fontHeight, 1);
-			Hasher.fmc.fnu(g, item.Name, contentX + 4, y, 0);
-			if (item.BuyState != 0) Hasher.fmc.fnu(g, string.Concat(item.BuyState), contentX + contentWidth - 4, y, 1);
+			int y = contentY + 24 + i * Sea.FontHeight;
+			if (i == selectedIndex) TerrainBuilder.DrawFrameOutline(g, contentX, y, contentWidth, Sea.FontHeight, 1);
+			Hasher.fmc.DrawText(g, item.Name, contentX + 4, y, 0);
+			if (item.BuyState != 0) Hasher.fmc.DrawText(g, string.Concat(item.BuyState), contentX + contentWidth - 4, y, 1);
 		}
 	}
 

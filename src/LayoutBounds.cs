@@ -7,11 +7,8 @@ public class LayoutBounds
 	public int height;
 	public int scrollX;
 	public int scrollY;
-	public int dkm { get => scrollY; set => scrollY = value; }
 	public int targetY;
-	public int dkl { get => targetY; set => targetY = value; }
 	public int scrollLimit;
-	public int dkp { get => scrollLimit; set => scrollLimit = value; }
 	public bool vertical;
 
 	public LayoutBounds(int x, int y, int width, int height, int scrollX, int scrollY, int scrollLimit, bool vertical)
@@ -23,7 +20,6 @@ public class LayoutBounds
 
 	public int Limit(int target) => target > scrollLimit ? (scrollLimit > 0 ? scrollLimit : 0) : (target < 0 ? 0 : target);
 	public void ScrollTo(int target) { targetY = Limit(target); }
-	public void dla(int target) => ScrollTo(target);
 	public void SetScroll(int target) { targetY = Limit(target); scrollY = targetY; }
 
 	// Half the remaining distance a frame, at least one pixel.
@@ -32,5 +28,4 @@ public class LayoutBounds
 		int step = (targetY - scrollY) / 2;
 		scrollY += step != 0 ? step : targetY - scrollY;
 	}
-	public void uln() => Update();
 }

@@ -17,7 +17,7 @@ public class Main : MonoBehaviour
 
 	public void Start()
 	{
-		Game.pye();
+		Game.Instance();
 		Handler = new PacketHandler();
 		Session.Connect(Host, Port);
 		ChatController.GetInstance().Initialize();
@@ -31,8 +31,8 @@ public class Main : MonoBehaviour
 			Dispatch(Handler, message);
 		}
 		Handler.RunPending();
-		Sea.byo++;
-		Sea.byi = Sea.qwm();
+		Sea.Tick++;
+		Sea.byi = Sea.CurrentTimeMillis();
 		// A touch goes to the topmost window's buttons first: the message dialog, the talk popup, the layers newest first.
 		Press(Sea.DialogButtons);
 		Press(Sea.bzp.items);
@@ -63,7 +63,7 @@ public class Main : MonoBehaviour
 		Game.Instance().CurrentScreen.paint(Canvas);
 		OpenTab()?.paint(Canvas);
 		// The active panel, when it is one the handlers open, then any open menu, layer, talk popup and message dialog, each over the last.
-		if (Sea.byy is InventoryPanel panel)
+		if (Sea.ActiveDialog is InventoryPanel panel)
 		{
 			var lines = new List<string>();
 			foreach (ItemData2 item in InventoryPanel.hyy)
@@ -73,14 +73,14 @@ public class Main : MonoBehaviour
 			lines.Add(string.Join(" ", panel.Costs));
 			PaintWindow(panel.hzc, lines, null);
 		}
-		else if (Sea.byy is StoreWindow store)
+		else if (Sea.ActiveDialog is StoreWindow store)
 		{
 			var lines = new List<string>();
 			foreach (ItemData2 item in store.Items ?? new ItemData2[0]) lines.Add(item.Name);
 			lines.Add(store.Result?.Name);
 			PaintWindow(store.Title, lines, null);
 		}
-		else if (Sea.byy is DialogBox dialog)
+		else if (Sea.ActiveDialog is DialogBox dialog)
 		{
 			var lines = new List<string>(dialog.Lines) { string.Concat(dialog.Amount) };
 			int top = PaintWindow(dialog.Speaker?.Name, lines, null);
@@ -88,9 +88,9 @@ public class Main : MonoBehaviour
 			if (dialog.LeftAccepted) Canvas.FillRect(24, top + 4, 8, 8);
 			if (dialog.RightAccepted) Canvas.FillRect(GridMetrics.frp - 32, top + 4, 8, 8);
 		}
-		if (Sea.bza != null)
+		if (Sea.ActiveMenu != null)
 		{
-			PaintWindow(Sea.bza.Title, new List<string>(Sea.bza.Items ?? new string[0]), null);
+			PaintWindow(Sea.ActiveMenu.Title, new List<string>(Sea.ActiveMenu.Items ?? new string[0]), null);
 		}
 		for (int i = 0; i < Sea.Layers.Count(); i++)
 		{
@@ -118,17 +118,17 @@ public class Main : MonoBehaviour
 	private int PaintWindow(string title, List<string> lines, EffectList buttons)
 	{
 		int top = GridMetrics.frq / 3;
-		TerrainBuilder.DrawFrameOutline(Canvas, 20, top, GridMetrics.frp - 40, 80 + lines.Count * Sea.fontHeight, 1);
-		Hasher.fmc.fnu(Canvas, title, GridMetrics.frr, top + 10, 2);
+		TerrainBuilder.DrawFrameOutline(Canvas, 20, top, GridMetrics.frp - 40, 80 + lines.Count * Sea.FontHeight, 1);
+		Hasher.fmc.DrawText(Canvas, title, GridMetrics.frr, top + 10, 2);
 		for (int i = 0; i < lines.Count; i++)
 		{
-			Hasher.fmc.fnu(Canvas, lines[i], 30, top + 30 + i * Sea.fontHeight, 0);
+			Hasher.fmc.DrawText(Canvas, lines[i], 30, top + 30 + i * Sea.FontHeight, 0);
 		}
 		for (int i = 0; buttons != null && i < buttons.Count(); i++)
 		{
 			Button button = (Button)buttons.ItemAt(i);
 			button.xPos = 30 + i * 80;
-			button.yPos = top + 50 + lines.Count * Sea.fontHeight;
+			button.yPos = top + 50 + lines.Count * Sea.FontHeight;
 			button.Paint(Canvas, button.xPos, button.yPos);
 		}
 		return top;
@@ -157,8 +157,8 @@ public class Main : MonoBehaviour
 		return buttons;
 	}
 
-	// The open panel is Sea.bzs while it is the active one (Sea.byy), as the handlers test it; it shows its selected tab.
-	private static ShopView OpenTab() => Sea.bzs != null && Sea.byy == Sea.bzs ? (ShopView)Sea.bzs.Tabs.ElementAt(Sea.bzs.SelectedIndex) : null;
+	// The open panel is Sea.Panel while it is the active one (Sea.ActiveDialog), as the handlers test it; it shows its selected tab.
+	private static ShopView OpenTab() => Sea.Panel != null && Sea.ActiveDialog == Sea.Panel ? (ShopView)Sea.Panel.Tabs.ElementAt(Sea.Panel.SelectedIndex) : null;
 
 	public void KeyPressed(int key)
 	{

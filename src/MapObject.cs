@@ -10,13 +10,13 @@ namespace App.Rendering
 		// Talk: asks the server for this object's talk.
 		public void upx()
 		{
-			PacketWriter.cny().Talk(Facing);
+			PacketWriter.Instance().Talk(Facing);
 		}
 
 		// Menu: asks the server for this object's menu.
 		public void upy()
 		{
-			PacketWriter.cny().OpenMenu(Facing);
+			PacketWriter.Instance().OpenMenu(Facing);
 		}
 
 		public virtual void updateMapTrain()

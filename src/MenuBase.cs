@@ -30,7 +30,7 @@ public class MenuBase
 
 	public virtual void paintInfo(Canvas g, ItemData item, int x, int y, int row, int w)
 	{
-		Hasher.instance.DrawText(g, item.template.name, x, y + (itemHeight - Sea.fontHeight) / 2, 0);
+		Hasher.instance.DrawText(g, item.template.name, x, y + (itemHeight - Sea.FontHeight) / 2, 0);
 	}
 
 	// Up and down move the selection, left and right turn the page.
@@ -53,11 +53,11 @@ public class MenuBase
 				((Button)vecCmd.ElementAt(i)).UpdatePointer();
 			}
 		}
-		int top = posY + Sea.headerHeight + topPadding;
+		int top = posY + Sea.HeaderHeight + topPadding;
 		if (Sea.PointerDown && Sea.PointerX >= posX && Sea.PointerX < posX + width && Sea.PointerY >= top && Sea.PointerY < top + viewHeight - topPadding)
 		{
 			Sea.PointerDown = false;
-			int row = (Sea.PointerY - (posY + Sea.headerHeight + 10) + camera.scrollY) / itemHeight;
+			int row = (Sea.PointerY - (posY + Sea.HeaderHeight + 10) + camera.scrollY) / itemHeight;
 			if (row < vecItem.Size())
 			{
 				selected = row;

@@ -7,5 +7,4 @@ public class MessageLog
 	public bool czz;
 
 	public void Add(string text, int kind) { Texts.Add(text); }
-	public void daf(string text, int kind) => Add(text, kind);
 }

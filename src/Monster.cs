@@ -1,7 +1,6 @@
-// A monster on the map; qva gives its template.
+// A monster on the map and its template.
 public class Monster
 {
 	public MonsterTemplate Template;
 
-	public MonsterTemplate qva() => Template;
 }

@@ -24,7 +24,7 @@ namespace App.Rendering
           case 0:
             {
               string message = reader.Stream().ReadUTF();
-              Sea.tys(message);
+              Sea.ShowMessage(message);
               break;
             }
           case 1:
@@ -50,7 +50,7 @@ namespace App.Rendering
               }
               Button closeButton = new Button(StringTable.Text005, 1, 0, this);
               buttons.Add(closeButton);
-              Sea.cbp(title, buttons, false);
+              Sea.ShowDialog(title, buttons, false);
               break;
             }
           case 2:

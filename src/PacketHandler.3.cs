@@ -13,7 +13,7 @@ namespace App.Rendering
 		private bool hasPending;
 
 		// A map change waits while a panel or dialog is open instead of the play screen.
-		private bool IsDeferred(short opcode) => Sea.byy != null && Sea.byy != Sea.bzf;
+		private bool IsDeferred(short opcode) => Sea.ActiveDialog != null && Sea.ActiveDialog != Sea.bzf;
 
 		private void DispatchCommand(PacketReader packet, short opcode)
 		{
@@ -31,7 +31,6 @@ namespace App.Rendering
 		}
 
 		// The split screen's messages are the split/join panel's (kind 18).
-		public void vhw(PacketReader reader) => HandleInventoryPacket(reader);
 
 		// The callback of the buttons these handlers make (their listener is this handler): 1 closes the
 		// dialog, 12 pays the upgrade read last with price kind param, 18 confirms the split, 3 turns
@@ -41,15 +40,15 @@ namespace App.Rendering
 			switch (action)
 			{
 				case 1:
-					Sea.tya();
+					Sea.CloseDialog();
 					break;
 				case 12:
-					PacketWriter.cny().PayUpgrade(LastReadValue, param);
-					Sea.tya();
+					PacketWriter.Instance().PayUpgrade(LastReadValue, param);
+					Sea.CloseDialog();
 					break;
 				case 18:
-					PacketWriter.cny().ConfirmSplit(LastReadValue);
-					Sea.tya();
+					PacketWriter.Instance().ConfirmSplit(LastReadValue);
+					Sea.CloseDialog();
 					break;
 				case 3:
 					Avatar.egy++;
@@ -70,7 +69,7 @@ namespace App.Rendering
 			try
 			{
 				sbyte action = reader.Stream().ReadSByte();
-				Logger.uzm(TextTable.tce(TextTable.qms) + action);
+				Logger.Log(TextTable.tce(TextTable.qms) + action);
 				if (action != 7 && InventoryPanel.hzn == null)
 				{
 					InventoryPanel.hzn = new InventoryPanel((sbyte)18, -1);
@@ -78,7 +77,7 @@ namespace App.Rendering
 				if (action == 0)
 				{
 					string message = reader.Stream().ReadUTF();
-					Sea.tys(message);
+					Sea.ShowMessage(message);
 				}
 				else if (action == 7)
 				{
@@ -125,7 +124,7 @@ namespace App.Rendering
 					list.Add(value);
 					Button value2 = new Button(StringTable.Text005, 1, 0, this);
 					list.Add(value2);
-					Sea.cbp(text, list, false);
+					Sea.ShowDialog(text, list, false);
 				}
 				else if (action == 2)
 				{
@@ -185,7 +184,7 @@ namespace App.Rendering
 					}
 					InventoryPanel.hzn.hzy = reader.Stream().ReadSByte();
 					InventoryPanel.hzn.getMenuActionItem();
-					Logger.uzm(TextTable.tce(TextTable.qmt) + InventoryPanel.hzn.hzy);
+					Logger.Log(TextTable.tce(TextTable.qmt) + InventoryPanel.hzn.hzy);
 				}
 				else
 				{
@@ -223,7 +222,7 @@ namespace App.Rendering
 				sbyte action = reader.Stream().ReadSByte();
 				if (action == 0)
 				{
-					vhw(reader);
+					HandleInventoryPacket(reader);
 					return;
 				}
 				if (action == 1)
@@ -278,7 +277,7 @@ namespace App.Rendering
 				}
 				if (action == 1)
 				{
-					Sea.tya();
+					Sea.CloseDialog();
 					sbyte mode = 0;
 					string title = reader.Stream().ReadUTF();
 					short templateId = reader.Stream().ReadShort();
@@ -316,7 +315,7 @@ namespace App.Rendering
 				else if (action == 2)
 				{
 					string message = reader.Stream().ReadUTF();
-					Sea.tys(message);
+					Sea.ShowMessage(message);
 				}
 			}
 			catch (System.Exception)
@@ -332,10 +331,10 @@ namespace App.Rendering
 				string message = reader.Stream().ReadUTF();
 				if (action == 0)
 				{
-					Sea.tys(message);
+					Sea.ShowMessage(message);
 					short itemId = reader.Stream().ReadShort();
 					ShopScreen.fao = new ItemData2(4, -1, itemId);
-					if (Sea.byy == Sea.bzs)
+					if (Sea.ActiveDialog == Sea.Panel)
 					{
 						ShopScreen.fap = true;
 						return;
@@ -345,16 +344,16 @@ namespace App.Rendering
 				{
 					if (action == 1)
 					{
-						if (Sea.byy == Sea.bzs)
+						if (Sea.ActiveDialog == Sea.Panel)
 						{
 							Sea.bzf.Show();
 						}
-						Sea.tys(message);
+						Sea.ShowMessage(message);
 						return;
 					}
 					if (action == 2)
 					{
-						Sea.tys(message);
+						Sea.ShowMessage(message);
 					}
 				}
 			}
@@ -368,11 +367,11 @@ namespace App.Rendering
 			try
 			{
 				short avatarId = reader.Stream().ReadShort();
-				Avatar avatar = Avatar.eul((int)avatarId, (sbyte)2);
+				Avatar avatar = Avatar.Find((int)avatarId, (sbyte)2);
 				if (avatar != null && !avatar.Hidden)
 				{
 					string text = reader.Stream().ReadUTF();
-					Avatar.egx = Hasher.uvs(text, TextTable.tce(TextTable.qnd));
+					Avatar.egx = Hasher.Split(text, TextTable.tce(TextTable.qnd));
 					Avatar.egy = 0;
 					EffectList list = new EffectList();
 					Button value = new Button(StringTable.Text011, 3, (int)avatarId, this);
@@ -409,7 +408,7 @@ namespace App.Rendering
 				{
 					array[i] = reader.Stream().ReadUTF();
 				}
-				Sea.bza = Sea.cbp(array, title, dialogId);
+				Sea.ActiveMenu = Sea.ShowMenu(array, title, dialogId);
 			}
 			catch (System.Exception)
 			{
@@ -422,11 +421,11 @@ namespace App.Rendering
 			{
 				short itemId = reader.Stream().ReadShort();
 				sbyte state = reader.Stream().ReadSByte();
-				if (Sea.byy == Sea.bzs)
+				if (Sea.ActiveDialog == Sea.Panel)
 				{
-					for (int i = 0; i < Sea.bzs.jmt.Count(); i++)
+					for (int i = 0; i < Sea.Panel.jmt.Count(); i++)
 					{
-						ShopView view = (ShopView)Sea.bzs.jmt.ItemAt(i);
+						ShopView view = (ShopView)Sea.Panel.jmt.ItemAt(i);
 						view.updateBuyItem(itemId, state);
 					}
 				}

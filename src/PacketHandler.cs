@@ -8,7 +8,7 @@ namespace App.Rendering
 
         /// <summary>
         /// Reads a fixed sequence of shorts. Every value must be read in packet order even when
-        /// unused, or all later reads shift. On a mismatch with the cached PacketWriter field, cny
+        /// unused, or all later reads shift. On a mismatch with the cached PacketWriter field, SendRequest
         /// is called with that section's code. On a match, the cached copy is loaded through
         /// Lookup.vnv.
         /// </summary>
@@ -16,7 +16,7 @@ namespace App.Rendering
         {
             try
             {
-                Logger.uzm(TextTable.tce(TextTable.qmh));
+                Logger.Log(TextTable.tce(TextTable.qmh));
                 short num = reader.Stream().ReadShort();
                 short maxSignList = reader.Stream().ReadShort();
                 // When Sea.bxk is set, the first two values are consumed without being compared,
@@ -25,7 +25,7 @@ namespace App.Rendering
                 {
                     if (num != PacketWriter.ckn)
                     {
-                        PacketWriter.cny().cny(15);
+                        PacketWriter.Instance().SendRequest(15);
                     }
                     else
                     {
@@ -33,7 +33,7 @@ namespace App.Rendering
                     }
                     if (maxSignList != PacketWriter.cko)
                     {
-                        PacketWriter.cny().cny(28);
+                        PacketWriter.Instance().SendRequest(28);
                     }
                     else
                     {
@@ -48,7 +48,7 @@ namespace App.Rendering
                 short snowBeginDateIndex = reader.Stream().ReadShort();
                 if (snowBeginDateIndex != PacketWriter.ckp)
                 {
-                    PacketWriter.cny().cny(2);
+                    PacketWriter.Instance().SendRequest(2);
                 }
                 else
                 {
@@ -59,7 +59,7 @@ namespace App.Rendering
                 short year = reader.Stream().ReadShort();
                 if (year != PacketWriter.ckq)
                 {
-                    PacketWriter.cny().cny(6);
+                    PacketWriter.Instance().SendRequest(6);
                 }
                 else
                 {
@@ -69,7 +69,7 @@ namespace App.Rendering
                 short month = reader.Stream().ReadShort();
                 if (month != PacketWriter.cks)
                 {
-                    PacketWriter.cny().cny(7);
+                    PacketWriter.Instance().SendRequest(7);
                 }
                 else
                 {
@@ -93,7 +93,7 @@ namespace App.Rendering
                 short reShowTimeIndex = reader.Stream().ReadShort();
                 if (reShowTimeIndex != PacketWriter.ckv)
                 {
-                    PacketWriter.cny().cny(12);
+                    PacketWriter.Instance().SendRequest(12);
                 }
                 else
                 {
@@ -102,7 +102,7 @@ namespace App.Rendering
                 short tavernLevel = reader.Stream().ReadShort();
                 if (tavernLevel != PacketWriter.ckw)
                 {
-                    PacketWriter.cny().cny(29);
+                    PacketWriter.Instance().SendRequest(29);
                 }
                 else
                 {
@@ -111,14 +111,14 @@ namespace App.Rendering
                 // Reached only if every read succeeded. An exception skips these refresh steps
                 // entirely.
                 Display.dos = true;
-                Sea.tya();
+                Sea.CloseDialog();
                 // Only the current one of bzi or bzj is refreshed. Any other current value gets no
                 // refresh.
-                if (Sea.byy == Sea.bzi)
+                if (Sea.ActiveDialog == Sea.bzi)
                 {
                     Sea.bzi.dqf(false, 0, Positions.jvx, Positions.jvy);
                 }
-                else if (Sea.byy == Sea.bzj)
+                else if (Sea.ActiveDialog == Sea.bzj)
                 {
                     Sea.bzj.bxb(true);
                 }
@@ -147,7 +147,7 @@ namespace App.Rendering
                 string playerName = reader.Stream().ReadUTF();
                 short power = reader.Stream().ReadShort();
                 sbyte isInCityType = 0;
-                // The last field is optional. It is read only when vap reports more than zero;
+                // The last field is optional. It is read only when Available reports more than zero;
                 // otherwise 0 is passed.
                 if (reader.Stream().Available() > 0)
                 {
@@ -167,7 +167,7 @@ namespace App.Rendering
             {
                 short num = reader.Stream().ReadShort();
                 sbyte num2 = reader.Stream().ReadSByte();
-                Avatar playerMessage = Avatar.eul((int)num, 0);
+                Avatar playerMessage = Avatar.Find((int)num, 0);
                 // The count is a signed byte, so 0 to 127 entries. A negative count makes the
                 // allocation throw, the catch swallows it, and eoe keeps its old array.
                 playerMessage.eoe = new short[num2];
@@ -240,7 +240,7 @@ namespace App.Rendering
             try
             {
                 short length = reader.Stream().ReadShort();
-                Avatar playerMessage = Avatar.eul((int)length, 1);
+                Avatar playerMessage = Avatar.Find((int)length, 1);
                 bool flag;
                 if (playerMessage != null)
                 {
@@ -329,7 +329,7 @@ namespace App.Rendering
                 sbyte difficultyLevel = reader.Stream().ReadSByte();
                 short posX = reader.Stream().ReadShort();
                 short posY = reader.Stream().ReadShort();
-                Avatar playerMessage = Avatar.eul((int)length, difficultyLevel);
+                Avatar playerMessage = Avatar.Find((int)length, difficultyLevel);
                 bool flag;
                 if (playerMessage != null)
                 {

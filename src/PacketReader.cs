@@ -1,4 +1,3 @@
-global using eb = global::PacketReader;
 
 using System;
 using System.Text;

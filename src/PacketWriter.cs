@@ -17,7 +17,6 @@ public class PacketWriter
 		if (instance == null) instance = new PacketWriter();
 		return instance;
 	}
-	public static PacketWriter cny() => Instance();
 
 	public void Send(int command, params object[] values)
 	{
@@ -49,7 +48,6 @@ public class PacketWriter
 	}
 
 	public void SendRequest(int type) => Send(1, type);
-	public void cny(int type) => SendRequest(type);
 	public static short ckn;
 	public static short cko;
 	public static short ckp;
@@ -62,7 +60,6 @@ public class PacketWriter
 	public static short ufc(string text) => -1;
 	public void OpenMenu(int id) => Send(11, (short)id);
 	public void Talk(int id) => Send(12, (short)id);
-	public static PacketWriter gbv() => Instance();
 	public void gbv(int action, int playerId, sbyte index, int amount) => Send(30, (sbyte)action, playerId, index, amount);
 	public void rmn() => Send(31);
 	public void PayUpgrade(short item, int priceKind) => Send(40, item, (sbyte)priceKind);

@@ -11,7 +11,6 @@ public class Shell
 		if (instance == null) instance = new Shell();
 		return instance;
 	}
-	public static Shell qdn() => Instance();
 	public void Relayout() { }
 	public void rbv() { }
 	public void rbw() { }

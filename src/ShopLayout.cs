@@ -31,7 +31,7 @@ namespace App.Rendering
 		public ShopLayout()
 		{
 			CreateLabels();
-			bounds = new LayoutBounds(eze, ezf, ezg, ezh, 0, 0, 0, true);
+			bounds = new LayoutBounds(contentX, contentY, contentWidth, contentHeight, 0, 0, 0, true);
 		}
 
 		private void  CreateLabels()
@@ -42,31 +42,31 @@ namespace App.Rendering
 		
 		public  void  LayoutItems(Canvas a)
 		{
-			Sea.cbp(a);
-			a.SetClip(eze + 2, ezf + 1, ezg - 4, ezh - 1 - ezi - 1);
-			a.Translate(eze, ezf);
-			a.Translate(0, - bounds.dkm);
+			Sea.ResetClip(a);
+			a.SetClip(contentX + 2, contentY + 1, contentWidth - 4, contentHeight - 1 - contentPadding - 1);
+			a.Translate(contentX, contentY);
+			a.Translate(0, - bounds.scrollY);
 		}
 		
 		public  void  DrawBorders(Canvas a)
 		{
 			int y = ezd;
 			
-			// Each limit that eyo reaches pushes the border down one extra row. With ezd 10 and
-			// eyo 5 past both limits, y is 30 and the top edge is at 80.
-			if (eyo >= ColumnLimit)
+			// Each limit that selectedIndex reaches pushes the border down one extra row. With ezd 10 and
+			// selectedIndex 5 past both limits, y is 30 and the top edge is at 80.
+			if (selectedIndex >= ColumnLimit)
 				y += ezd;
 			
-			if (eyo >= RowLimit)
+			if (selectedIndex >= RowLimit)
 				y += ezd;
 
 			a.SetColor(16446420);
 			// These are one-pixel lines for the left and right edges. Then come the top edge, one
 			// pixel above the row, and the bottom edge, at the row's end.
-			a.FillRect(ezi / 2, y + eyo * ezd, 1, ezd);
-			a.FillRect(ezg - ezi / 2 - 1, y + eyo * ezd, 1, ezd);
-			a.FillRect(ezi / 2 + 1, y + eyo * ezd - 1, ezg - ezi - 1, 1);
-			a.FillRect(ezi / 2 + 1, y + eyo * ezd + ezd, ezg - ezi - 1, 1);
+			a.FillRect(contentPadding / 2, y + selectedIndex * ezd, 1, ezd);
+			a.FillRect(contentWidth - contentPadding / 2 - 1, y + selectedIndex * ezd, 1, ezd);
+			a.FillRect(contentPadding / 2 + 1, y + selectedIndex * ezd - 1, contentWidth - contentPadding - 1, 1);
+			a.FillRect(contentPadding / 2 + 1, y + selectedIndex * ezd + ezd, contentWidth - contentPadding - 1, 1);
 		}
 	}
 }

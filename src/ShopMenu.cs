@@ -11,7 +11,7 @@ namespace App.Rendering
 			Vector.Add(new Button(StringTable.Text298, 17, 10, this));
 			Vector.Add(new Button(StringTable.Text300, 17, 13, this));
 			
-			Sea.bzo.fko(Vector, 2, StringTable.Text022);
+			Sea.dialogService.ShowMenu(Vector, 2, StringTable.Text022);
 		}
 		
 		public static Button TitleButton;
@@ -74,8 +74,8 @@ namespace App.Rendering
 				if (Cursor == null)
 					return ;
 				
-				// Mode2 flips every 100 counts of Sea.byo; any value other than 1 becomes 1.
-				if (Sea.byo % 100 == 0)
+				// Mode2 flips every 100 counts of Sea.Tick; any value other than 1 becomes 1.
+				if (Sea.Tick % 100 == 0)
 				{
 					if (Cursor.Mode2 == 1)
 						Cursor.Mode2 = 0;
@@ -87,7 +87,7 @@ namespace App.Rendering
 				{
 					if (baseFaceId == 772)
 					{
-						if (Sea.byo % 60 == 0)
+						if (Sea.Tick % 60 == 0)
 						{
 							// Only when baseFaceId is 772, the face steps every 60 counts.
 							// faceStep % 3 cycles it through 772, 773 and 774.

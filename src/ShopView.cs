@@ -5,21 +5,13 @@ public class ShopView
 	public static int headerY;
 	public static int headerWidth;
 	public static int scrollStep;
-	public static int eyr { get => scrollStep; set => scrollStep = value; }
 	public int currentTab;
-	public int ezj { get => currentTab; set => currentTab = value; }
 	public int selectedIndex;
-	public int eyo { get => selectedIndex; set => selectedIndex = value; }
 	public int contentX;
-	public int eze { get => contentX; set => contentX = value; }
 	public int contentY;
-	public int ezf { get => contentY; set => contentY = value; }
 	public int contentWidth;
-	public int ezg { get => contentWidth; set => contentWidth = value; }
 	public int contentHeight;
-	public int ezh { get => contentHeight; set => contentHeight = value; }
 	public int contentPadding;
-	public int ezi { get => contentPadding; set => contentPadding = value; }
 	public int ezd;
 
 	public virtual void paint(Canvas g) { }
@@ -29,7 +21,6 @@ public class ShopView
 	public virtual void updateChangeTabInfo() { }
 	public virtual void beginFocus() { }
 	public virtual void RefreshContent() { }
-	public void jph() => RefreshContent();
 	public static int PanelWidth => App.Layout.ChatController.PanelWidth;
 	public static Renderer ezw = new Renderer();
 	public static Renderer ezx = new Renderer();

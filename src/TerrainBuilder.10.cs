@@ -17,17 +17,17 @@ namespace App.Rendering
 				Glyph[] glyphs;
 
 				if (mode == aay) {
-					if (wz == null) {
-						this.abd();
+					if (SecondTable == null) {
+						this.LoadTables();
 						return;
 					}
-					glyphs = wz;
+					glyphs = SecondTable;
 					style = 10009570;
 				} else {
-					if (wp == null) {
-						this.abd();
+					if (FirstTable == null) {
+						this.LoadTables();
 					}
-					glyphs = wp;
+					glyphs = FirstTable;
 				}
 				// Even heights are bumped by one, so height is always odd from here on; 40 becomes
 				// 41.

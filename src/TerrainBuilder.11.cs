@@ -9,13 +9,13 @@ namespace App.Rendering
 			for (index = 0; index < FirstTable.Length; index = index + 1)
 			{
 				// Name is prefix, index 0 to 7 as text, then suffix.
-				FirstTable[index] = VertexBuffer.uwy(TextTable.tce(TextTable.pdg) + index.ToString() + TextTable.tce(TextTable.pdh));
+				FirstTable[index] = VertexBuffer.Load(TextTable.tce(TextTable.pdg) + index.ToString() + TextTable.tce(TextTable.pdh));
 			}
 			SecondTable = new VertexBuffer[8];
 			for (secondIndex = 0; secondIndex < SecondTable.Length; secondIndex = secondIndex + 1)
 			{
 				// Same suffix as the first table; only the prefix differs.
-				SecondTable[secondIndex] = VertexBuffer.uwy(TextTable.tce(TextTable.pdi) + secondIndex.ToString() + TextTable.tce(TextTable.pdh));
+				SecondTable[secondIndex] = VertexBuffer.Load(TextTable.tce(TextTable.pdi) + secondIndex.ToString() + TextTable.tce(TextTable.pdh));
 			}
 		}
 	}

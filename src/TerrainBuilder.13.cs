@@ -80,15 +80,15 @@ namespace App.Rendering
         public static void DrawSegments(Canvas canvas, string text, int x, int y, int anchor, int fillStyle, int outlineStyle)
         {
             // Eight one-pixel offsets form the outline. The fill is drawn last so it sits on top.
-            SelectAltStyle(outlineStyle).fnu(canvas, text, x - 1, y - 1, anchor);
-            SelectAltStyle(outlineStyle).fnu(canvas, text, x - 1, y + 1, anchor);
-            SelectAltStyle(outlineStyle).fnu(canvas, text, x + 1, y - 1, anchor);
-            SelectAltStyle(outlineStyle).fnu(canvas, text, x + 1, y + 1, anchor);
-            SelectAltStyle(outlineStyle).fnu(canvas, text, x - 1, y, anchor);
-            SelectAltStyle(outlineStyle).fnu(canvas, text, x + 1, y, anchor);
-            SelectAltStyle(outlineStyle).fnu(canvas, text, x, y - 1, anchor);
-            SelectAltStyle(outlineStyle).fnu(canvas, text, x, y + 1, anchor);
-            SelectAltStyle(fillStyle).fnu(canvas, text, x, y, anchor);
+            SelectAltStyle(outlineStyle).DrawText(canvas, text, x - 1, y - 1, anchor);
+            SelectAltStyle(outlineStyle).DrawText(canvas, text, x - 1, y + 1, anchor);
+            SelectAltStyle(outlineStyle).DrawText(canvas, text, x + 1, y - 1, anchor);
+            SelectAltStyle(outlineStyle).DrawText(canvas, text, x + 1, y + 1, anchor);
+            SelectAltStyle(outlineStyle).DrawText(canvas, text, x - 1, y, anchor);
+            SelectAltStyle(outlineStyle).DrawText(canvas, text, x + 1, y, anchor);
+            SelectAltStyle(outlineStyle).DrawText(canvas, text, x, y - 1, anchor);
+            SelectAltStyle(outlineStyle).DrawText(canvas, text, x, y + 1, anchor);
+            SelectAltStyle(fillStyle).DrawText(canvas, text, x, y, anchor);
         }
 
         public static void DrawDigitAt(Canvas canvas, string text, int x, int y, int anchor, int outlineStyle)
@@ -97,33 +97,33 @@ namespace App.Rendering
             // outline, and any other negative value draws only the cycling text.
             if (outlineStyle == -1)
             {
-                TextStyle.flv.fnu(canvas, text, x + 1, y + 1, anchor);
+                TextStyle.flv.DrawText(canvas, text, x + 1, y + 1, anchor);
             }
             else if (outlineStyle >= 0)
             {
-                SelectAltStyle(outlineStyle).fnu(canvas, text, x - 1, y - 1, anchor);
-                SelectAltStyle(outlineStyle).fnu(canvas, text, x - 1, y + 1, anchor);
-                SelectAltStyle(outlineStyle).fnu(canvas, text, x + 1, y - 1, anchor);
-                SelectAltStyle(outlineStyle).fnu(canvas, text, x + 1, y + 1, anchor);
-                SelectAltStyle(outlineStyle).fnu(canvas, text, x - 1, y, anchor);
-                SelectAltStyle(outlineStyle).fnu(canvas, text, x + 1, y, anchor);
-                SelectAltStyle(outlineStyle).fnu(canvas, text, x, y - 1, anchor);
-                SelectAltStyle(outlineStyle).fnu(canvas, text, x, y + 1, anchor);
+                SelectAltStyle(outlineStyle).DrawText(canvas, text, x - 1, y - 1, anchor);
+                SelectAltStyle(outlineStyle).DrawText(canvas, text, x - 1, y + 1, anchor);
+                SelectAltStyle(outlineStyle).DrawText(canvas, text, x + 1, y - 1, anchor);
+                SelectAltStyle(outlineStyle).DrawText(canvas, text, x + 1, y + 1, anchor);
+                SelectAltStyle(outlineStyle).DrawText(canvas, text, x - 1, y, anchor);
+                SelectAltStyle(outlineStyle).DrawText(canvas, text, x + 1, y, anchor);
+                SelectAltStyle(outlineStyle).DrawText(canvas, text, x, y - 1, anchor);
+                SelectAltStyle(outlineStyle).DrawText(canvas, text, x, y + 1, anchor);
             }
             // The text color cycles through SlotOrder, moving to the next slot every 7 ticks of
-            // Clock.byo and wrapping at the end of the array.
-            int style = SlotOrder[Clock.byo / 7 % SlotOrder.Length];
-            SelectAltStyle(style).fnu(canvas, text, x, y, anchor);
+            // Clock.Tick and wrapping at the end of the array.
+            int style = SlotOrder[Clock.Tick / 7 % SlotOrder.Length];
+            SelectAltStyle(style).DrawText(canvas, text, x, y, anchor);
         }
 
         public static void DrawFrame(Canvas canvas, string text, int x, int y, int anchor, int style)
         {
             // Only the four orthogonal neighbours are drawn, so the diagonals stay open.
-            TextStyle.fme.fnu(canvas, text, x - 1, y, anchor);
-            TextStyle.fme.fnu(canvas, text, x + 1, y, anchor);
-            TextStyle.fme.fnu(canvas, text, x, y - 1, anchor);
-            TextStyle.fme.fnu(canvas, text, x, y + 1, anchor);
-            SelectStyle(style).fnu(canvas, text, x, y, anchor);
+            TextStyle.fme.DrawText(canvas, text, x - 1, y, anchor);
+            TextStyle.fme.DrawText(canvas, text, x + 1, y, anchor);
+            TextStyle.fme.DrawText(canvas, text, x, y - 1, anchor);
+            TextStyle.fme.DrawText(canvas, text, x, y + 1, anchor);
+            SelectStyle(style).DrawText(canvas, text, x, y, anchor);
         }
 
         public void DrawGrid(Canvas canvas, int offsetX, int offsetY, int width, int height)
@@ -175,7 +175,7 @@ namespace App.Rendering
                 tileY = tileY + 36;
             }
             canvas.Restore();
-            Clock.cbp(canvas);
+            Clock.ResetClip(canvas);
 
             canvas.Translate(offsetX, offsetY);
             left = 25;

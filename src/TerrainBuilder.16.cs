@@ -9,8 +9,6 @@ namespace App.Rendering
         public static VertexBuffer wi, wg, vb, wa, vf, vg, ur, Overlay;
         public static int[] RowOffsets;
         public static int[] SlotOrder;
-        public static VertexBuffer[] wp => FirstTable;
-        public static VertexBuffer[] wz => SecondTable;
 
         // Art and colour tables that nothing in the code fills: blank placeholders of the sizes the painters index.
         static TerrainBuilder()
@@ -43,9 +41,7 @@ namespace App.Rendering
 
         public static void DrawLabel(BatchWriter g, string text, int x, int y, int align, sbyte idColorFont) => DrawLabelAt(g, text, x, y, align, idColorFont);
         public static void DrawLabel(BatchWriter g, string text, int x, int y, int align, sbyte shadowColorFont, sbyte idColorFont) => DrawLabelPair(g, text, x, y, align, shadowColorFont, idColorFont);
-        public static void tdy(BatchWriter g, string text, int x, int y, int align, sbyte idColorFont) => DrawLabelVariant(g, text, x, y, align, idColorFont);
         public static void EmitGlyphs(BatchWriter writer, int x, int y, int width, int height, sbyte style, int row) => DrawTile(writer, x, y, width, height, style, row);
         public static void PaintPanel(Canvas canvas, int x, int y, int width, int height, int style) => DrawTileGrid(canvas, x, y, width, height, style);
-        public void abd() => LoadTables();
     }
 }

@@ -16,7 +16,6 @@ namespace App.Rendering
             }
             return value;
         }
-        public static int abd(int value, int max, bool wrap) => Wrap(value, max, wrap);
         public static int Clamp(int value, int max, bool wrap) => Wrap(value, max, wrap);
     }
 }

@@ -8,7 +8,7 @@ namespace App.Rendering {
 		/// </summary>
 		public static void DrawTileGrid (BatchWriter writer, int left, int top, int width, int height, int style) {
 			if (TileSprites == null) {
-				Logger.uzm (TextTable.tce (TextTable.pdf));
+				Logger.Log (TextTable.tce (TextTable.pdf));
 				// The fallback frame is inset 16 px on every side.
 				DrawTileFrame (writer, left + 16, top + 16, width - 32, height - 32, style);
 				return;

@@ -105,26 +105,26 @@ namespace App.Rendering
         {
             // The shadow goes first, one pixel down and right. Drawing it second would cover the
             // main text.
-            Hasher.flv.fnu(g, text, x + 1, y + 1, align);
-            Hasher.flt.fnu(g, text, x, y, align);
+            Hasher.flv.DrawText(g, text, x + 1, y + 1, align);
+            Hasher.flt.DrawText(g, text, x, y, align);
         }
 
         public static void DrawLabelAt(BatchWriter g, string text, int x, int y, int align, sbyte idColorFont)
         {
-            Hasher.flv.fnu(g, text, x + 1, y + 1, align);
-            SelectAltStyle((int)idColorFont).fnu(g, text, x, y, align);
+            Hasher.flv.DrawText(g, text, x + 1, y + 1, align);
+            SelectAltStyle((int)idColorFont).DrawText(g, text, x, y, align);
         }
 
         public static void DrawLabelVariant(BatchWriter g, string text, int x, int y, int align, sbyte idColorFont)
         {
-            Hasher.fme.fnu(g, text, x + 1, y + 1, align);
-            SelectStyle((int)idColorFont).fnu(g, text, x, y, align);
+            Hasher.fme.DrawText(g, text, x + 1, y + 1, align);
+            SelectStyle((int)idColorFont).DrawText(g, text, x, y, align);
         }
 
         public static void DrawLabelPair(BatchWriter g, string text, int x, int y, int align, sbyte shadowColorFont, sbyte idColorFont)
         {
-            SelectAltStyle((int)shadowColorFont).fnu(g, text, x + 1, y + 1, align);
-            SelectAltStyle((int)idColorFont).fnu(g, text, x, y, align);
+            SelectAltStyle((int)shadowColorFont).DrawText(g, text, x + 1, y + 1, align);
+            SelectAltStyle((int)idColorFont).DrawText(g, text, x, y, align);
         }
 
         public virtual void paintSelect(BatchWriter g, int x, int y, int w, int h)

@@ -12,7 +12,7 @@ if (ActionState == 4)
 {
 if (IsFacingDone())
 {
-uqg();
+AdvanceFrame();
 }
 }
 else
@@ -33,7 +33,7 @@ updateMapTrain();
 RefreshSchedule();
 if (IsFacingDone())
 {
-uqg();
+AdvanceFrame();
 }
 else
 {
@@ -58,7 +58,7 @@ if (elr.iiy)
 {
 elr = null;
 }
-else if (MathUtil.tgg(PosX - HomeX) < ArriveRadius && MathUtil.tgg(PosY - HomeY) < ArriveRadius)
+else if (MathUtil.Abs(PosX - HomeX) < ArriveRadius && MathUtil.Abs(PosY - HomeY) < ArriveRadius)
 {
 TryMoveToTarget();
 elr.vqb();
@@ -83,7 +83,7 @@ return;
 if (Lock == 0 && ActionState != 2)
 {
 MoveTowardTarget();
-int y = Sea.bzg.dob(PosX + PathLength, PosY + PathCount);
+int y = Sea.Instance.dob(PosX + PathLength, PosY + PathCount);
 UpdateMotion(1, y);
 }
 }
@@ -110,10 +110,10 @@ ShowMessage(StringTable.Text208, true);
 }
 public void RefreshSchedule()
 {
-if (!IsFlipped && Sea.byo % 20 == 0 && (Sea.byi - enk) / 1000 > 10)
+if (!IsFlipped && Sea.Tick % 20 == 0 && (Sea.byi - enk) / 1000 > 10)
 {
 enk = Sea.byi;
-PacketWriter.cny().cny(Facing);
+PacketWriter.Instance().SendRequest(Facing);
 }
 }
 public TransportVehicle(int id, sbyte type, string name, int x, int y) : base(id, type, name, x, y)

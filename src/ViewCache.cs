@@ -7,5 +7,4 @@ public class ViewCache
 	public int Bottom;
 
 	public void Refresh() { Left = Geometry.ViewLeft; Top = Geometry.ViewTop; Right = Geometry.ViewRight; Bottom = Geometry.ViewBottom; }
-	public void fyq() => Refresh();
 }

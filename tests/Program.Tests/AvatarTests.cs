@@ -17,7 +17,7 @@ public class AvatarTests
 	static void Reset()
 	{
 		PacketWriter.Instance().Transport = null;
-		Sea.byo = 0;
+		Sea.Tick = 0;
 		Sea.byi = 0;
 		Canvas.cds = new EffectList();
 		Canvas.Effects = new EffectList();
@@ -174,11 +174,11 @@ public class AvatarTests
 		avatar.UpdateBubble(0);
 		Assert.Equal("hi", avatar.Bubble.Text);
 		Assert.Null(avatar.PendingMessage);
-		for (Sea.byo = 1; Sea.byo <= ChatBubble.Life; Sea.byo++) avatar.UpdateBubble(0);
+		for (Sea.Tick = 1; Sea.Tick <= ChatBubble.Life; Sea.Tick++) avatar.UpdateBubble(0);
 		Assert.NotNull(avatar.Bubble);
 		avatar.UpdateBubble(0);
 		Assert.Null(avatar.Bubble);
-		Sea.byo = 0;
+		Sea.Tick = 0;
 	}
 
 	[Fact]
@@ -191,7 +191,7 @@ public class AvatarTests
 			Canvas.cds.Add(vehicle);
 			Canvas.cds.Add(boat);
 			Assert.Same(vehicle, Avatar.Find(7, 0));
-			Assert.Same(vehicle, Avatar.eul(7, (sbyte)0));
+			Assert.Same(vehicle, Avatar.Find(7, (sbyte)0));
 			Assert.Null(Avatar.Find(7, 1));
 			Assert.Same(boat, Avatar.FindBoatByCode(33));
 			Assert.Null(Avatar.FindBoatByCode(34));
@@ -230,19 +230,19 @@ public class AvatarTests
 			var sent = Capture();
 			var vehicle = Vehicle(100, 100);
 			vehicle.Facing = 300;
-			Sea.byo = 20;
+			Sea.Tick = 20;
 			Sea.byi = 11000;
 			vehicle.update();
 			Assert.Single(sent);
 			Assert.Equal(new byte[] { 1, 0, 4, 0, 0, 1, 44 }, sent[0]);
-			Sea.byo = 40;
+			Sea.Tick = 40;
 			Sea.byi = 21000;
 			vehicle.update();
-			Sea.byo = 41;
+			Sea.Tick = 41;
 			Sea.byi = 30000;
 			vehicle.update();
 			Assert.Single(sent);
-			Sea.byo = 60;
+			Sea.Tick = 60;
 			vehicle.update();
 			Assert.Equal(2, sent.Count);
 		}
@@ -356,7 +356,7 @@ public class AvatarTests
 	{
 		try
 		{
-			var board = new Unit2();
+			var board = new DiceBoard();
 			var button = new Button { xPos = 0, yPos = 0 };
 			board.dqp.Add(button);
 			Sea.PointerX = 10;
@@ -376,7 +376,7 @@ public class AvatarTests
 		try
 		{
 			var sent = Capture();
-			var board = new Unit2();
+			var board = new DiceBoard();
 			SetField(board, "countdown", (short)1);
 			Sea.byi = 1000;
 			board.update();
@@ -399,7 +399,7 @@ public class AvatarTests
 		try
 		{
 			var sent = Capture();
-			var board = new Unit2();
+			var board = new DiceBoard();
 			board.SetTarget(0, 0, 10, 1);
 			board.SetMode(1, 6, 2, 3, true);
 			Assert.Equal(5, Field(board, "diceFace1"));

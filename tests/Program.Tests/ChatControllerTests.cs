@@ -37,7 +37,7 @@ public class ChatControllerTests : IDisposable
 		Config.Notice = null;
 		Config.byb.Items = null;
 		Config.byb.Visible = false;
-		bo.Low.Clear(); bo.Middle.Clear(); bo.High.Clear();
+		EffectLayers.Low.Clear(); EffectLayers.Middle.Clear(); EffectLayers.High.Clear();
 		PacketWriter.Instance().Transport = null;
 	}
 
@@ -400,9 +400,9 @@ public class ChatControllerTests : IDisposable
 		ChatController.Submit(1, 2, 3, 0, 0, 0);
 		ChatController.Submit(1, 2, 3, 1, 0, 0);
 		ChatController.Submit(1, 2, 3, 5, 0, 0);
-		Assert.Equal(1, bo.Low.Count());
-		Assert.Equal(1, bo.Middle.Count());
-		Assert.Equal(5, ((bs)bo.High.ElementAt(0)).btd);
+		Assert.Equal(1, EffectLayers.Low.Count());
+		Assert.Equal(1, EffectLayers.Middle.Count());
+		Assert.Equal(5, ((MapEffect)EffectLayers.High.ElementAt(0)).Layer);
 	}
 
 	[Fact]

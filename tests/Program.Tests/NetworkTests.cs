@@ -90,7 +90,7 @@ public class NetworkTests
 			session.Connect("127.0.0.1", Port(listener));
 			using TcpClient server = listener.AcceptTcpClient();
 			server.ReceiveTimeout = 5000;
-			PacketWriter.cny().cny(15);
+			PacketWriter.Instance().SendRequest(15);
 			var received = new byte[7];
 			server.GetStream().ReadExactly(received);
 			Assert.Equal(new byte[] { 1, 0, 4, 0, 0, 0, 15 }, received);
@@ -120,13 +120,13 @@ public class NetworkTests
 		Game.Instance().CurrentScreen = null;
 		ChatController.ResetInstance();
 		ChatController.Hud.czz = ChatController.cmd.czz = false;
-		Sea.byo = 0;
+		Sea.Tick = 0;
 		Sea.byi = 0;
-		Sea.tya();
-		Sea.bza = null;
+		Sea.CloseDialog();
+		Sea.ActiveMenu = null;
 		Sea.bzp = new DialogService();
 		Sea.Layers.Clear();
-		Sea.byy = null;
+		Sea.ActiveDialog = null;
 		Canvas.cds.Clear();
 	}
 

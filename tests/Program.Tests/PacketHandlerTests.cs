@@ -102,7 +102,7 @@ public class PacketHandlerTests
 		{
 			var handler = new PacketHandler();
 			handler.ApplyMapObjects(ItemTabMessage());
-			Assert.Same(Sea.Panel, Sea.byy);
+			Assert.Same(Sea.Panel, Sea.ActiveDialog);
 			Assert.False(Sea.Panel.Closable);
 			Assert.Same(Sea.ItemTab, Sea.Panel.Tabs.ElementAt(0));
 			var item = (ItemData2)Sea.ItemTab.Items.ElementAt(0);
@@ -116,7 +116,7 @@ public class PacketHandlerTests
 		{
 			Sea.Panel = null;
 			Sea.ItemTab = null;
-			Sea.byy = null;
+			Sea.ActiveDialog = null;
 		}
 	}
 
@@ -134,7 +134,7 @@ public class PacketHandlerTests
 		{
 			Sea.Panel = null;
 			Sea.ItemTab = null;
-			Sea.byy = null;
+			Sea.ActiveDialog = null;
 		}
 	}
 
@@ -188,7 +188,7 @@ public class PacketHandlerTests
 		int map = Sea.Instance.MapId;
 		try
 		{
-			Sea.byy = new TabbedPanel(100, 0);
+			Sea.ActiveDialog = new TabbedPanel(100, 0);
 			handler.BeginSelection(Msg((short)12));
 			Assert.Equal(map, Sea.Instance.MapId);
 			handler.RunPending();
@@ -200,7 +200,7 @@ public class PacketHandlerTests
 		}
 		finally
 		{
-			Sea.byy = null;
+			Sea.ActiveDialog = null;
 			Sea.Instance.MapId = map;
 		}
 	}

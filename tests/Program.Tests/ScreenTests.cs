@@ -11,7 +11,7 @@ using Xunit;
 [Collection("Sea")]
 public class ScreenTests : IDisposable
 {
-	private readonly Item2[] oldItems = GameRegistry.items;
+	private readonly ItemEntry[] oldItems = GameRegistry.items;
 	private readonly DialogService oldService = Sea.dialogService;
 
 	public ScreenTests()
@@ -28,7 +28,7 @@ public class ScreenTests : IDisposable
 		Sea.PointerX = Sea.PointerY = 0;
 		Sea.ActiveDialog = null;
 		Sea.dialogService = oldService;
-		Sea.byo = 0;
+		Sea.Tick = 0;
 		Cleaner.touchMode = 0;
 		GameRegistry.items = oldItems;
 	}
@@ -40,7 +40,7 @@ public class ScreenTests : IDisposable
 		Assert.False(Sea.Keys[key]);
 	}
 
-	private static Item2[] Items(int count) => Enumerable.Range(0, count).Select(i => new Item2 { name = "n" + i, info = "i" + i }).ToArray();
+	private static ItemEntry[] Items(int count) => Enumerable.Range(0, count).Select(i => new ItemEntry { name = "n" + i, info = "i" + i }).ToArray();
 
 	private static string TextOf(Canvas g, string text) => g.Lines.FirstOrDefault(l => l.StartsWith("Text \"" + text + "\""));
 
@@ -130,7 +130,7 @@ public class ScreenTests : IDisposable
 		try
 		{
 			ItemListPanel.rightItems = new EffectList();
-			for (int i = 0; i < 10; i++) ItemListPanel.rightItems.Add(new eq { ebb = "e" + i, eba = i });
+			for (int i = 0; i < 10; i++) ItemListPanel.rightItems.Add(new CountedLine { Name = "e" + i, Count = i });
 			ItemListPanel.leftItems = new EffectList();
 			for (int i = 0; i < 4; i++) ItemListPanel.leftItems.Add(new ItemData { ctz = "row" + i, ctw = "sub" + i });
 			var panel = new ItemListPanel { contentWidth = 100, contentHeight = 100, contentPadding = 8 };
@@ -206,7 +206,7 @@ public class ScreenTests : IDisposable
 		{
 			ShopLayout.ColumnLimit = 3;
 			ShopLayout.RowLimit = 5;
-			var layout = new ShopLayout { ezd = 10, eyo = row, contentWidth = 100, contentPadding = 8 };
+			var layout = new ShopLayout { ezd = 10, selectedIndex = row, contentWidth = 100, contentPadding = 8 };
 			var g = new Canvas();
 			layout.DrawBorders(g);
 			Assert.Equal("FillRect 4 " + top + " 1 10 #FAF3D4", g.Lines[0]);
@@ -255,10 +255,10 @@ public class ScreenTests : IDisposable
 	{
 		var menu = new ShopMenu { faq = 103 };
 		ShopMenu.Cursor.Mode2 = 0;
-		Sea.byo = 50;
+		Sea.Tick = 50;
 		menu.updateInshop();
 		Assert.Equal(0, ShopMenu.Cursor.Mode2);
-		Sea.byo = 100;
+		Sea.Tick = 100;
 		menu.updateInshop();
 		Assert.Equal(1, ShopMenu.Cursor.Mode2);
 		menu.faq = 101;

@@ -31,7 +31,7 @@ namespace App.Layout
 			{
 				// Each other live entry within 20 px that shares this entry's Flags2 raises it by
 				// 10, but only for entries moving up, so close texts stop at staggered heights.
-				if (Ranks[s] != -1 && slot != s && Weights[slot] < 0 && Bootstrap.rjs(XPositions[slot] - XPositions[s]) <= 20 && Flags2[slot] == Flags2[s])
+				if (Ranks[s] != -1 && slot != s && Weights[slot] < 0 && Bootstrap.Abs(XPositions[slot] - XPositions[s]) <= 20 && Flags2[slot] == Flags2[s])
 				{
 					Flags2[slot] += 10;
 				}
@@ -59,7 +59,7 @@ namespace App.Layout
 				}
 				else
 				{
-					Ranks[a] += Bootstrap.rjs(Weights[a]);
+					Ranks[a] += Bootstrap.Abs(Weights[a]);
 					XPositions[a] += Priorities[a];
 					YPositions[a] += Weights[a];
 				}
@@ -169,11 +169,11 @@ namespace App.Layout
 				}
 				// The target snaps back to 0 or ScrollLimit only once the scroll has nearly caught
 				// up.
-				if (global::Geometry.dqb(ScrollEnd - ScrollStart) < 15 && ScrollStart < 0)
+				if (global::Geometry.Abs(ScrollEnd - ScrollStart) < 15 && ScrollStart < 0)
 				{
 					ScrollEnd = 0;
 				}
-				if (global::Geometry.dqb(ScrollEnd - ScrollStart) < 15 && ScrollStart > ScrollLimit)
+				if (global::Geometry.Abs(ScrollEnd - ScrollStart) < 15 && ScrollStart > ScrollLimit)
 				{
 					ScrollEnd = ScrollLimit;
 				}
@@ -239,7 +239,7 @@ namespace App.Layout
 			if (IsChatActive)
 			{
 				IsChatActive = false;
-				Shell.qdn().avd = null;
+				Shell.Instance().avd = null;
 			}
 		}
 

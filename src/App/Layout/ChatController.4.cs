@@ -12,7 +12,7 @@ namespace App.Layout
                 int g, h, i, n, r;
                 short amount;
 
-                if (c.aer == Game.pye().aer)
+                if (c.aer == Game.Instance().aer)
                 {
                     // The local player scales from the view size, everyone else from aru and art.
                     // Multiplying before the integer division keeps precision, e.g. 50 * 100 / 200
@@ -36,12 +36,12 @@ namespace App.Layout
                     n = (c.art * (App.Layout.ChatController.BaseHeight)) / 100;
                 }
 
-                amount = Game.pye().amy;
+                amount = Game.Instance().amy;
 
                 if (amount > 0)
                 {
                     // Only amy is checked here, so amx must not be zero.
-                    r = (Game.pye().amw * (App.Layout.ChatController.PanelY2)) / Game.pye().amx;
+                    r = (Game.Instance().amw * (App.Layout.ChatController.PanelY2)) / Game.Instance().amx;
 
                     a.DrawImage(FrameSprite, 58, 29, 0);
 
@@ -52,11 +52,11 @@ namespace App.Layout
                     // Each bar first sets a rectangle of its own size at the sprite's origin, and
                     // this full-size call resets it before the next bar.
                     a.SetClip(0, 0, Config.bxo, Config.bxp);
-                    FontRenderer.dtw.dve(a, string.Concat(Game.pye().amv, Localizer.prw(Localizer.mlg), Game.pye().amw.ToString(), Localizer.prw(Localizer.lsu),
-                                 Game.pye().amx.ToString()), 115, 29, 2);
+                    FontRenderer.dtw.DrawText(a, string.Concat(Game.Instance().amv, Localizer.prw(Localizer.mlg), Game.Instance().amw.ToString(), Localizer.prw(Localizer.lsu),
+                                 Game.Instance().amx.ToString()), 115, 29, 2);
                 }
 
-                if (c.aer != Game.pye().aer)
+                if (c.aer != Game.Instance().aer)
                 {
                     a.SetClip(Canvas.GetWidth(CounterSprite) - 95, 0, 95, 100);
                 }
@@ -118,7 +118,7 @@ namespace App.Layout
 
                 // Blinks only while afc is zero: the remainder of bxi by ten shows the marker for
                 // 6 to 9, so four of every ten values when bxi is non-negative.
-                if (Game.pye().afc == 0 && (Config.bxi % 10) > 5)
+                if (Game.Instance().afc == 0 && (Config.bxi % 10) > 5)
                 {
                     a.SetClip(83, 20, 2, 6);
 
@@ -135,7 +135,7 @@ namespace App.Layout
 
         public void Initialize2()
         {
-            spawnTicks = lastTicks = Clock.qwm();
+            spawnTicks = lastTicks = Clock.CurrentTimeMillis();
 
             this.initialIndex = 180;
         }
@@ -186,7 +186,7 @@ namespace App.Layout
         {
             if (Geometry.rvc())
             {
-                if (Game.pye().air == 0)
+                if (Game.Instance().air == 0)
                 {
                     // With air at zero, confirming also needs gvn to equal 130 and two active
                     // entries.

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 namespace App.Layout {
     public partial class ChatController : ViewBase, IInputHandler {
-        public void LoadRecords(eb a) {
+        public void LoadRecords(PacketReader a) {
             cs.qpp();
             try {
                 // The first value read is the record count, and every parallel array is sized from
@@ -99,7 +99,7 @@ namespace App.Layout {
                     // Each character must be a digit. The first non-digit throws and ends the
                     // loop, leaving later entries at 0.
                     this.CharCodes[num] = short.Parse(a[num].ToString());
-                    this.CharWidths[num] = Bootstrap.rjv(0, 11);
+                    this.CharWidths[num] = Bootstrap.Next(0, 11);
                     this.CharSpacing[num] = 1;
                     this.CharOffsets[num] = 0;
                 }
@@ -108,14 +108,14 @@ namespace App.Layout {
             this.pageHeight = 100;
             this.LineGap = 0;
             this.sourceText = b;
-            ChatController.StartTicks = (ChatController.LastTicks = Clock.qwm());
+            ChatController.StartTicks = (ChatController.LastTicks = Clock.CurrentTimeMillis());
         }
 
         public void SetPath(string a) {
             if(!this.isActive) {
                 // Only the entry that starts an idle ticker is measured here. Later entries are
                 // measured in Advance when they reach the front.
-                this.currentPath = FontRenderer.dth.qtc(a);
+                this.currentPath = FontRenderer.dth.StringWidth(a);
                 this.remainingTime = App.Layout.Config.bxo;
                 this.isActive = true;
             }
@@ -147,7 +147,7 @@ namespace App.Layout {
                         this.IsPaused2 = false;
                         this.isActive = false;
                     } else {
-                        this.currentPath = FontRenderer.dtf.qtc((string)ChatController.CommandBuffer.ItemAt(0));
+                        this.currentPath = FontRenderer.dtf.StringWidth((string)ChatController.CommandBuffer.ItemAt(0));
                     }
                 }
             }
@@ -155,7 +155,7 @@ namespace App.Layout {
 
         public void SetLabel(string a) {
             this.labelText = a;
-            this.labelLines = FontRenderer.dtn.qtb(this.labelText, 500);
+            this.labelLines = FontRenderer.dtn.SplitLines(this.labelText, 500);
         }
 
         public static void InitializeDisplay(string a) {
@@ -176,8 +176,8 @@ namespace App.Layout {
             int num2 = c + 19;
             int num3 = 0;
             int num4 = 0;
-            int num5 = ChatController.DefaultStyle.qot();
-            int num6 = ChatController.DefaultStyle.qou() / 2;
+            int num5 = ChatController.DefaultStyle.Width;
+            int num6 = ChatController.DefaultStyle.Height / 2;
             // Bar length is current * width / max, clamped to 1..width. For example, 30 of 120
             // with a width of 60 gives 15. A zero or negative value still shows one pixel.
             num3 = f.afd * num5 / f.afn;
@@ -198,33 +198,32 @@ namespace App.Layout {
             }
             a.DrawRegion(ChatController.DefaultStyle, 0, 0, num4, num6, 0, num, num2 + 6, 0);
 
-            int num7 = b + ChatController.FallbackStyle.qot() / 2 + 1;
+            int num7 = b + ChatController.FallbackStyle.Width / 2 + 1;
             int num8 = num2 + 13;
-            FontRenderer.dtq.dve(a, f.agp, num7, c + 4, 2);
+            FontRenderer.dtq.DrawText(a, f.agp, num7, c + 4, 2);
             // Only one second label is drawn, chosen in the order aix, then aja, then ajb.
             if(f.aix != null) {
-                if(f.aix.qva() != null) {
-                    FontRenderer.dtq.dve(a, f.aix.qva().ecm, num7, num8, 2);
+                if(f.aix.Template != null) {
+                    FontRenderer.dtq.DrawText(a, f.aix.Template.ecm, num7, num8, 2);
                 }
             } else if(f.aja != null) {
-                FontRenderer.dtq.dve(a, f.aja.fbm.fcg, num7, num8, 2);
+                FontRenderer.dtq.DrawText(a, f.aja.fbm.fcg, num7, num8, 2);
             } else if(f.ajb != null) {
-                FontRenderer.dtq.dve(a, f.ajb.agp, num7, num8, 2);
+                FontRenderer.dtq.DrawText(a, f.ajb.agp, num7, num8, 2);
             }
         }
 
         public static void Submit(int a, int b, int c, int f, int g, int h) {
-            bs bsVar = new bs(a, b, c, f, g, h);
-            ChatController.Route(bsVar);
+            ChatController.Route(new MapEffect(a, b, c, f, g, h));
         }
 
-        public static void Route(bs a) {
-            if(a.btd == 0) {
-                bo.qge(a);
-            } else if(a.btd == 1) {
-                bo.qgg(a);
+        public static void Route(MapEffect a) {
+            if(a.Layer == 0) {
+                EffectLayers.AddLow(a);
+            } else if(a.Layer == 1) {
+                EffectLayers.AddMiddle(a);
             } else {
-                bo.qgi(a);
+                EffectLayers.AddHigh(a);
             }
         }
 
@@ -255,7 +254,7 @@ namespace App.Layout {
             a.FillRect(0, App.Layout.Config.bxp - 2, App.Layout.Config.bxo, 2);
             // afr is read as a fraction of 10000. For example, 2500 on a 320-wide screen fills 80
             // pixels.
-            int num = (int)(Game.pye().afr * App.Layout.Config.bxo / 10000);
+            int num = (int)(Game.Instance().afr * App.Layout.Config.bxo / 10000);
             a.SetColor(16777215);
             a.FillRect(0, App.Layout.Config.bxp - 2, num, 2);
             a.SetColor(0);

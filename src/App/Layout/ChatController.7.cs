@@ -238,7 +238,7 @@ namespace App.Layout
 		public override void paint(Canvas g)
 		{
 			DrawFrame(g);
-			PaintLayer(g, bo.Low);
+			PaintLayer(g, EffectLayers.Low);
 			for (int n = 0; n < Canvas.cds.Count(); n++)
 			{
 				App.Rendering.Avatar character = (App.Rendering.Avatar)Canvas.cds.ItemAt(n);
@@ -253,40 +253,40 @@ namespace App.Layout
 				character.PaintEffectsOfKind(g, 0);
 				character.Bubble?.Paint(g);
 			}
-			PaintLayer(g, bo.Middle);
+			PaintLayer(g, EffectLayers.Middle);
 			for (int n = 0; n < Canvas.Effects.Count(); n++)
 			{
 				((ActorBase)Canvas.Effects.ItemAt(n)).paint(g);
 			}
-			PaintLayer(g, bo.High);
+			PaintLayer(g, EffectLayers.High);
 			for (int n = 0; n < 5; n++)
 			{
 				if (Ranks[n] != -1)
 				{
-					Hasher.fmc.fnu(g, Names2[n], XPositions[n], YPositions[n], 2);
+					Hasher.fmc.DrawText(g, Names2[n], XPositions[n], YPositions[n], 2);
 				}
 			}
 			if (CommandBuffer.Count() > 0)
 			{
-				FontRenderer.dth.fnu(g, (string)CommandBuffer.ItemAt(0), remainingTime, 0, 0);
+				FontRenderer.dth.DrawText(g, (string)CommandBuffer.ItemAt(0), remainingTime, 0, 0);
 			}
 			if (CharCodes != null)
 			{
-				Hasher.fmc.fnu(g, string.Concat(CharCodes), Config.bxo / 2, pageHeight, 2);
+				Hasher.fmc.DrawText(g, string.Concat(CharCodes), Config.bxo / 2, pageHeight, 2);
 			}
 			RenderCells(g);
-			DrawItem(g, true, Game.pye());
+			DrawItem(g, true, Game.Instance());
 			DrawLayout(g);
 			Painter.Paint(g);
 			for (int n = 0; n < Hud.Texts.Count; n++)
 			{
-				Hasher.fmc.fnu(g, Hud.Texts[n], Config.bxo / 2, n * Sea.byl, 2);
+				Hasher.fmc.DrawText(g, Hud.Texts[n], Config.bxo / 2, n * Sea.FontHeight, 2);
 			}
 			if (Config.byb.Visible)
 			{
 				for (int n = 0; n < Config.byb.Items.Count(); n++)
 				{
-					Hasher.fmc.fnu(g, ((ResourceEntry)Config.byb.Items.ItemAt(n)).Caption, Config.bxo / 2, Config.bxp / 3 + n * Sea.byl, 2);
+					Hasher.fmc.DrawText(g, ((ResourceEntry)Config.byb.Items.ItemAt(n)).Caption, Config.bxo / 2, Config.bxp / 3 + n * Sea.FontHeight, 2);
 				}
 			}
 		}
@@ -296,7 +296,7 @@ namespace App.Layout
 		{
 			for (int n = 0; n < layer.Count(); n++)
 			{
-				bs effect = (bs)layer.ItemAt(n);
+				MapEffect effect = (MapEffect)layer.ItemAt(n);
 				g.DrawImage(Codec.ghv(effect.Id, Codec.ghs, 23000), effect.X, effect.Y, 3);
 			}
 		}

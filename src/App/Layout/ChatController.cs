@@ -18,7 +18,7 @@ namespace App.Layout
             // would make this call run on every switch.
             if (!IsTransitioning)
             {
-                AudioService.gbv().rmn();
+                AudioService.Instance().rmn();
             }
             if (Geometry.rvd())
             {
@@ -52,9 +52,9 @@ namespace App.Layout
             Diagnostics.bjz(Localizer.prw(Localizer.mrm));
             // The loop stops at whichever is shorter, Tiles or the source count. Extra source
             // items are ignored, and any Tiles slots beyond the count keep their old values.
-            for (int index = 0; index < Tiles.Length && index < Game.pye().ahx.Count(); index++)
+            for (int index = 0; index < Tiles.Length && index < Game.Instance().ahx.Count(); index++)
             {
-                Sprite sprite = (Sprite) Game.pye().ahx.ItemAt(index);
+                Sprite sprite = (Sprite) Game.Instance().ahx.ItemAt(index);
                 Tiles[index] = sprite;
             }
             qju();
@@ -63,16 +63,16 @@ namespace App.Layout
         {
             Diagnostics.bjz(Localizer.prw(Localizer.mrn));
             // Same double bound as the tile loop, applied to Sprites.
-            for (int index = 0; index < Sprites.Length && index < Game.pye().ahx.Count(); index++)
+            for (int index = 0; index < Sprites.Length && index < Game.Instance().ahx.Count(); index++)
             {
-                Sprite sprite = (Sprite) Game.pye().ahx.ItemAt(index);
+                Sprite sprite = (Sprite) Game.Instance().ahx.ItemAt(index);
                 Sprites[index] = sprite;
             }
             qjv();
         }
         public void RegisterAsset(AssetRef asset)
         {
-            Sprite sprite = Game.pye().atb(asset);
+            Sprite sprite = Game.Instance().atb(asset);
             EntityList entries = new EntityList();
             // This builds ten entries whose names end in 1..10, while the payload index runs 0..9
             // as a string.
@@ -88,7 +88,7 @@ namespace App.Layout
         public void RegisterLocalized(AssetRef asset)
         {
             Diagnostics.bjz(Localizer.prw(Localizer.mro));
-            Sprite sprite = Game.pye().atb(asset);
+            Sprite sprite = Game.Instance().atb(asset);
             // Both name arrays must hold at least ten items, or the loop throws.
             string[] names = !Frame.gsa ? Strings.ejl : Strings.ejk;
             EntityList entries = new EntityList();
@@ -107,9 +107,9 @@ namespace App.Layout
         public bool AllAidsPresent()
         {
             // An empty array passes. Any single null slot fails the check.
-            for (int index = Game.pye().aid.Length - 1; index >= 0; index--)
+            for (int index = Game.Instance().aid.Length - 1; index >= 0; index--)
             {
-                if (Game.pye().aid[index] == null)
+                if (Game.Instance().aid[index] == null)
                 {
                     return false;
                 }
@@ -150,8 +150,8 @@ namespace App.Layout
         }
         public void InitializeEntries()
         {
-            ActiveView.fyq();
-            cacheTable.fyq();
+            ActiveView.Refresh();
+            cacheTable.Refresh();
             IsDirty = false;
             // Strings.ejc needs at least five items for these lookups.
             NameEntry = new ResourceEntry(Strings.ejc[0], 1100011);

@@ -17,7 +17,7 @@ namespace App.Layout
 
 		public static int Width => GridMetrics.frp;
 		public static int Height => GridMetrics.frq;
-		public static int bxi => Sea.byo;
+		public static int bxi => Sea.Tick;
 		public static int bxo => Width;
 		public static int bxp => Height;
 		public static int ScreenWidth => Width;

@@ -1,6 +1,6 @@
 // One line of a text list: a name and a count shown after it when nonzero.
-public class eq
+public class CountedLine
 {
-	public string ebb;
-	public int eba;
+	public string Name;
+	public int Count;
 }

@@ -1,5 +1,5 @@
 // An item template.
-public class fw
+public class Item
 {
 	public short Id;
 }

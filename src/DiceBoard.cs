@@ -6,7 +6,7 @@ namespace App.Rendering {
 	/// Dice board that runs the betting countdown, polls the server and animates the roll through
 	/// phases 1, 3 and 4 of drf.
 	/// </summary>
-	public class Unit2 : Entity {
+	public class DiceBoard : Entity {
 		public override void update() {
 			base.update();
 			long num = Sea.byi - this.lastCountdownTick;
@@ -21,22 +21,22 @@ namespace App.Rendering {
 			// The result is requested 3000 units after the last tick, and only once, because the
 			// flag is cleared.
 			if (this.countdownFinished && Sea.byi - this.lastCountdownTick >= 3000L) {
-				PacketWriter.cny().ueu(0, 2);
+				PacketWriter.Instance().ueu(0, 2);
 				this.countdownFinished = false;
 			}
 			// The poll runs every 5000 units, whatever the countdown state.
 			if (Sea.byi - this.lastPollTime >= 5000L) {
 				this.lastPollTime = Sea.byi;
-				PacketWriter.cny().ueu(0, 3);
+				PacketWriter.Instance().ueu(0, 3);
 			}
 		}
 
 		public override void updatePointer() {
 			if (this.dqp != null) {
-				// Each button in dqp gets ugi before the base handler runs.
+				// Each button in dqp gets UpdatePointer before the base handler runs.
 				for (int i = 0; i < this.dqp.Count(); i++) {
 					Button button = (Button)this.dqp.ItemAt(i);
-					button.ugi();
+					button.UpdatePointer();
 				}
 			}
 			base.updatePointer();
@@ -48,10 +48,10 @@ namespace App.Rendering {
 			if (this.highlightedSide > 1) {
 				this.highlightedSide = 0;
 			}
-			Audio.gcf(51, Audio.gbz);
-			this.diceFace1 = MathUtil.tgh(6);
-			this.diceFace2 = MathUtil.tgh(6);
-			this.diceFace3 = MathUtil.tgh(6);
+			Audio.PlaySound(51, Audio.gbz);
+			this.diceFace1 = MathUtil.Next(6);
+			this.diceFace2 = MathUtil.Next(6);
+			this.diceFace3 = MathUtil.Next(6);
 		}
 
 		public override void UpdateStepQuaySo() {
@@ -99,7 +99,7 @@ namespace App.Rendering {
 					this.drf = 0;
 					this.drd = 0;
 					this.highlightedSide = -1;
-					PacketWriter.cny().ueu(0, 0);
+					PacketWriter.Instance().ueu(0, 0);
 				}
 				if (this.drd != 1) {
 					return;
@@ -109,12 +109,12 @@ namespace App.Rendering {
 				// A chosenSide of -1 plays no sound or effect.
 				if (this.chosenSide != -1) {
 					if (this.resultSide == this.chosenSide) {
-						Audio.gcf(28, Audio.gbz);
+						Audio.PlaySound(28, Audio.gbz);
 						int variant = 0;
 						this.SendPacket(177, variant, this.boardX + this.boardWidth / 2, this.boardY + this.boardHeight / 2 + b, this.boardX + this.boardWidth / 2, this.boardY + this.boardHeight / 2 + b);
 						this.SendPacket(76, 0, this.boardX + this.boardWidth / 2, this.boardY + this.boardHeight / 2 + b, this.boardX + this.boardWidth / 2, this.boardY + this.boardHeight / 2 + b);
 					} else if (this.resultSide != this.chosenSide) {
-						Audio.gcf(29, Audio.gbz);
+						Audio.PlaySound(29, Audio.gbz);
 						int variant = 1;
 						this.SendPacket(177, variant, this.boardX + this.boardWidth / 2, this.boardY + this.boardHeight / 2 + b, this.boardX + this.boardWidth / 2, this.boardY + this.boardHeight / 2 + b);
 						this.SendPacket(77, 0, this.boardX + this.boardWidth / 2, this.boardY + this.boardHeight / 2 + b, this.boardX + this.boardWidth / 2, this.boardY + this.boardHeight / 2 + b);
@@ -165,7 +165,7 @@ namespace App.Rendering {
 
 		public string Tag;
 
-		public static Unit2 DefaultInstance;
+		public static DiceBoard DefaultInstance;
 
 		private int boardX;
 
