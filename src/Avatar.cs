@@ -1,171 +1,200 @@
 namespace App.Rendering
 {
-    public partial class Avatar : TerrainBuilder
-    {
-        /// <summary>
-        /// Glyphs stack upward from b, with f as the height used so far. A value of 0 animates
-        /// through columns 0–2. Values 1–3 pick fixed columns 3–5, at x offsets 45, 60 and 75.
-        /// </summary>
-        public void DrawSprites(global::Canvas a, int b, int c)
-        {
-            var f = 0;
-            if (Direction5 >= 0)
-            {
-                if (Direction5 == 0)
-                {
-                    a.DrawRegion(IconGlyphs[0], 0, Sea.AnimationStep % 3 * 15, 63, 15, 0, c, b, 3);
-                    f += 14;
-                }
-                else if (Direction5 >= 1 && Direction5 <= 3)
-                {
-                    a.DrawRegion(IconGlyphs[0], 0, (Direction5 + 2) * 15, 63, 15, 0, c, b, 3);
-                    f += 12;
-                }
-            }
+	public partial class Avatar : TerrainBuilder
+	{
+		// Frame tables that nothing in the code fills: placeholders of the sizes the animators index.
+		public static int[][] FrameData2 = { new int[1], new int[1], new int[1] };
+		public static Glyph ell = Glyph.Load("shadow");
+		public static Glyph[] IconGlyphs = Glyph.LoadAll("icons/", 2);
+		public static Renderer LevelDots = BitmapFactory.Create("leveldots", 6, 6);
+		public static Renderer HeaderSprites = BitmapFactory.Create("headers", 16, 16);
+		public static Renderer FooterSprites = BitmapFactory.Create("footers", 16, 16);
+		public static Renderer MarkSprites = BitmapFactory.Create("marks", 16, 16);
+		public static Renderer SmallIconSprites = BitmapFactory.Create("smallicons", 16, 16);
+		public static Renderer LargeIconSprites;
+		public static Glyph IntervalGlyph;
+		public static string[] egx;
+		public static int egy;
+		// Only the ids the code itself tests for are listed (BuildReport: 748 and 798 are listed headgear, 798 a shirt).
+		public static short[] Codes = { 748, 798 };
+		public static short[] ShirtIds = { 798 };
+		public static short[] Keys = { }, HairIds = { }, GloveIds = { };
+		public int Facing;
+		public sbyte Level2;
+		public short TypeCode;
+		public string DisplayName;
+		public string Name { get => DisplayName; set => DisplayName = value; }
+		public int PosX, PosY;
+		public int HomeX, HomeY;
+		public int StartX, StartY;
+		public int TargetX = -1, TargetY = -1;
+		public int SpawnX, SpawnY;
+		public int PathLength, PathCount;
+		public EffectList PathNodes;
+		// Step sizes until SetTargetPosition sets others: a step within ArriveRadius arrives.
+		public int ArriveRadius = 4;
+		public int FastSpeed = 6;
+		public int MoveSpeed;
+		public int StepSize;
+		public int Direction, Direction2, Direction4;
+		public sbyte Direction3;
+		public int Direction5 = -1, Offset2 = -1, Offset3;
+		public int ActionState, ActionTimer, ActionValue, CurrentValue;
+		public int Frame, Phase, Phase2, Phase3, Phase4 = -1, Phase5;
+		public int Mode, Mode2;
+		public sbyte Kind, Lock;
+		public int Level, Limit;
+		public int HeightOffset = 52, HitRadius, Facing2, Recoil, Tier;
+		public int BaseSpeed, CurSpeed, Velocity, Accum;
+		public int Attack, Hp;
+		public int Delay, Delay2, DirY, BaseY2, FallSpeed, TargetOffset, MoveProgress;
+		public short BaseY;
+		public long Elapsed, LastTick;
+		public int Interval, Ticks, Charge, Timer, Stage, Seed;
+		public int Cooldown, Cooldown2, cooldown, lastTick, tickCount, cachedKind, DefaultKind;
+		public int ColIndex, RowIndex, Index, Group, CursorX, Marker;
+		public sbyte CursorX2 = -1, CursorY = -1, HeaderRow, FooterRow;
+		public bool IsDead, IsFlagged, IsFlipped, IsLocked, IsLocked2, IsReady, Hidden, Reversed, HasActiveItem, HasMatch, env;
+		public short EquipHead, EquipBody, EquipFeet, FaceId = -1, GloveId;
+		public short SavedHairId, SavedShirtId, SavedPantsId, SavedFaceId;
+		public short FallbackFaceId = -1, FallbackPantsId = -1, AltFaceId = -1, AltShoeId = -1;
+		public int FireTick, SeaTick, PosTick;
+		public Glyph Token, spriteHandle, effectHandle, seaSprite, posSprite;
+		public Renderer Reading;
+		public int[] FrameData = new int[1];
+		public int[] FrameDataAlt = new int[1];
+		public int[] Waypoints = new int[1];
+		public new int[][] Tiles;
+		public int[][] frameTable = { new int[1] };
+		public EffectList Effects = new EffectList();
+		public EffectList Effects2 = new EffectList();
+		public EffectList Handlers = new EffectList();
+		public EffectList eof = new EffectList();
+		public TrainRoute elr;
+		public long enk;
+		public ChatBubble Bubble;
+		public string PendingMessage;
+		public Avatar Target;
+		public Controller Controller;
+		public Emitter Launcher;
+		public short[] PartIds, eoe;
+		public sbyte Status, emn;
+		public int StatusTime, emp, emq, ekb, ekd, ekj;
 
-            if (Offset2 >= 0)
-            {
-                if (Offset2 == 0)
-                {
-                    a.DrawRegion(IconGlyphs[1], 0, Sea.AnimationStep % 3 * 15, 52, 15, 0, c, b - f, 3);
-                    f += 14;
-                }
-                else if (Offset2 >= 1 && Offset2 <= 3)
-                {
-                    // Drawn at b - f so it sits above the first glyph when that one was drawn.
-                    a.DrawRegion(IconGlyphs[1], 0, (Offset2 + 2) * 15, 52, 15, 0, c, b - f, 3);
-                    f += 12;
-                }
-            }
-        }
+		public Avatar()
+		{
+		}
 
-        private void DrawGrid(global::Canvas a, int b, int c)
-        {
-            if (Level > 0)
-            {
-                // Dot g (0–9) is highlighted, sweeping every 40 frames. Dots with index 10 or more
-                // never highlight.
-                var g = (sbyte)(Sea.FrameCounter % 40 / 4);
-                var h = (sbyte)(Sea.FrameCounter / 20 % (LevelDots.FrameCount / 2));
-                for (int i = 0; i < Level; i++)
-                {
-                    // Frames come in pairs: even is plain, odd is highlighted. The pair h changes
-                    // every 20 frames.
-                    int frame = h * 2 + ((g == i) ? 1 : 0);
-                    // Dots are 6 apart and centred on b. With Level 3 they sit at b-6, b and b+6.
-                    LevelDots.DrawFrame(frame, b - (Level - 1) * 3 + i * 6, c, 0, 3, a);
-                }
-            }
-        }
+		public Avatar(int id, sbyte type, string name, int x, int y)
+		{
+			Facing = id;
+			Level2 = type;
+			DisplayName = name;
+			SetPosition(x, y);
+			SyncPosition();
+		}
 
-        public void ShowLabel(global::Canvas a, sbyte b)
-        {
-            global::Canvas g = a;
-            string h = StringTable.Text013 + TextTable.Get(TextTable.LabelKey) + Limit;
-            int i = PosX;
-            int n = PosY - Facing2 - HeightOffset;
-            int r = n - 28;
-            TerrainBuilder.DrawLabel(g, h, i, r, 2, b);
-        }
+		// Each frame after the subclass's own logic: the death motion, or the step along the path, and the bubble.
+		public virtual void update()
+		{
+			if (ActionState == 4)
+			{
+				UpdateMotion();
+			}
+			else
+			{
+				PosX += PathLength;
+				PosY += PathCount;
+			}
+			UpdateBubble(0);
+		}
 
-        public void DrawHeader(global::Canvas a, int b)
-        {
-            var r = PosY - HeightOffset;
-            var s = r - 31;
-            var i = (int) HeaderRow;
-            var n = b;
-            HeaderSprites.DrawFrame(i, n, s, 0, 3, a);
-        }
+		// Each frame's timers and lists: effects, wearing effects, pets, the time-safe interval and the HP bar.
+		public void urw()
+		{
+			UpdateEffects();
+			UpdateEffects2();
+			UpdatePets();
+			updateTimeSafe();
+			UpdateScroll();
+		}
 
-        public void DrawFooter(global::Canvas a, int b)
-        {
-            var r = (PosY - HeightOffset - 30);
-            FooterSprites.DrawFrame((int) FooterRow, b, r, 0, 3, a);
-        }
 
-        public void Layout(global::Canvas a)
-        {
-            var offsetX = 8;
-            var offsetY = PosY - HeightOffset - Facing2 - 25;
-            var n = 0;
-            if (Globals.ScreenId == 11) offsetY -= 3;
-            // This first pass moves the start left by about half of each icon's advance so the row
-            // stays roughly centred on PosX.
-            if (CursorX2 > -1 && CursorX2 <= 2)
-            {
-                offsetX -= 8;
-            }
 
-            if (CursorY >= 0)
-            {
-                offsetX = (CursorY > 10) ? offsetX - 9 : offsetX - 8;
-            }
+		public static Avatar Find(int id, sbyte type)
+		{
+			for (int i = 0; i < Canvas.cds.Count(); i++)
+			{
+				Avatar avatar = (Avatar)Canvas.cds.ItemAt(i);
+				if (avatar.Facing == id && avatar.Level2 == type)
+				{
+					return avatar;
+				}
+			}
+			return null;
+		}
 
-            if (Interval > 0)
-            {
-                offsetX -= 8;
-            }
 
-            if (!Canvas.SuppressMarkers && Target != null)
-            {
-                offsetX -= 10;
-                offsetY += 10;
-                DrawTargetMarker(a, PosX + offsetX, offsetY);
-                offsetX += 16;
-            }
+		// One body frame: feet, body and headgear at the frame, mirrored facing +X, then the head.
+		public void eul(Canvas g, int x, int y, int frame, int dir, bool animate)
+		{
+			int trans = dir == 2 ? 2 : 0;
+			int top = y - Facing2;
+			DrawPart(g, EquipFeet, frame, x, top, trans);
+			DrawPart(g, EquipBody, frame, x, top, trans);
+			DrawPart(g, EquipHead, frame, x, top - HeightOffset + Tier, trans);
+			paintHead(g, x + Shift, top - HeightOffset - 38 + Rank, trans);
+		}
 
-            if (CursorX2 > -1 && CursorX2 <= 2)
-            {
-                MarkSprites.DrawFrame((int) CursorX2, PosX + offsetX, offsetY, 0, 3, a);
-                offsetX += 16;
-                n = 14;
-            }
+		public static void eul(Canvas g, short hair, short face, short action, int x, int y, int trans)
+		{
+			DrawPart(g, hair, 0, x, y, trans);
+			DrawPart(g, face, 0, x, y, trans);
+			DrawPart(g, action, 0, x, y, trans);
+		}
 
-            if (CursorY >= 0)
-            {
-                if (CursorY > 10)
-                {
-                    // The sprite set is only created here, so the large icon is first drawn on the
-                    // next call. Its space is reserved anyway.
-                    if (LargeIconSprites == null)
-                    {
-                        string text = TextTable.Get(TextTable.LargeIconKey);
-                        LargeIconSprites = BitmapFactory.Create(text, 16, 16);
-                    }
-                    else
-                    {
-                        // CursorY 11 maps to group 0, with 3 frames per group cycling every 6
-                        // frames.
-                        LargeIconSprites.DrawFrame(((int) CursorY - 11) * 3 + (Sea.FrameCounter / 6) % 3, PosX + offsetX, offsetY - 1, 0, 3, a);
-                    }
+		private static void DrawPart(Canvas g, short id, int frame, int x, int y, int trans)
+		{
+			if (id > 0)
+			{
+				g.DrawRegion(Glyph.Load("parts/" + id), frame * 24, 0, 24, 32, trans, x, y, 33);
+			}
+		}
 
-                    offsetX += 18;
-                }
-                else
-                {
-                    SmallIconSprites.DrawFrame((int) CursorY * 3 + (Sea.FrameCounter / 4) % 3, PosX + offsetX, offsetY + 1, 0, 3, a);
-                    offsetX += 16;
-                }
+		// The layers behind and in front of the body: the seat and sea overlays, then the fire and face ones.
+		public void uqz(Canvas g, int x, int y, int dir)
+		{
+			PosTick++;
+			SeaTick++;
+			g.DrawImage(posSprite, x, y, 33);
+			g.DrawImage(seaSprite, x, y, 33);
+		}
 
-                n = 14;
-            }
+		public void ura(Canvas g, int x, int y, int dir)
+		{
+			FireTick++;
+			g.DrawImage(Token, x, y - HeightOffset, 33);
+			g.DrawImage(effectHandle, x, y - HeightOffset, 33);
+		}
 
-            if (Interval > 0)
-            {
-                if (IntervalGlyph == null)
-                {
-                    IntervalGlyph = Glyph.Load(TextTable.Get(TextTable.IntervalIconKey));
-                }
-                else
-                {
-                    a.DrawRegion(IntervalGlyph, PosX + offsetX, offsetY, 3);
-                }
+		public void DrawTargetMarker(Canvas g, int x, int y)
+		{
+			g.DrawImage(Glyph.Load("target"), x, y, 3);
+		}
 
-                n = 14;
-            }
+		public virtual void updateActionFire()
+		{
+			if (ActionTimer > FrameData.Length - 1)
+			{
+				ActionTimer = 0;
+				ActionState = 0;
+			}
+			ActionValue = FrameData[ActionTimer];
+		}
 
-            // n lifts the direction glyphs by 14 when an icon row was drawn.
-            DrawSprites(a, offsetY - n - 2, PosX);
-        }
-    }
+		public virtual void paintOnlyShadown(Canvas g)
+		{
+			g.DrawImage(ell, PosX, PosY, 3);
+		}
+	}
 }

@@ -1,44 +1,50 @@
-using UnityEngine;
-namespace App.Rendering {
-	public partial class GridPainter {
-		public void PaintRows ( global::Canvas canvas ) {
-			int rowHeight , leftX , rightX , topY , index ;
-			Avatar avatar ;
-			rowHeight = 30 ;
-			leftX = 20 ;
-			rightX = GridMetrics.frp - 20 ;
-			topY = 15 ;
-			for ( index = 0 ; index < Canvas.cds.Count ( ) ; index += 1 ) {
-				// Entries that are not Avatar throw InvalidCastException; emp values other than 1
-				// or 2 draw nothing.
-				avatar = (Avatar) Canvas.cds.ItemAt ( index ) ;
-				if ( avatar.emp == 1 ) {
-					// Rows sit at topY + emq * rowHeight; for emq 2 that is 75, so this bar goes
-					// at 67 and the next at 78.
-					LayoutLine ( canvas , 1 , avatar.BaseSpeed , avatar.Phase2 , leftX + 7 , topY + avatar.emq * rowHeight - 8 , 0 , 9 , 66 , 0 , false , avatar.CurSpeed , false , 0 ) ;
-					LayoutLine ( canvas , 2 , avatar.ekb , avatar.ekd , leftX + 7 , topY + avatar.emq * rowHeight + 7 - 4 , 0 , 9 , 66 , 0 , false , 0 , false , 0 ) ;
-					// The icon renderer is created lazily, and the frame that creates it draws no
-					// icon, since drawing happens only in the else branch.
-					if ( TerrainBuilder.xj == null ) {
-						TerrainBuilder.xj = new Renderer ( Glyph.Load ( TextTable.tce ( TextTable.pem ) ) , 26 , 26 ) ;
-					} else {
-						TerrainBuilder.xj.bwl ( 0 , leftX - 2 , topY + avatar.emq * rowHeight + 2 , 0 , 3 , canvas ) ;
-					}
-					avatar.paintHead ( canvas , leftX - 2 , topY + avatar.emq * rowHeight - 2 , 2 ) ;
-					Hasher.flt.DrawText ( canvas , string.Concat ( string.Empty , avatar.Limit.ToString ( ) ) , leftX + 6 , topY + avatar.emq * rowHeight + 2 , 2 ) ;
-				} else if ( avatar.emp == 2 ) {
-					// The 66-wide bars start at rightX - 73 so they end 7 pixels before rightX.
-					LayoutLine ( canvas , 1 , avatar.BaseSpeed , avatar.Phase2 , rightX - 7 - 66 , topY + avatar.emq * rowHeight - 8 , 0 , 9 , 66 , 0 , true , avatar.CurSpeed , false , 0 ) ;
-					LayoutLine ( canvas , 2 , avatar.ekb , avatar.ekd , rightX - 7 - 66 , topY + avatar.emq * rowHeight + 7 - 4 , 0 , 9 , 66 , 0 , true , 0 , false , 0 ) ;
-					if ( TerrainBuilder.xj == null ) {
-						TerrainBuilder.xj = new Renderer ( Glyph.Load ( TextTable.tce ( TextTable.pem ) ) , 26 , 26 ) ;
-					} else {
-						TerrainBuilder.xj.bwl ( 0 , rightX + 2 , topY + avatar.emq * rowHeight + 2 , 0 , 3 , canvas ) ;
-					}
-					avatar.paintHead ( canvas , rightX + 2 , topY + avatar.emq * rowHeight - 2 , 0 ) ;
-					Hasher.flt.DrawText ( canvas , string.Concat ( string.Empty , avatar.Limit.ToString ( ) ) , rightX - 6 , topY + avatar.emq * rowHeight + 2 , 2 ) ;
-				}
-			}
+namespace App.Rendering
+{
+	public partial class GridPainter
+	{
+		public const int TileSize = 20;
+		public static int OriginX = GridMetrics.frr;
+		public static int OriginY = 40;
+		public static bool NeedsRedraw;
+		public static int ScrollPosition;
+		public static int SplitRow = -1;
+		public static int PendingRows;
+		public static int CarryCount;
+		public static int czv;
+		public static int czw = 100;
+		public static int PendingCount;
+		public static int CurrentStage;
+		public static int Mode;
+		public static int MaxDepth;
+		public static int dbs;
+		public static int dbt;
+		public static sbyte Weather;
+		public static string Notice;
+		public static Hasher NoticeFont;
+		public static VertexBuffer[] Tiles = Glyph.LoadAll("hotkeys/", 2);
+		public static VertexBuffer[] Cells;
+		// Layout and colour tables that nothing in the code fills: blank placeholders of the sizes the painters index.
+		public static int[] RowOffsets = new int[3];
+		public static int[][] RowValues = { new int[2], new int[2], new int[2] };
+		public static int[][] RowSteps = { new int[2], new int[2], new int[2] };
+		public static int[] StageByRow = new int[3];
+		public static int[][] dbr = { new int[3] };
+		public static int[] dbh = new int[4];
+		public static int[] dbi = new int[4];
+
+		private static bool uje() => false;
+		private static void uik() { Cells = Glyph.LoadAll("duel/", 5); }
+		public static void SetWeather(sbyte weather) { Weather = weather; }
+		public static void ddy(string text, Hasher font) { Notice = text; NoticeFont = font; }
+
+		public void Paint(Canvas canvas)
+		{
+			if (GameRegistry.guo != null) DrawTiles(canvas);
+			if (GameRegistry.Cells != null) DrawRows(canvas);
 		}
+		public static Renderer Renderer = new Renderer();
+		public static Renderer SubRenderer = new Renderer();
+		public static int OffsetX;
+		public static int OffsetY;
 	}
 }
