@@ -55,7 +55,7 @@ namespace App.Rendering
 			{
 				if (IsActive && (dwf == 11 || dwf == 25))
 				{
-					Audio.PlaySound(14, Audio.gbz);
+					Audio.PlaySound(14, Audio.Volume);
 				}
 				if (!bup(3))
 				{
@@ -100,9 +100,9 @@ namespace App.Rendering
 			if (dwf == 1 && !bup(1))
 			{
 				num = 0;
-				while (num < Canvas.cds.Count())
+				while (num < Canvas.Actors.Count())
 				{
-					Avatar avatar = (Avatar)Canvas.cds.ItemAt(num);
+					Avatar avatar = (Avatar)Canvas.Actors.ItemAt(num);
 					if (avatar.Level2 == 0 && Avatar.DistanceBetween(avatar.PosX, avatar.PosY, dxm.PosX, dxm.PosY) <= 60)
 					{
 						dya(-1, avatar);

@@ -14,7 +14,7 @@ namespace App.Rendering
 				{
 					if (this.IsActive)
 					{
-						Audio.PlaySound(12, Audio.gbz);
+						Audio.PlaySound(12, Audio.Volume);
 					}
 					// The offset is +20, or -20 when dww is 0, to mirror the second effect. For
 					// example, dwb 100 with dww 0 puts it at 80.
@@ -77,7 +77,7 @@ namespace App.Rendering
 				{
 					if (this.IsActive)
 					{
-						Audio.PlaySound(12, Audio.gbz);
+						Audio.PlaySound(12, Audio.Volume);
 					}
 					if (this.bup(1) == false)
 					{

@@ -35,7 +35,7 @@ namespace App.Rendering {
             {
                 if (IsActive)
                 {
-                    Audio.PlaySound(6, Audio.gbz);
+                    Audio.PlaySound(6, Audio.Volume);
                 }
                 if (!bup(3))
                 {
@@ -111,7 +111,7 @@ namespace App.Rendering {
             {
                 if (IsActive && dwf == 6)
                 {
-                    Audio.PlaySound(2, Audio.gbz);
+                    Audio.PlaySound(2, Audio.Volume);
                 }
                 if (!bup(2))
                 {

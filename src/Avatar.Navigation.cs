@@ -67,9 +67,9 @@ public partial class Avatar : TerrainBuilder
   public void ScanEntities()
   {
     this.HeaderRow = (sbyte) 0;
-    for (int index = 0; index < GameRegistry.guq.Count(); ++index)
+    for (int index = 0; index < GameRegistry.PartyMembers.Count(); ++index)
     {
-      Sprite sprite = (Sprite) GameRegistry.guq.ItemAt(index);
+      Sprite sprite = (Sprite) GameRegistry.PartyMembers.ItemAt(index);
       if (sprite.evt == this.Facing)
       {
         if (this.HeaderRow == (sbyte) 0)
@@ -210,9 +210,9 @@ public partial class Avatar : TerrainBuilder
 
   public static Avatar FindBoatByCode(short code)
   {
-    for (int index = 0; index < Canvas.cds.Count(); ++index)
+    for (int index = 0; index < Canvas.Actors.Count(); ++index)
     {
-      Avatar avatar = (Avatar) Canvas.cds.ItemAt(index);
+      Avatar avatar = (Avatar) Canvas.Actors.ItemAt(index);
       if (avatar.Level2 == (sbyte) 10 && avatar.TypeCode == code)
         return avatar;
     }

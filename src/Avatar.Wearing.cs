@@ -227,9 +227,9 @@ public partial class Avatar : TerrainBuilder
     public EffectList CollectSlotItems()
     {
         EffectList result = new EffectList();
-        for (int i = 0; i < GameRegistry.guq.Count(); i++)
+        for (int i = 0; i < GameRegistry.PartyMembers.Count(); i++)
         {
-            Sprite sprite = (Sprite)GameRegistry.guq.ItemAt(i);
+            Sprite sprite = (Sprite)GameRegistry.PartyMembers.ItemAt(i);
             if (sprite.evt == Facing || sprite.evu == Facing)
             {
                 result.Add(sprite);

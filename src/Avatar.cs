@@ -69,7 +69,7 @@ namespace App.Rendering
 		public EffectList Effects = new EffectList();
 		public EffectList Effects2 = new EffectList();
 		public EffectList Handlers = new EffectList();
-		public EffectList eof = new EffectList();
+		public EffectList Routes = new EffectList();
 		public TrainRoute elr;
 		public long enk;
 		public ChatBubble Bubble;
@@ -123,9 +123,9 @@ namespace App.Rendering
 
 		public static Avatar Find(int id, sbyte type)
 		{
-			for (int i = 0; i < Canvas.cds.Count(); i++)
+			for (int i = 0; i < Canvas.Actors.Count(); i++)
 			{
-				Avatar avatar = (Avatar)Canvas.cds.ItemAt(i);
+				Avatar avatar = (Avatar)Canvas.Actors.ItemAt(i);
 				if (avatar.Facing == id && avatar.Level2 == type)
 				{
 					return avatar;

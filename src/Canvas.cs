@@ -47,7 +47,7 @@ public class Canvas
 	public static void ResetTranslate(Canvas g) => Sea.ResetClip(g);
 	public static void ResetClip(Canvas g) => Sea.ResetClip(g);
 	public void DrawRegion(Glyph image, int x, int y, int anchor) => DrawImage(image, x, y, anchor);
-	public static EffectList cds = new EffectList();
+	public static EffectList Actors = new EffectList();
 	public static EffectList Behaviors = new EffectList();
 	public static EffectList Effects = new EffectList();
 	public static EffectList Placements = new EffectList();
@@ -70,5 +70,5 @@ public class Canvas
 	public static int GetWidth(Glyph image) => image.Width;
 	public static int GetHeight(Glyph image) => image.Height;
 	public static bool Expanded;
-	public static void AddActor(App.Rendering.Avatar actor) { cds.Add(actor); }
+	public static void AddActor(App.Rendering.Avatar actor) { Actors.Add(actor); }
 }

@@ -7,7 +7,7 @@ public class Cleaner
 	{
 		if (System.IO.Directory.Exists(Lookup.Folder)) System.IO.Directory.Delete(Lookup.Folder, true);
 	}
-	public static void ClearActors() { Canvas.cds.Clear(); }
+	public static void ClearActors() { Canvas.Actors.Clear(); }
 	public static void ClearEffects() { Canvas.Effects.Clear(); }
 	public static int touchMode;
 }

@@ -8,7 +8,7 @@ public class CursorRenderer
 	public int thumbY;
 	public int thumbHeight;
 
-	public void ibd(int x, int y, int height, int color)
+	public void SetBounds(int x, int y, int height, int color)
 	{
 		this.x = x; this.y = y; this.height = height; this.color = color;
 		thumbY = y; thumbHeight = height;

@@ -21,13 +21,13 @@ namespace App.Rendering {
 			// The result is requested 3000 units after the last tick, and only once, because the
 			// flag is cleared.
 			if (this.countdownFinished && Sea.byi - this.lastCountdownTick >= 3000L) {
-				PacketWriter.Instance().ueu(0, 2);
+				PacketWriter.Instance().SendDiceBoard(0, 2);
 				this.countdownFinished = false;
 			}
 			// The poll runs every 5000 units, whatever the countdown state.
 			if (Sea.byi - this.lastPollTime >= 5000L) {
 				this.lastPollTime = Sea.byi;
-				PacketWriter.Instance().ueu(0, 3);
+				PacketWriter.Instance().SendDiceBoard(0, 3);
 			}
 		}
 
@@ -48,7 +48,7 @@ namespace App.Rendering {
 			if (this.highlightedSide > 1) {
 				this.highlightedSide = 0;
 			}
-			Audio.PlaySound(51, Audio.gbz);
+			Audio.PlaySound(51, Audio.Volume);
 			this.diceFace1 = MathUtil.Next(6);
 			this.diceFace2 = MathUtil.Next(6);
 			this.diceFace3 = MathUtil.Next(6);
@@ -94,12 +94,12 @@ namespace App.Rendering {
 				if (this.drf != 4) {
 					return;
 				}
-				// At step 200 the board resets and sends ueu(0, 0).
+				// At step 200 the board resets and sends SendDiceBoard(0, 0).
 				if (this.drd == 200) {
 					this.drf = 0;
 					this.drd = 0;
 					this.highlightedSide = -1;
-					PacketWriter.Instance().ueu(0, 0);
+					PacketWriter.Instance().SendDiceBoard(0, 0);
 				}
 				if (this.drd != 1) {
 					return;
@@ -109,12 +109,12 @@ namespace App.Rendering {
 				// A chosenSide of -1 plays no sound or effect.
 				if (this.chosenSide != -1) {
 					if (this.resultSide == this.chosenSide) {
-						Audio.PlaySound(28, Audio.gbz);
+						Audio.PlaySound(28, Audio.Volume);
 						int variant = 0;
 						this.SendPacket(177, variant, this.boardX + this.boardWidth / 2, this.boardY + this.boardHeight / 2 + b, this.boardX + this.boardWidth / 2, this.boardY + this.boardHeight / 2 + b);
 						this.SendPacket(76, 0, this.boardX + this.boardWidth / 2, this.boardY + this.boardHeight / 2 + b, this.boardX + this.boardWidth / 2, this.boardY + this.boardHeight / 2 + b);
 					} else if (this.resultSide != this.chosenSide) {
-						Audio.PlaySound(29, Audio.gbz);
+						Audio.PlaySound(29, Audio.Volume);
 						int variant = 1;
 						this.SendPacket(177, variant, this.boardX + this.boardWidth / 2, this.boardY + this.boardHeight / 2 + b, this.boardX + this.boardWidth / 2, this.boardY + this.boardHeight / 2 + b);
 						this.SendPacket(77, 0, this.boardX + this.boardWidth / 2, this.boardY + this.boardHeight / 2 + b, this.boardX + this.boardWidth / 2, this.boardY + this.boardHeight / 2 + b);
@@ -160,7 +160,7 @@ namespace App.Rendering {
 			int f2 = f;
 			int num2 = g;
 			int num3 = h;
-			this.dqq.Add(new MoveMessage(num, b2, c2, f2, num2, num3, 0, null));
+			this.Effects.Add(new MoveMessage(num, b2, c2, f2, num2, num3, 0, null));
 		}
 
 		public string Tag;

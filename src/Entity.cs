@@ -1,23 +1,23 @@
 namespace App.Rendering
 {
-	// Base of the dice board: its buttons (dqp), its effects (dqq) and the step (drd) of the phase (drf) it plays.
+	// Base of the dice board: its buttons (dqp), its effects (Effects) and the step (drd) of the phase (drf) it plays.
 	public class Entity
 	{
 		public EffectList dqp = new EffectList();
-		public EffectList dqq = new EffectList();
+		public EffectList Effects = new EffectList();
 		public int drd;
 		public int drf;
 
 		public virtual void update()
 		{
 			UpdateStepQuaySo();
-			for (int i = 0; i < dqq.Count(); i++)
+			for (int i = 0; i < Effects.Count(); i++)
 			{
-				ActorBase effect = (ActorBase)dqq.ItemAt(i);
+				ActorBase effect = (ActorBase)Effects.ItemAt(i);
 				effect.update();
 				if (effect.dxc)
 				{
-					dqq.RemoveAt(i);
+					Effects.RemoveAt(i);
 					i--;
 				}
 			}

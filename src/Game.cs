@@ -41,7 +41,7 @@ public class Game
 	public int Value => afd;
 	public int MaxValue => afn;
 
-	public Sprite atb(AssetRef asset)
+	public Sprite FindSprite(AssetRef asset)
 	{
 		for (int i = 0; i < ahx.Count(); i++)
 		{

@@ -1,4 +1,4 @@
-// The game's shared registry of loaded data; guq holds the party entries (Sprite).
+// The game's shared registry of loaded data; PartyMembers holds the party entries (Sprite).
 public class GameRegistry
 {
 	public static short[] guo;
@@ -8,7 +8,7 @@ public class GameRegistry
 	public static ItemEntry[] items = new ItemEntry[0];
 	public static ItemEntry[] gun { get => items; set => items = value; }
 	public static int pendingCount;
-	public static EffectList guq = new EffectList();
+	public static EffectList PartyMembers = new EffectList();
 	public static EffectList guc = new EffectList();
 	public static short Level;
 	public static short MaxLevel;

@@ -14,8 +14,8 @@ namespace App.Rendering {
         public override void RefreshContent() {
             infoBounds.scrollLimit = Sea.FontHeight * 2 + contentPadding * 2 - contentHeight;
             listBounds.scrollLimit = contentPadding / 2 + Sea.FontHeight * 3 / 2 + GameRegistry.items.Length * rowHeight + contentPadding - contentHeight;
-            infoCursor.ibd(contentX + contentWidth + contentPadding, contentY + contentPadding / 2, contentHeight - contentPadding * 2, 8809550);
-            listCursor.ibd(contentX + contentWidth + contentPadding, contentY + contentPadding / 2, contentHeight - contentPadding * 2, 8809550);
+            infoCursor.SetBounds(contentX + contentWidth + contentPadding, contentY + contentPadding / 2, contentHeight - contentPadding * 2, 8809550);
+            listCursor.SetBounds(contentX + contentWidth + contentPadding, contentY + contentPadding / 2, contentHeight - contentPadding * 2, 8809550);
         }
 
         // The list sits one content width right of the info page, each name centred in its row.

@@ -8,10 +8,10 @@ namespace App.Rendering {
 			leftX = 20 ;
 			rightX = GridMetrics.frp - 20 ;
 			topY = 15 ;
-			for ( index = 0 ; index < Canvas.cds.Count ( ) ; index += 1 ) {
+			for ( index = 0 ; index < Canvas.Actors.Count ( ) ; index += 1 ) {
 				// Entries that are not Avatar throw InvalidCastException; emp values other than 1
 				// or 2 draw nothing.
-				avatar = (Avatar) Canvas.cds.ItemAt ( index ) ;
+				avatar = (Avatar) Canvas.Actors.ItemAt ( index ) ;
 				if ( avatar.emp == 1 ) {
 					// Rows sit at topY + emq * rowHeight; for emq 2 that is 75, so this bar goes
 					// at 67 and the next at 78.

@@ -37,7 +37,7 @@ namespace App.Rendering
 			int num = ItemListPanel.rightItems.Count() * Sea.FontHeight - contentHeight;
 			int num2 = num + contentPadding * 2;
 			this.rightScroll = new LayoutBounds(contentX, contentY, contentWidth, contentHeight, 0, 0, num2, true);
-			rightCursor.ibd(contentX + contentWidth + contentPadding, contentY + contentPadding / 2, contentHeight - contentPadding * 2, 8809550);
+			rightCursor.SetBounds(contentX + contentWidth + contentPadding, contentY + contentPadding / 2, contentHeight - contentPadding * 2, 8809550);
 			// Both fields take the saved offset, so the right list reopens where it was last
 			// scrolled.
 			this.rightScroll.scrollY = this.rightScrollOffset;
@@ -52,7 +52,7 @@ namespace App.Rendering
 			// (FontHeight * 3 / 2).
 			num = num4 + num8 / 2;
 			this.leftScroll = new LayoutBounds(contentX, contentY, contentWidth, contentHeight, 0, 0, num, true);
-			leftCursor.ibd(contentX + contentWidth + contentPadding, contentY + contentPadding / 2, contentHeight - contentPadding * 2, 8809550);
+			leftCursor.SetBounds(contentX + contentWidth + contentPadding, contentY + contentPadding / 2, contentHeight - contentPadding * 2, 8809550);
 		}
 
 		public void PaintContents(Canvas canvas)

@@ -1,5 +1,5 @@
 // The files the server sent, queued in arrival order.
 public class Outbox
 {
-	public static EffectList htf = new EffectList();
+	public static EffectList Files = new EffectList();
 }

@@ -423,9 +423,9 @@ namespace App.Rendering
 				sbyte state = reader.Stream().ReadSByte();
 				if (Sea.ActiveDialog == Sea.Panel)
 				{
-					for (int i = 0; i < Sea.Panel.jmt.Count(); i++)
+					for (int i = 0; i < Sea.Panel.Tabs.Count(); i++)
 					{
-						ShopView view = (ShopView)Sea.Panel.jmt.ItemAt(i);
+						ShopView view = (ShopView)Sea.Panel.Tabs.ItemAt(i);
 						view.updateBuyItem(itemId, state);
 					}
 				}

@@ -208,9 +208,9 @@ namespace App.Rendering
             try
             {
                 int length = reader.Stream().ReadShort();
-                for (int i = 0; i < Entities.diz.Count(); i += 1)
+                for (int i = 0; i < Canvas.Actors.Count(); i += 1)
                 {
-                    Avatar playerMessage = (Avatar)Entities.diz.ItemAt(i);
+                    Avatar playerMessage = (Avatar)Canvas.Actors.ItemAt(i);
                     // Every matching avatar consumes its own fields from the reader, so two
                     // matches read two records.
                     if (playerMessage.Facing == length)
@@ -358,7 +358,7 @@ namespace App.Rendering
                 string s = reader.Stream().ReadUTF();
                 sbyte[] left = new sbyte[reader.Stream().Available()];
                 reader.Stream().ReadFully(ref left);
-                Outbox.htf.Add(new FileData(s, left));
+                Outbox.Files.Add(new FileData(s, left));
             }
             catch (Exception) { }
         }

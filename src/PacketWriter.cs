@@ -56,11 +56,11 @@ public class PacketWriter
 	public static short cku = -1;
 	public static short ckv;
 	public static short ckw;
-	public void ueu(int a, int b) => Send(10, (sbyte)a, (sbyte)b);
+	public void SendDiceBoard(int a, int b) => Send(10, (sbyte)a, (sbyte)b);
 	public static short ufc(string text) => -1;
 	public void OpenMenu(int id) => Send(11, (short)id);
 	public void Talk(int id) => Send(12, (short)id);
-	public void gbv(int action, int playerId, sbyte index, int amount) => Send(30, (sbyte)action, playerId, index, amount);
+	public void SendTrade(int action, int playerId, sbyte index, int amount) => Send(30, (sbyte)action, playerId, index, amount);
 	public void rmn() => Send(31);
 	public void PayUpgrade(short item, int priceKind) => Send(40, item, (sbyte)priceKind);
 	public void ConfirmSplit(short item) => Send(41, item);

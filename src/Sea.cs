@@ -37,7 +37,7 @@ public class Sea
 	public static Sea Instance = new Sea();
 	public int MapId;
 	public int Width = GridMetrics.frp;
-	public int dob(int x, int y) => 0;
+	public int GroundAt(int x, int y) => 0;
 	public static long CurrentTimeMillis() => System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 	public static InputState bzj = new InputState();
 	// The play screen's input, which panels return to.

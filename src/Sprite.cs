@@ -1,5 +1,5 @@
 // A skill the character has: its template (Info), the points it takes (Required) and its state.
-// In the party list (GameRegistry.guq) it also names a member (evt), its leader (evu) and the member's role evr.
+// In the party list (GameRegistry.PartyMembers) it also names a member (evt), its leader (evu) and the member's role evr.
 public class Sprite
 {
 	public AssetRef Info;

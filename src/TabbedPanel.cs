@@ -4,7 +4,6 @@ public class TabbedPanel : InputState
 	public int Width;
 	public int Kind;
 	public EffectList Tabs = new EffectList();
-	public EffectList jmt => Tabs;
 	public bool Closable = true;
 	public int SelectedIndex;
 	public int Mode;

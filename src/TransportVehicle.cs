@@ -45,12 +45,12 @@ ClampVelocity();
 }
 }
 // Adopt the first queued route only when none is active, then drop it from the queue.
-if (elr == null && eof.Count() > 0)
+if (elr == null && Routes.Count() > 0)
 {
-elr = (TrainRoute)eof.ItemAt(0);
+elr = (TrainRoute)Routes.ItemAt(0);
 SyncOrigin();
 LoadPlacement();
-eof.RemoveAt(0);
+Routes.RemoveAt(0);
 }
 if (elr != null)
 {
@@ -83,7 +83,7 @@ return;
 if (Lock == 0 && ActionState != 2)
 {
 MoveTowardTarget();
-int y = Sea.Instance.dob(PosX + PathLength, PosY + PathCount);
+int y = Sea.Instance.GroundAt(PosX + PathLength, PosY + PathCount);
 UpdateMotion(1, y);
 }
 }

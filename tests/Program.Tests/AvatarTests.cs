@@ -19,7 +19,7 @@ public class AvatarTests
 		PacketWriter.Instance().Transport = null;
 		Sea.Tick = 0;
 		Sea.byi = 0;
-		Canvas.cds = new EffectList();
+		Canvas.Actors = new EffectList();
 		Canvas.Effects = new EffectList();
 		Canvas.Placements = new EffectList();
 		Sea.PointerX = Sea.PointerY = 0;
@@ -129,7 +129,7 @@ public class AvatarTests
 			var vehicle = Vehicle(100, 100);
 			Canvas.Placements.Add(new Placement { Id = 7, Type = 0, gij = 300, gik = 200 });
 			var route = new TrainRoute();
-			vehicle.eof.Add(route);
+			vehicle.Routes.Add(route);
 			vehicle.update();
 			Assert.Equal((300, 200), (vehicle.PosX, vehicle.PosY));
 			Assert.Equal(-1, vehicle.TargetX);
@@ -137,7 +137,7 @@ public class AvatarTests
 			Assert.True(route.iiy);
 			vehicle.update();
 			Assert.Null(vehicle.elr);
-			Assert.Equal(0, vehicle.eof.Count());
+			Assert.Equal(0, vehicle.Routes.Count());
 		}
 		finally { Reset(); }
 	}
@@ -188,8 +188,8 @@ public class AvatarTests
 		{
 			var vehicle = Vehicle(10, 10);
 			var boat = new Avatar(9, 10, "b", 0, 0) { TypeCode = 33 };
-			Canvas.cds.Add(vehicle);
-			Canvas.cds.Add(boat);
+			Canvas.Actors.Add(vehicle);
+			Canvas.Actors.Add(boat);
 			Assert.Same(vehicle, Avatar.Find(7, 0));
 			Assert.Same(vehicle, Avatar.Find(7, (sbyte)0));
 			Assert.Null(Avatar.Find(7, 1));

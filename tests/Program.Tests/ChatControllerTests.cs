@@ -435,9 +435,9 @@ public class ChatControllerTests : IDisposable
 	{
 		var walker = new App.Rendering.Avatar { PosX = 100, PosY = 100, PathLength = 2 };
 		var dying = new App.Rendering.Avatar(3, 1, "m", 200, 200) { EquipFeet = 1 };
-		Canvas.cds.Add(walker);
-		Canvas.cds.Add(dying);
-		Canvas.cds.Add(new Pet(5, 9, 3, 1) { PosX = 300, Hidden = true });
+		Canvas.Actors.Add(walker);
+		Canvas.Actors.Add(dying);
+		Canvas.Actors.Add(new Pet(5, 9, 3, 1) { PosX = 300, Hidden = true });
 		Canvas.Effects.Add(new MoveMessage(7, 0, 50, 60, 50, 60, 0, walker));
 		walker.ShowMessage("hi", true);
 		dying.beginDie(null);
@@ -465,7 +465,7 @@ public class ChatControllerTests : IDisposable
 		}
 		finally
 		{
-			Canvas.cds.Clear();
+			Canvas.Actors.Clear();
 			Canvas.Effects.Clear();
 		}
 	}

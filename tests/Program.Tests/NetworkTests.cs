@@ -127,7 +127,7 @@ public class NetworkTests
 		Sea.bzp = new DialogService();
 		Sea.Layers.Clear();
 		Sea.ActiveDialog = null;
-		Canvas.cds.Clear();
+		Canvas.Actors.Clear();
 	}
 
 	// Server messages in wire format, as the server stand-in writes them.
@@ -258,7 +258,7 @@ public class NetworkTests
 			Assert.Equal(new byte[] { 40, 0, 3, 0, 9, 1 }, received);
 			Assert.DoesNotContain(main.Canvas.Lines, line => line.StartsWith("Text \"Upgrade?\""));
 			// The talk popup's button turns its pages, then closes it.
-			Canvas.cds.Add(npc);
+			Canvas.Actors.Add(npc);
 			Send(server, 18, (short)4, "hello" + TextTable.tce(TextTable.qnd) + "world");
 			Frame(main, 1);
 			Assert.Contains(main.Canvas.Lines, line => line.StartsWith("Text \"hello\""));

@@ -62,8 +62,8 @@ public class PacketHandlerTests
 	{
 		int count = Client.jxz;
 		new PacketHandler().HandleFileTransfer(Msg("map.dat", new sbyte[] { 1, 2, 3 }));
-		var file = (FileData)Outbox.htf.ElementAt(Outbox.htf.Count() - 1);
-		Outbox.htf.Clear();
+		var file = (FileData)Outbox.Files.ElementAt(Outbox.Files.Count() - 1);
+		Outbox.Files.Clear();
 		Assert.Equal(count + 1, Client.jxz);
 		Assert.Equal("map.dat", file.Name);
 		Assert.Equal(new sbyte[] { 1, 2, 3 }, file.Data);
@@ -74,8 +74,8 @@ public class PacketHandlerTests
 	{
 		var far = new Avatar(7, 1, "m", GridMetrics.frp + 50, 10) { BaseSpeed = 5 };
 		var near = new Avatar(8, 1, "n", 20, 10) { BaseSpeed = 5 };
-		Canvas.cds.Add(far);
-		Canvas.cds.Add(near);
+		Canvas.Actors.Add(far);
+		Canvas.Actors.Add(near);
 		try
 		{
 			var handler = new PacketHandler();
@@ -88,7 +88,7 @@ public class PacketHandlerTests
 		}
 		finally
 		{
-			Canvas.cds.Clear();
+			Canvas.Actors.Clear();
 			Canvas.Effects.Clear();
 		}
 	}
@@ -228,13 +228,13 @@ public class PacketHandlerTests
 	public void LoginAcceptedAsksForSelfAndClearsTheMap()
 	{
 		var sent = CaptureRequests();
-		Canvas.cds.Add(new Avatar());
+		Canvas.Actors.Add(new Avatar());
 		Entities.SelfIndex = 0;
 		try
 		{
 			new PacketHandler().ResetWorldState(Msg());
 			Assert.Equal(new byte[] { 1, 0, 4, 0, 0, 0, 3 }, sent[0]);
-			Assert.Equal(0, Canvas.cds.Count());
+			Assert.Equal(0, Canvas.Actors.Count());
 		}
 		finally
 		{
@@ -247,7 +247,7 @@ public class PacketHandlerTests
 	public void TruncatedMessageIsDroppedByTheHandlersCatch()
 	{
 		var avatar = new Avatar(3, 0, "a", 0, 0) { eoe = new short[] { 1 } };
-		Canvas.cds.Add(avatar);
+		Canvas.Actors.Add(avatar);
 		try
 		{
 			// Two entries announced, one sent: the new array stands, the missing read throws and is caught.
@@ -256,7 +256,7 @@ public class PacketHandlerTests
 		}
 		finally
 		{
-			Canvas.cds.Clear();
+			Canvas.Actors.Clear();
 		}
 	}
 

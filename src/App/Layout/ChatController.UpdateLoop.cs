@@ -218,9 +218,9 @@ namespace App.Layout
 			ApplyLayout();
 			ClampScroll();
 			Advance();
-			for (int n = 0; n < Canvas.cds.Count(); n++)
+			for (int n = 0; n < Canvas.Actors.Count(); n++)
 			{
-				App.Rendering.Avatar character = (App.Rendering.Avatar)Canvas.cds.ItemAt(n);
+				App.Rendering.Avatar character = (App.Rendering.Avatar)Canvas.Actors.ItemAt(n);
 				character.update();
 				character.urw();
 			}
@@ -239,9 +239,9 @@ namespace App.Layout
 		{
 			DrawFrame(g);
 			PaintLayer(g, EffectLayers.Low);
-			for (int n = 0; n < Canvas.cds.Count(); n++)
+			for (int n = 0; n < Canvas.Actors.Count(); n++)
 			{
-				App.Rendering.Avatar character = (App.Rendering.Avatar)Canvas.cds.ItemAt(n);
+				App.Rendering.Avatar character = (App.Rendering.Avatar)Canvas.Actors.ItemAt(n);
 				if (character.Hidden)
 				{
 					continue;

@@ -72,7 +72,7 @@ namespace App.Layout
         }
         public void RegisterAsset(AssetRef asset)
         {
-            Sprite sprite = Game.Instance().atb(asset);
+            Sprite sprite = Game.Instance().FindSprite(asset);
             EntityList entries = new EntityList();
             // This builds ten entries whose names end in 1..10, while the payload index runs 0..9
             // as a string.
@@ -88,7 +88,7 @@ namespace App.Layout
         public void RegisterLocalized(AssetRef asset)
         {
             Diagnostics.bjz(Localizer.prw(Localizer.mro));
-            Sprite sprite = Game.Instance().atb(asset);
+            Sprite sprite = Game.Instance().FindSprite(asset);
             // Both name arrays must hold at least ten items, or the loop throws.
             string[] names = !Frame.gsa ? Strings.ejl : Strings.ejk;
             EntityList entries = new EntityList();
