@@ -11,7 +11,7 @@ namespace App.Rendering
 			{
 				for (int i = 0; i < this.Cooldown.Count(); i++)
 				{
-					Unit unit = (Unit)this.Cooldown.Get(i);
+					Unit unit = (Unit)this.Cooldown.ItemAt(i);
 					unit.checkMiss();
 					if (this.time == 4)
 					{

@@ -308,7 +308,7 @@ namespace App.Rendering
 						}
 						else
 						{
-							if (Globals.dno != 4 && this.Lock == 0 && (object)Sea.ActiveDialog == (object)Sea.bzi)
+							if (Globals.dno != 4 && this.Lock == 0 && Sea.ActiveDialog == Sea.bzi)
 							{
 								this.PathCount = this.FastSpeed;
 							}

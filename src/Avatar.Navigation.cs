@@ -202,7 +202,7 @@ public partial class Avatar : TerrainBuilder
     EffectList effects = new EffectList();
     BuffData data = new BuffData(this.Facing, this.Level2);
     data.gig(0, this.BaseSpeed, 0);
-    effects.Add((object) data);
+    effects.Add(data);
     Buff buff = new Buff((short) -1, effBuff);
     buff.exm(typeBuff, effBuff, time);
     this.addSkillFire(buff, effects);

@@ -89,7 +89,7 @@ namespace App.Rendering
 				{
 					this.Delay2 = 10 + MathUtil.Next(25);
 					int variant = this.Kind != 0 ? 0 : 1;
-					this.Effects2.Add((object)Canvas.CreateEffect((short)161, variant, this.PosX, this.PosY, this.Facing, this.Level2, (sbyte)this.Direction, this));
+					this.Effects2.Add(Canvas.CreateEffect((short)161, variant, this.PosX, this.PosY, this.Facing, this.Level2, (sbyte)this.Direction, this));
 				}
 			}
 			else
@@ -98,7 +98,7 @@ namespace App.Rendering
 				if (spawn)
 				{
 					int variant = this.Kind != 0 ? 0 : 1;
-					this.Effects2.Add((object)Canvas.CreateEffect((short)160, variant, this.PosX, this.PosY, this.Facing, this.Level2, (sbyte)this.Direction, this));
+					this.Effects2.Add(Canvas.CreateEffect((short)160, variant, this.PosX, this.PosY, this.Facing, this.Level2, (sbyte)this.Direction, this));
 				}
 			}
 		}

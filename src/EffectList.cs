@@ -2,7 +2,7 @@ global using EntityList = global::EffectList;
 
 using System.Collections.Generic;
 
-// The code's growable list (a Vector): Count/Size, ItemAt/ElementAt/Get, Add/AddElement, RemoveAt, Remove, Clear.
+// The code's growable list (a Vector): Count/Size, ItemAt/ElementAt, Add/AddElement, RemoveAt, Remove, Clear.
 public class EffectList
 {
 	private readonly List<object> items = new List<object>();
@@ -11,7 +11,6 @@ public class EffectList
 	public int Size() => Count();
 	public object ItemAt(int index) { return items[index]; }
 	public object ElementAt(int index) => ItemAt(index);
-	public object Get(int index) => ItemAt(index);
 	public void Add(object item) { items.Add(item); }
 	public void AddElement(object item) => Add(item);
 	public void RemoveAt(int index) { items.RemoveAt(index); }

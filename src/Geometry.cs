@@ -12,7 +12,6 @@ public class Geometry
 	public static int ViewTop;
 	public static int ViewBottom;
 
-	public static int Abs(int value) => MathUtil.Abs(value);
 	public static bool rvc() => false;
 	public static bool rvd() => false;
 	public static void rvk() { ViewLeft = ViewRight = ViewTop = ViewBottom = 0; }

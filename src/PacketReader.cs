@@ -19,8 +19,6 @@ public class PacketReader
 		return Data[Position++];
 	}
 	public sbyte ReadSByte() => (sbyte)Next();
-	public int ReadUnsignedByte() => Next();
-	public bool ReadBoolean() => Next() != 0;
 	public short ReadShort() => (short)(Next() << 8 | Next());
 	public int ReadUnsignedShort() => Next() << 8 | Next();
 	public int ReadInt() => Next() << 24 | Next() << 16 | Next() << 8 | Next();

@@ -169,11 +169,11 @@ namespace App.Layout
 				}
 				// The target snaps back to 0 or ScrollLimit only once the scroll has nearly caught
 				// up.
-				if (global::Geometry.Abs(ScrollEnd - ScrollStart) < 15 && ScrollStart < 0)
+				if (MathUtil.Abs(ScrollEnd - ScrollStart) < 15 && ScrollStart < 0)
 				{
 					ScrollEnd = 0;
 				}
-				if (global::Geometry.Abs(ScrollEnd - ScrollStart) < 15 && ScrollStart > ScrollLimit)
+				if (MathUtil.Abs(ScrollEnd - ScrollStart) < 15 && ScrollStart > ScrollLimit)
 				{
 					ScrollEnd = ScrollLimit;
 				}

@@ -78,7 +78,7 @@ namespace App.Layout
             // as a string.
             for (int index = 0; index < 6 + 4; index++)
             {
-                entries.Add((object) new ResourceEntry(Strings.eob + (index + 1), 11120, (object) new object[]{
+                entries.Add(new ResourceEntry(Strings.eob + (index + 1), 11120, new object[]{
                     sprite,
                     index + string.Empty
                 }));
@@ -94,7 +94,7 @@ namespace App.Layout
             EntityList entries = new EntityList();
             for (int index = 0; index < 6 + 4; index++)
             {
-                entries.Add((object) new ResourceEntry(names[index], 11121, (object) new object[]{
+                entries.Add(new ResourceEntry(names[index], 11121, new object[]{
                     sprite,
                     index + string.Empty
                 }));
@@ -121,7 +121,7 @@ namespace App.Layout
             EntityList entries = new EntityList();
             for (int index = 0; index < names.Length; index++)
             {
-                entries.Add((object) new ResourceEntry(names[index], 11057, (object) context));
+                entries.Add(new ResourceEntry(names[index], 11057, context));
             }
             Config.byb.qsk(entries, 2);
         }
@@ -160,19 +160,19 @@ namespace App.Layout
             HintEntry = new ResourceEntry(Strings.ejc[3], 1100014);
             TagEntry = new ResourceEntry(Strings.ejc[4], 1100015);
             EntityList entries = new EntityList();
-            entries.Add((object) NameEntry);
-            entries.Add((object) LabelEntry);
-            entries.Add((object) IconEntry);
-            entries.Add((object) HintEntry);
-            entries.Add((object) TagEntry);
+            entries.Add(NameEntry);
+            entries.Add(LabelEntry);
+            entries.Add(IconEntry);
+            entries.Add(HintEntry);
+            entries.Add(TagEntry);
             Config.byb.qsk(entries, 3);
         }
         public void BuildHeaderEntries()
         {
             EntityList entries = new EntityList();
-            entries.Add((object) new ResourceEntry(Strings.ejr[0], 110002));
-            entries.Add((object) new ResourceEntry(Strings.ejr[1], 1100032));
-            entries.Add((object) new ResourceEntry(Strings.ejr[2], 1100033));
+            entries.Add(new ResourceEntry(Strings.ejr[0], 110002));
+            entries.Add(new ResourceEntry(Strings.ejr[1], 1100032));
+            entries.Add(new ResourceEntry(Strings.ejr[2], 1100033));
             Config.byb.qsk(entries, 3);
         }
     }
