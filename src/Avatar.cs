@@ -4,7 +4,7 @@ namespace App.Rendering
 	{
 		// Frame tables that nothing in the code fills: placeholders of the sizes the animators index.
 		public static int[][] FrameData2 = { new int[1], new int[1], new int[1] };
-		public static Glyph ell = Glyph.Load("shadow");
+		public static Glyph ShadowImage = Glyph.Load("shadow");
 		public static Glyph[] IconGlyphs = Glyph.LoadAll("icons/", 2);
 		public static Renderer LevelDots = BitmapFactory.Create("leveldots", 6, 6);
 		public static Renderer HeaderSprites = BitmapFactory.Create("headers", 16, 16);
@@ -194,7 +194,7 @@ namespace App.Rendering
 
 		public virtual void paintOnlyShadown(Canvas g)
 		{
-			g.DrawImage(ell, PosX, PosY, 3);
+			g.DrawImage(ShadowImage, PosX, PosY, 3);
 		}
 	}
 }

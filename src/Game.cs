@@ -18,7 +18,7 @@ public class Game
 	public int amx;
 	public string amv;
 	public long afr;
-	public long aho;
+	public long Gold;
 	public object[] aid = new object[0];
 	public EntityList ahx = new EntityList();
 	public string agp;

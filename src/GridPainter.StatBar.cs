@@ -306,7 +306,7 @@ namespace App.Rendering
 				Hasher.fmc.DrawText(canvas, valueText + TextTable.tce(TextTable.pef) + maxText, left + width / 2, textY, 2);
 				break;
 			case 1:
-				Hasher.fmc.DrawText(canvas, ItemData2.eed(current, 1), left + width / 2, textY, 2);
+				Hasher.fmc.DrawText(canvas, ItemData2.FormatDecimal(current, 1), left + width / 2, textY, 2);
 				break;
 			case 2:
 			{

@@ -1,5 +1,4 @@
 global using FontRenderer = global::Hasher;
-global using TextStyle = global::Hasher;
 
 // A bitmap font. Text is measured with a fixed width per character and drawn as a display-list line.
 public class Hasher

@@ -5,7 +5,7 @@ public class ItemData2
 	public short ebi;
 	public string name;
 
-	public static string eed(int value, int decimals)
+	public static string FormatDecimal(int value, int decimals)
 	{
 		int scale = 1;
 		for (int i = 0; i < decimals; i++) scale *= 10;

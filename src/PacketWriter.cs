@@ -1,5 +1,3 @@
-global using AudioService = global::PacketWriter;
-
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -97,7 +97,7 @@ namespace App.Rendering
             // outline, and any other negative value draws only the cycling text.
             if (outlineStyle == -1)
             {
-                TextStyle.flv.DrawText(canvas, text, x + 1, y + 1, anchor);
+                FontRenderer.flv.DrawText(canvas, text, x + 1, y + 1, anchor);
             }
             else if (outlineStyle >= 0)
             {
@@ -119,10 +119,10 @@ namespace App.Rendering
         public static void DrawFrame(Canvas canvas, string text, int x, int y, int anchor, int style)
         {
             // Only the four orthogonal neighbours are drawn, so the diagonals stay open.
-            TextStyle.fme.DrawText(canvas, text, x - 1, y, anchor);
-            TextStyle.fme.DrawText(canvas, text, x + 1, y, anchor);
-            TextStyle.fme.DrawText(canvas, text, x, y - 1, anchor);
-            TextStyle.fme.DrawText(canvas, text, x, y + 1, anchor);
+            FontRenderer.fme.DrawText(canvas, text, x - 1, y, anchor);
+            FontRenderer.fme.DrawText(canvas, text, x + 1, y, anchor);
+            FontRenderer.fme.DrawText(canvas, text, x, y - 1, anchor);
+            FontRenderer.fme.DrawText(canvas, text, x, y + 1, anchor);
             SelectStyle(style).DrawText(canvas, text, x, y, anchor);
         }
 

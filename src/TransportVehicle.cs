@@ -3,7 +3,7 @@ namespace App.Rendering
 public class TransportVehicle : MapObject{
 public override void paintOnlyShadown(Canvas g)
 {
-g.DrawImage(Avatar.ell, PosX, PosY, 3);
+g.DrawImage(Avatar.ShadowImage, PosX, PosY, 3);
 g.DrawImage(TerrainBuilder.wg, PosX, PosY, 33);
 }
 public override void update()

@@ -36,18 +36,18 @@ namespace App.Layout
 						array2 = text.Split(separator);
 						if (InfoHelpers.pve(int.Parse(array2[0])))
 						{
-							AudioService.Instance().SendTrade(2, -1, (sbyte)InfoHelpers.IndexOf(int.Parse(array2[0]), int.Parse(array2[1]), int.Parse(array2[2])), InfoHelpers.CountOf(int.Parse(array2[0])));
+							PacketWriter.Instance().SendTrade(2, -1, (sbyte)InfoHelpers.IndexOf(int.Parse(array2[0]), int.Parse(array2[1]), int.Parse(array2[2])), InfoHelpers.CountOf(int.Parse(array2[0])));
 						}
 						Thread.Sleep(5);
 					}
 				}
 				catch (Exception ex)
 				{
-					AudioService.Instance().SendTrade(3, -1, -1, -1);
+					PacketWriter.Instance().SendTrade(3, -1, -1, -1);
 					Config.byc.rdo();
 					ChatController.Hud.Add(ex.Message, 0);
 				}
-				aho = Game.Instance().aho;
+				aho = Game.Instance().Gold;
 				if (aho > 899000000)
 				{
 					aho = 899000000;
@@ -59,10 +59,10 @@ namespace App.Layout
 				{
 					aho = 0;
 				}
-				AudioService.Instance().SendTrade(2, -1, -1, (int)aho);
-				AudioService.Instance().SendTrade(5, -1, -1, -1);
+				PacketWriter.Instance().SendTrade(2, -1, -1, (int)aho);
+				PacketWriter.Instance().SendTrade(5, -1, -1, -1);
 				Thread.Sleep(3000);
-				AudioService.Instance().SendTrade(7, -1, -1, -1);
+				PacketWriter.Instance().SendTrade(7, -1, -1, -1);
 			}
 		}
 	}

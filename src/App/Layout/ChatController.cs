@@ -18,7 +18,7 @@ namespace App.Layout
             // would make this call run on every switch.
             if (!IsTransitioning)
             {
-                AudioService.Instance().rmn();
+                PacketWriter.Instance().rmn();
             }
             if (Geometry.rvd())
             {
